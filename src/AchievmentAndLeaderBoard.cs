@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AchievmentAndLeaderBoard : MonoBehaviour
+{
+    public static AchievmentAndLeaderBoard instance;
+}
