@@ -74,6 +74,7 @@ public class Fries : OrderServingScript
     {
         // Frees the holder before destroying the portion so a new one can be placed there.
         friesHolder.isFree = true;
+        fryer.isFree = true;
 
         Destroy(gameObject);
     }

@@ -12,6 +12,7 @@ public class Fryer : TappingItems
 
     [Header("Managers")]
     public GameManager gameManager;
+    public FriesHolderManager friesHolderManager;
 
     [Header("GameObjects")]
     public GameObject fires;
@@ -43,6 +44,7 @@ public class Fryer : TappingItems
             whiteSmoke.SetActive(true);
             SoundManager._instance.boilingSound(1f);
             isWorking = true;
+            isFree = false;
 
             timer.transform.GetChild(0).GetComponent<Image>().fillAmount = 0;
             timer.SetActive(true);
@@ -80,6 +82,7 @@ public class Fryer : TappingItems
                      friesClone.GetComponent<Image>().SetNativeSize();
 
                      friesClone.SetActive(true);
+                     friesHolderManager.placeFriessOnTable(friesClone);
                 }
 
              });

@@ -429,7 +429,7 @@ public class MainMenuUI : MonoBehaviour, RewardedVideoListenrer
         if (Input.GetKey(KeyCode.Escape) && isEscapPressed == false && isOnLevelScreen == false)
         {
             isEscapPressed = true;
-            AdsUtility.showAd();
+            AdsUtility.showAd(true, false);
             clickOnAboutUsOrShop(exitDialogue);
         }
     }

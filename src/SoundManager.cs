@@ -156,19 +156,19 @@ public class SoundManager : MonoBehaviour {
             soundAudioSource.PlayOneShot(popUp[0], volume);
         }
     }
-    public void popUpSound(float volume) {
+    public void popUpSound(float volume = 1f) {
         if (PlayerPrefs.GetInt(GameConstants.soundStatus, 1) == 1) {
             int randomIndex = Random.Range(0, popUp.Length);
             soundAudioSource.PlayOneShot(popUp[randomIndex], volume);
         }
     }
-    public void popDownSound(float volume) {
+    public void popDownSound(float volume = 1f) {
         if (PlayerPrefs.GetInt(GameConstants.soundStatus, 1) == 1) {
             int randomIndex = Random.Range(0, popDown.Length);
             soundAudioSource.PlayOneShot(popDown[randomIndex], volume);
         }
     }        
-    public void buttonSound(float volume) {
+    public void buttonSound(float volume = 1f) {
         if (PlayerPrefs.GetInt(GameConstants.soundStatus, 1) == 1) {
             int randomIndex = Random.Range(0, buttons.Length);
             soundAudioSource.PlayOneShot(buttons[randomIndex], volume);
@@ -178,7 +178,7 @@ public class SoundManager : MonoBehaviour {
     /// Callers use this wrapper rather than the coroutine, which is private and needs
     /// StartCoroutine to run.
     /// </summary>
-    public void coinsAddSound(float volume) {
+    public void coinsAddSound(float volume = 1f) {
         // The clip plays from a coroutine on this object, so it only plays if this GameObject is
         // active when the call is made.
         StartCoroutine(playCoinsAddedSound(volume));
@@ -230,7 +230,7 @@ public class SoundManager : MonoBehaviour {
     /// <summary>
     /// Plays one clip chosen at random from sparckles, each one equally likely.
     /// </summary>
-    public void sparckleSound(float volume) {
+    public void sparckleSound(float volume = 1f) {
         if (PlayerPrefs.GetInt(GameConstants.soundStatus, 1) == 1) {
             int randomIndex = Random.Range(0, sparckles.Length);
             soundAudioSource.PlayOneShot(sparckles[randomIndex], volume);
@@ -283,7 +283,7 @@ public class SoundManager : MonoBehaviour {
         }
     }
 
-    public void itemCookSound(float volume) {
+    public void itemCookSound(float volume = 1f) {
         if (PlayerPrefs.GetInt(GameConstants.soundStatus, 1) == 1) {
             int randomIndex = Random.Range(0, itemCook.Length);
             soundAudioSource.PlayOneShot(itemCook[randomIndex], volume);
@@ -294,7 +294,7 @@ public class SoundManager : MonoBehaviour {
             soundAudioSource.PlayOneShot(cakeOrPiePlace, volume);
         }
     }
-    public void upgradeItemSound(float volume) {
+    public void upgradeItemSound(float volume = 1f) {
         if (PlayerPrefs.GetInt(GameConstants.soundStatus, 1) == 1) {
             soundAudioSource.PlayOneShot(upgradeItem, volume);
         }
@@ -304,7 +304,7 @@ public class SoundManager : MonoBehaviour {
             soundAudioSource.PlayOneShot(grilling, volume);
         }
     }
-    public void powerUpActiveSound(float volume) {
+    public void powerUpActiveSound(float volume = 1f) {
         if (PlayerPrefs.GetInt(GameConstants.soundStatus, 1) == 1) {
             soundAudioSource.PlayOneShot(powerUpActive, volume);
         }
@@ -334,7 +334,7 @@ public class SoundManager : MonoBehaviour {
             soundAudioSource.PlayOneShot(itemPick, volume);
         }
     }
-    public void levelButtonAppearSound(float volume) {
+    public void levelButtonAppearSound(float volume = 1f) {
         if (PlayerPrefs.GetInt(GameConstants.soundStatus, 1) == 1) {
             soundAudioSource.PlayOneShot(levelButtonAppear, volume);
         }
@@ -350,7 +350,7 @@ public class SoundManager : MonoBehaviour {
             soundAudioSource.PlayOneShot(itemUnlock[randomIndex], volume);
         }
     }
-    public void itemTapSound(float volume) {
+    public void itemTapSound(float volume = 1f) {
         if (PlayerPrefs.GetInt(GameConstants.soundStatus, 1) == 1) {
             soundAudioSource.PlayOneShot(itemTap, volume);
         }
@@ -371,7 +371,7 @@ public class SoundManager : MonoBehaviour {
             soundAudioSource.PlayOneShot(pouring, volume);
         }
     }
-    public void ovenDoorOpenSound(float volume) {
+    public void ovenDoorOpenSound(float volume = 1f) {
         if (PlayerPrefs.GetInt(GameConstants.soundStatus, 1) == 1) {
             soundAudioSource.PlayOneShot(ovenDoorOpen, volume);
         }
@@ -387,7 +387,7 @@ public class SoundManager : MonoBehaviour {
         }
     }
 
-    public void grinderSound(float volume) {
+    public void grinderSound(float volume = 1f) {
         if (PlayerPrefs.GetInt(GameConstants.soundStatus, 1) == 1) {
             soundAudioSource.PlayOneShot(grinder, volume);
         }
@@ -422,7 +422,7 @@ public class SoundManager : MonoBehaviour {
     /// frying, boiling and similar cooking clips play once per call and are not looped. Their
     /// length sets how long the sound lasts, and stopMusic does not end them.
     /// </summary>
-    public void fryingSound(float volume) {
+    public void fryingSound(float volume = 1f) {
         if (PlayerPrefs.GetInt(GameConstants.soundStatus, 1) == 1) {
             soundAudioSource.PlayOneShot(frying, volume);
         }
@@ -447,12 +447,12 @@ public class SoundManager : MonoBehaviour {
             soundAudioSource.PlayOneShot(dosaMaking, volume);
         }
     }
-    public void placePlateSound(float volume) {
+    public void placePlateSound(float volume = 1f) {
         if (PlayerPrefs.GetInt(GameConstants.soundStatus, 1) == 1) {
             soundAudioSource.PlayOneShot(placePlate, volume);
         }
     }
-    public void fryingCompleteSound(float volume) {
+    public void fryingCompleteSound(float volume = 1f) {
         if (PlayerPrefs.GetInt(GameConstants.soundStatus, 1) == 1) {
             soundAudioSource.PlayOneShot(fryingComplete, volume);
         }
