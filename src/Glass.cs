@@ -56,17 +56,10 @@ public class Glass : OrderServingScript
 	{
 		if (isFilled && !isSentToCustomer)
 		{
+			idOfProduct = ProductsGame.instance.glass_ID();
 			PRICE_OF_SERVING_ITEM = ItemsEconomy.instance.PRICE_OF_COLD_DRINK;
 			gameManager.clickedOnItemForServing(gameObject);
 		}
-	}
-
-	/// <summary>
-	/// No ProductsGame getter names the jug's juice, so the glass keeps the id the scene gives it
-	/// for its next fill instead of clearing it when served.
-	/// </summary>
-	public override void resetProductID()
-	{
 	}
 
 	/// <summary>

@@ -75,8 +75,7 @@ namespace UnityEngine
 		{
 			busy++;
 			frameCount++;
-			Time.unscaledDeltaTime = 1f / 30f;
-			Time.deltaTime = Time.unscaledDeltaTime * Time.timeScale;
+			Time.deltaTime = Time.timeScale / 30f;
 			Time.time += Time.deltaTime;
 			keysDown = keysPressed;
 			keysPressed = new HashSet<KeyCode>();
@@ -147,8 +146,10 @@ namespace UnityEngine
 		public static void reset()
 		{
 			busy = 1;
+			discarding = true;
 			foreach (GameObject go in objects.ToArray())
 				if (go.transform.parent == null) destroyNow(go);
+			discarding = false;
 			objects.Clear();
 			pendingDestroys.Clear();
 			coroutines.Clear();
@@ -157,7 +158,7 @@ namespace UnityEngine
 			keysPressed.Clear();
 			loadName = null;
 			busy = building = frameCount = 0;
-			Time.time = Time.deltaTime = Time.unscaledDeltaTime = 0f;
+			Time.time = Time.deltaTime = 0f;
 			Time.timeScale = 1f;
 			DG.Tweening.DOTween.Clear();
 		}
@@ -195,11 +196,14 @@ namespace UnityEngine
 			}
 		}
 
+		// reset discards the world as a process exit would: no messages are sent to what it destroys.
+		static bool discarding;
+
 		static void end(Component c)
 		{
 			if (c is MonoBehaviour mb) mb.StopAllCoroutines();
-			if (c.live) { c.live = false; call(c, "OnDisable"); }
-			if (c.awoken) call(c, "OnDestroy");
+			if (c.live) { c.live = false; if (!discarding) call(c, "OnDisable"); }
+			if (c.awoken && !discarding) call(c, "OnDestroy");
 			c.destroyed = true;
 		}
 

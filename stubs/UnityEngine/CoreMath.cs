@@ -8,7 +8,6 @@ namespace UnityEngine
 		public float x, y, z;
 
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0f) { }
 
 		public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
 		public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
@@ -26,8 +25,7 @@ namespace UnityEngine
 	// Rotations are not modelled: Instantiate takes one and ignores it.
 	public struct Quaternion
 	{
-		public float x, y, z, w;
-		public static Quaternion identity { get { return new Quaternion { w = 1f }; } }
+		public static Quaternion identity { get { return new Quaternion(); } }
 	}
 
 	public static class Time
@@ -35,7 +33,6 @@ namespace UnityEngine
 		public static float deltaTime;
 		public static float time;
 		public static float timeScale = 1f;
-		public static float unscaledDeltaTime;
 	}
 
 	public class YieldInstruction { }
