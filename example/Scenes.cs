@@ -354,6 +354,8 @@ public static class Scenes
 		level.scrolViewNumber = 0;
 		level.valueOfScroll = number * 250f;
 		level.selfImage = go.GetComponent<Image>();
+		// Only the levels reached take taps: Level.playAnimations enables their button.
+		go.GetComponent<Button>().enabled = false;
 		go.transform.localPosition = new Vector3(number % 2 == 0 ? 150f : -150f, number * 250f, 0f);
 		level.whiteCircle = off(make("WhiteCircle", go, typeof(Image)));
 		level.particles = off(make("Particles", go));
@@ -1096,11 +1098,6 @@ public static class Scenes
 			items[i] = make(i);
 		}
 		return items;
-	}
-
-	public static Sprite[] sprites(int count)
-	{
-		return array(count, i => new Sprite());
 	}
 
 	/// <summary>
