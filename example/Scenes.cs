@@ -11,7 +11,7 @@ using UnityEngine.UI;
 /// look up and wires their fields as the Unity scene file would. Art and sounds are blank
 /// placeholders. Tests build their scenes with the same builders.
 /// </summary>
-public static class Scenes
+public static partial class Scenes
 {
 	public const string boot = "Boot";
 	public const string mainMenu = "Main Menu";
