@@ -27,6 +27,9 @@ public class FirstSession
 	/// <summary>Longest wait for any one thing to show, in game seconds.</summary>
 	public float patience = 60f;
 
+	/// <summary>Called on the level-end screen, before Home is tapped (tests look at the kitchen there).</summary>
+	public Action<GameManager> atLevelEnd = gm => { };
+
 	/// <summary>Plays the session; throws if a step does not show what a player would expect.</summary>
 	public void play()
 	{
@@ -105,6 +108,7 @@ public class FirstSession
 		gemsAfterLevel = ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME;
 		print("Screen: level complete - coins " + end.totalCoinsText.text + ", gems +" + end.gemsText.text + ", keys "
 			+ end.keyText.text + ", combo " + end.comboText.text + "; total coins " + coinsAfterLevel + ", gems " + gemsAfterLevel);
+		atLevelEnd(gm);
 		tap(end.nextButtons[0]);
 		waitFor("the main menu", () => UnityEngine.Object.FindObjectOfType<MainMenuUI>() != null);
 		Host.advance(0.5f);

@@ -28,7 +28,9 @@ public static partial class Scenes
 	{
 		Host.registerScene(boot, buildBoot);
 		Host.registerScene(mainMenu, buildMainMenu);
-		Host.registerScene(gamePlay, () => buildGamePlay(0));
+		Host.registerScene(gamePlay, () => buildGamePlay(ItemsEconomy.instance.gpNumber));
+		Host.registerScene(gamePlayLittleInida, buildGamePlayLittleInida);
+		Host.registerScene(gamePlayDubai, buildGamePlayDubai);
 	}
 
 	/// <summary>
@@ -180,7 +182,8 @@ public static partial class Scenes
 
 		// Energy dialogue.
 		energy.shopDialogue = shopDialogue;
-		energy.energyBuyDialogue = dialogue("EnergyDialogue", canvas);
+		// It shares the shop's backdrop: with too few gems the shop opens in it (EnergyHandler.closeEnergyDialogue).
+		energy.energyBuyDialogue = off(make("EnergyDialogue", shopDialogue.transform.parent.gameObject, typeof(Image)));
 		energy.buyButtonOfBuyEnergy = button("BuyButton", energy.energyBuyDialogue, ui.clickOnBuyEnergyButton);
 		energy.energyBuyInfo = text("BuyInfo", energy.buyButtonOfBuyEnergy);
 		add<LocalizedTextAssets>(energy.energyBuyInfo.gameObject);
@@ -237,16 +240,18 @@ public static partial class Scenes
 		// Offer packs.
 		OfferPackManager offers = obj<OfferPackManager>("OfferPackManager", canvas);
 		ui.offerPackManager = offers;
-		offers.offerPacks = offerPacks(canvas, offers, menuButtons, ui.closeOfferPack);
+		offers.offerPacks = offerPacks(canvas, offers, menuButtons, shop);
 
 		buildLevelMap(levelManager, ui, shopDialogue, canvas);
+		buildMenuShopScreens(ui, levelManager, canvas);
+		buildMenuScreens(ui, canvas, menuButtons);
 	}
 
 	/// <summary>
 	/// Five offer packs (GameConstants.offerPack1Sell..5Sell), each offered from a level on, in its
-	/// own backdrop; on the menu each has a button that opens it.
+	/// own backdrop with its buy button (Shop.clickOnPacks); on the menu each has a button that opens it.
 	/// </summary>
-	public static OfferPack[] offerPacks(GameObject canvas, OfferPackManager manager, GameObject buttons, UnityAction close)
+	public static OfferPack[] offerPacks(GameObject canvas, OfferPackManager manager, GameObject buttons, Shop shop)
 	{
 		int[] fromLevel = { 3, 6, 10, 15, 20 };
 		return array(5, i =>
@@ -257,6 +262,7 @@ public static partial class Scenes
 			pack.availabeOnLevel = fromLevel[i];
 			pack.offerId = "offerPack" + (i + 1);
 			button("CloseButton", pack.gameObject, pack.clickOnCrossButton);
+			button("BuyButton", pack.gameObject, () => shop.clickOnPacks(pack.offerPackNumber));
 			if (buttons != null)
 			{
 				pack.button = off(button("OfferPack" + (i + 1) + "Button", buttons, pack.showOfferPack));
@@ -420,6 +426,17 @@ public static partial class Scenes
 			}
 		}
 		upgrades.upgradeItems = items.ToArray();
+		// A machine's item shows its new glass on the coin card of the same line.
+		foreach (UpgradeItems item in items)
+		{
+			foreach (FieldInfo field in item.GetType().GetFields())
+			{
+				if (field.FieldType.IsSubclassOf(typeof(UpgradeItems)))
+				{
+					field.SetValue(item, items.Find(other => other.GetType() == field.FieldType));
+				}
+			}
+		}
 
 		upgrades.unlockItemDialogue = dialogue("UpgradeDialogue", canvas);
 		button("OkButton", upgrades.unlockItemDialogue, upgrades.clickOnOkButton);
@@ -443,18 +460,45 @@ public static partial class Scenes
 	#region game play
 
 	/// <summary>
-	/// The kitchen scene "GamePlay" with kitchen gpNumber's layout (0 is built): GameManager and its
+	/// The kitchen scene "GamePlay" with kitchen gpNumber's layout (0, 1 or 2): GameManager and its
 	/// managers, the HUD, customers, the stations, the level-end screens, boosts and the tutorial
 	/// hand.
 	/// </summary>
 	public static void buildGamePlay(int gpNumber)
 	{
+		Tutorial tutorial;
+		Transform trash;
+		GameManager gm = buildKitchenScene(gpNumber, out tutorial, out trash);
+		switch (gpNumber)
+		{
+			case 1:
+				buildKitchen1(gm, tutorial, gm.gplays[gpNumber], trash);
+				break;
+			case 2:
+				buildKitchen2(gm, tutorial, gm.gplays[gpNumber], trash);
+				break;
+			default:
+				Kitchen k = buildKitchen0(gm, gm.gplays[gpNumber], trash);
+				tutorial.stepIds = tutorialStepIds;
+				tutorial.stepTargets = new[] { k.patty.gameObject, k.pattyStoves[0].gameObject, k.fishStoves[0].gameObject, k.cakeHolders[0].gameObject };
+				break;
+		}
+		tutorial.transform.SetAsLastSibling();
+	}
+
+	/// <summary>
+	/// What every kitchen scene shares: GameManager, the tutorial hand, the bin, one background and
+	/// one (inactive) kitchen object per gpNumber up to this one, the HUD, customers, level-end
+	/// screens and offer packs. The kitchen's stations go under gm.gplays[gpNumber].
+	/// </summary>
+	public static GameManager buildKitchenScene(int gpNumber, out Tutorial tutorial, out Transform trash)
+	{
 		GameObject canvas = make("Canvas", (Transform)null);
 		GameManager gm = obj<GameManager>("GameManager");
-		Tutorial tutorial = obj<Tutorial>("Tutorial", canvas);
+		tutorial = obj<Tutorial>("Tutorial", canvas);
 		tutorial.hand = off(make("Hand", tutorial.gameObject, typeof(Image)));
-		GameObject trash = make("Trash", canvas, typeof(Image));
-		trash.transform.localPosition = new Vector3(-500f, -800f, 0f);
+		trash = make("Trash", canvas, typeof(Image)).transform;
+		trash.localPosition = new Vector3(-500f, -800f, 0f);
 
 		gm.bg = array(gpNumber + 1, i => image("Background" + i, canvas));
 		foreach (Image bg in gm.bg)
@@ -462,7 +506,6 @@ public static partial class Scenes
 			bg.enabled = false;
 		}
 		gm.gplays = array(gpNumber + 1, i => off(make("Kitchen" + i, canvas)));
-		GameObject kitchen = gm.gplays[gpNumber];
 
 		buildHud(gm, canvas);
 		buildCustomers(gm, canvas);
@@ -470,12 +513,8 @@ public static partial class Scenes
 
 		OfferPackManager offers = obj<OfferPackManager>("OfferPackManager", canvas);
 		gm.offerPackMAnager = offers;
-		offers.offerPacks = offerPacks(canvas, offers, null, null);
-
-		Kitchen k = buildKitchen0(gm, kitchen, trash.transform);
-		tutorial.stepIds = tutorialStepIds;
-		tutorial.stepTargets = new[] { k.patty.gameObject, k.pattyStoves[0].gameObject, k.fishStoves[0].gameObject, k.cakeHolders[0].gameObject };
-		tutorial.transform.SetAsLastSibling();
+		offers.offerPacks = offerPacks(canvas, offers, null, gm.shopDialogue.GetComponent<Shop>());
+		return gm;
 	}
 
 	/// <summary>
@@ -562,7 +601,8 @@ public static partial class Scenes
 		ui.pauseDialogue = dialogue("PauseDialogue", canvas);
 		button("ContinueButton", ui.pauseDialogue, () => ui.clickOnContineuButton(ui.pauseDialogue));
 		label(button("ExitButton", ui.pauseDialogue, ui.clickOnExitButton), "Exit");
-		ui.energyDialogue = dialogue("EnergyDialogue", canvas);
+		// It shares the pause dialogue's backdrop: Exit swaps one dialogue for the other (UiMAnager.clickOnExitButton).
+		ui.energyDialogue = off(make("EnergyDialogue", ui.pauseDialogue.transform.parent.gameObject, typeof(Image)));
 		label(button("YesButton", ui.energyDialogue, ui.clickOnYesEnergyButton), "Yes");
 		button("NoButton", ui.energyDialogue, () => ui.clickOnContineuButton(ui.energyDialogue));
 
@@ -615,21 +655,26 @@ public static partial class Scenes
 		autoServe.dialogueInformationPart = off(make("InformationPart", autoServe.buyDialogue));
 		autoServe.moreCoinsRequiredObject = off(make("MoreGemsRequired", autoServe.buyDialogue));
 		autoServe.textOfInformation = text("MoreGems", autoServe.moreCoinsRequiredObject);
-		autoServe.buyGemsButton = off(button("BuyGemsButton", autoServe.buyDialogue, null));
-		autoServe.buyBoostButton = off(button("BuyBoostButton", autoServe.buyDialogue, null));
+		autoServe.buyGemsButton = off(button("BuyGemsButton", autoServe.buyDialogue, autoServe.clickOnOkButton));
+		autoServe.buyBoostButton = off(button("BuyBoostButton", autoServe.buyDialogue, autoServe.clickOnOkButton));
+		button("OkButton", autoServe.buyDialogue, autoServe.clickOnOkButton);
+		button("CloseButton", autoServe.buyDialogue, () => autoServe.clickOnCrossButtonOfDialogue(autoServe.buyDialogue));
 		autoServe.priceText = text("Price", autoServe.buyBoostButton);
 	}
 
-	/// <summary>Three places at the counter and four customers waiting off screen.</summary>
+	/// <summary>
+	/// Four places at the counter and four customers waiting off screen (a sent customer needs a
+	/// free place, and a wave sends four).
+	/// </summary>
 	static void buildCustomers(GameManager gm, GameObject canvas)
 	{
 		CustomerManager manager = obj<CustomerManager>("CustomerManager", canvas);
 		gm.customerManager = manager;
 		manager.gameManager = gm;
-		manager.customerStayPosition = array(3, i =>
+		manager.customerStayPosition = array(4, i =>
 		{
 			CustomerStayPosition place = obj<CustomerStayPosition>("CustomerStayPosition" + i, manager.gameObject);
-			place.transform.localPosition = new Vector3(-300f + 300f * i, 500f, 0f);
+			place.transform.localPosition = new Vector3(-450f + 300f * i, 500f, 0f);
 			place.customerManager = manager;
 			place.timeToReachPosition = 1.5f;
 			place.timeToOutPosition = 1.5f;
@@ -769,6 +814,8 @@ public static partial class Scenes
 		{
 			FishPlate plate = plate<FishPlate>("FishPlate" + i, kitchen, plates, trash, i, ProductNames.fishPlate, 100f + 150f * i, -100f);
 			plate.defaultPlate = image("DefaultPlate", plate.transform.parent.gameObject);
+			// The plate's own picture, first child: the last fish tier turns it into the long plate.
+			image("PlateImage", plate.gameObject).transform.SetAsFirstSibling();
 			return plate;
 		});
 		plates.fishPlates = k.fishPlates;
@@ -920,6 +967,7 @@ public static partial class Scenes
 		slot.transform.localPosition = new Vector3(x, y, 0f);
 		slot.SetActive(number == 0);
 		GameObject go = make(name, slot, typeof(Image));
+		go.transform.localPosition = Vector3.zero;
 		T plate = add<T>(go);
 		plate.plateManager = manager;
 		plate.unlockedNumber = number;

@@ -24,7 +24,7 @@ public class AdOn2_2 : Sauce
             saucePlateImage = sauceUpgrade2PlateImage[0];
             GetComponent<UnityEngine.UI.Image>().sprite = sauceRawImage[0];
         }
-        priceOfItem = ItemsEconomy.instance.PRICE_OF_CHINIES_RICE_SAUCE;
+        priceOfItem = ItemsEconomy.instance.PRICE_OF_POORI_SAUCE;
     }
     public override void DoActiveItems()
     {

@@ -80,6 +80,19 @@ public class FishPlate : Plate
 		scalePlate(meat);
 	}
 
+	/// <summary>
+	/// PlateManager.placeSausageBun calls this on a FishPlate. Plate.placeBun only puts the bun under
+	/// the items and adds its name, so the price and id are brought up to date here.
+	/// </summary>
+	public new void placeBun(GameObject buns)
+	{
+		base.placeBun(buns);
+		priceOfItems += buns.GetComponent<TappingItems>().priceOfItem;
+		PRICE_OF_SERVING_ITEM = priceOfItems;
+		idOfProduct = ProductsGame.instance.fishComboId(orderNames);
+		serveAutoITem();
+	}
+
 	void scalePlate(GameObject itemForName)
 	{
 		SoundManager._instance.placePlateSound(1);

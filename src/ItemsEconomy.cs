@@ -550,12 +550,6 @@ public class ItemsEconomy : MonoBehaviour
 						names.Add(product.adOns[k]);
 					}
 				}
-				// Plate.placeBun does not renew the fish plate's id, so the sausage bun is asked for
-				// only with an add-on after it.
-				if (product.dish == "fish" && names[names.Count - 1] == "V-P")
-				{
-					names.RemoveAt(names.Count - 1);
-				}
 				order.Add(idOfProduct(product.dish, names));
 				totalProducts++;
 			}

@@ -1,0 +1,131 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The parts of "Main Menu" the map's second world, the rewarded-gems button and the profile with
+/// its achievements need: built after the level map by buildMainMenu.
+/// </summary>
+public static partial class Scenes
+{
+	/// <summary>Keys the second world (levels 21-23, kitchen 1's downloadable scene) needs.</summary>
+	public const int keysForWorld2 = 18;
+
+	/// <summary>The rows of the achievements panel, one per entry of Resources/CookingAchievements.</summary>
+	public const int achievementRows = 13;
+
+	static void buildMenuShopScreens(MainMenuUI ui, LevelManager levelManager, GameObject canvas)
+	{
+		buildWorld2(ui, levelManager);
+
+		// Gems for a video, on the level map.
+		RewardedGems rewardedGems = add<RewardedGems>(button("RewardedGemsButton", levelManager.gameObject, null));
+		rewardedGems._mainMenuUI = ui;
+		rewardedGems._rewardText = text("Reward", rewardedGems.gameObject);
+		rewardedGems.GetComponent<Button>().onClick.AddListener(rewardedGems.onClick);
+
+		buildProfile(ui, canvas);
+	}
+
+	/// <summary>
+	/// The last level of the first world is a bonus level (table 1) and carries the gate to the
+	/// second world, which ActiveNewWorld opens once the keys are there; its banner pays the
+	/// unlock reward.
+	/// </summary>
+	static void buildWorld2(MainMenuUI ui, LevelManager levelManager)
+	{
+		GameObject screen = levelManager.gameObject;
+		Level last = levelManager.levels[levelsOnMap - 1];
+		last.isBonusLevel = true;
+		last.isTable1 = true;
+
+		GameObject world2 = off(make("World2", screen));
+		levelManager.scrolViews = new[] { levelManager.scrolViews[0], world2 };
+		GameObject content = make("Content", world2);
+		Level[] levels = array(3, i =>
+		{
+			Level level = Scenes.level(levelsOnMap + 1 + i, content, levelManager);
+			level.sceneNumber = 1;
+			level.scrolViewNumber = 1;
+			level.requiredKeys = keysForWorld2;
+			level.slotKeys = keysForWorld2;
+			return level;
+		});
+		Level[] all = new Level[levelManager.levels.Length + levels.Length];
+		levelManager.levels.CopyTo(all, 0);
+		levels.CopyTo(all, levelManager.levels.Length);
+		levelManager.levels = all;
+
+		ActiveNewWorld activeNewWorld = obj<ActiveNewWorld>("ActiveNewWorld", screen);
+		activeNewWorld.mainMenuUI = ui;
+		activeNewWorld.worlds = levelManager.scrolViews;
+		GameObject gate = off(button("NewWorldButton", last.transform.parent.gameObject, null));
+		NewWorld newWorld = add<NewWorld>(gate);
+		newWorld.needKeys = keysForWorld2;
+		newWorld.worldNumber = 1;
+		gate.GetComponent<Button>().onClick.AddListener(() => activeNewWorld.loadWorld(gate));
+		last.newWorldButton = gate;
+
+		GameObject banner = make("NewWorldBanner", world2, typeof(Image));
+		button("CollectButton", banner, activeNewWorld.unlockWorld);
+	}
+
+	/// <summary>
+	/// The profile: statistics, the gems held, and the achievements panel (the dialogue's second
+	/// child, which MainMenuUI.showAchievements opens) with one row per achievement. A row's
+	/// children are as SetProfileValues reads them: 0 icon, 1 name, 2 trophy, 3 rank, 4 reward,
+	/// 5 gem, 6 bar (fill, count), 7 collect button, 8 done mark.
+	/// </summary>
+	static void buildProfile(MainMenuUI ui, GameObject canvas)
+	{
+		GameObject dialogue = ui.achievementsDialogue;
+		GameObject panel = dialogue.transform.GetChild(1).gameObject;
+		SetProfileValues profile = add<SetProfileValues>(dialogue);
+		GameObject stats = make("Statistics", dialogue);
+		profile.customer_served = text("CustomersServed", stats);
+		profile.coins_earned = text("CoinsEarned", stats);
+		profile.gems_earned = text("GemsEarned", stats);
+		profile.levels_tried = text("LevelsTried", stats);
+		profile.levels_failed = text("LevelsFailed", stats);
+		profile.angry_customers = text("AngryCustomers", stats);
+		profile.boosts_used = text("BoostsUsed", stats);
+		profile.items_burned = text("ItemsBurned", stats);
+		profile.items_trashed = text("ItemsTrashed", stats);
+		profile.customer_likes = text("CustomerLikes", stats);
+		profile.diamondText = text("Gems", dialogue);
+		profile.position1 = point("GemsFrom", dialogue, 0f, 0f).gameObject;
+		profile.position2 = point("GemsTo", dialogue, 0f, 600f).gameObject;
+
+		// The achievements tab and the badge counting rewards ready to collect; the menu's
+		// achievements button carries the other badge.
+		GameObject tab = button("AchievementsTab", dialogue, ui.showAchievements);
+		profile.notificationInDialogueText = text("Count", make("Badge", tab, typeof(Image)));
+		GameObject statsButton = FirstSession.child(ui.mainMenuScreen, "AchievementsButton");
+		add<Animator>(statsButton);
+		profile.StatsButton = statsButton;
+		profile.notificationText = text("Count", make("Badge", statsButton, typeof(Image)));
+		button("BackButton", panel, ui.hideAchievements);
+
+		profile.leftTargetText = new string[achievementRows];
+		profile.rightTargetText = new string[achievementRows];
+		profile.achievements = array(achievementRows, i =>
+		{
+			GameObject row = make("Achievement" + i, panel, typeof(Image));
+			image("Icon", row);
+			text("Name", row);
+			image("Trophy", row);
+			image("Rank", row);
+			text("Reward", row);
+			image("Gem", row);
+			GameObject bar = make("Bar", row, typeof(Image));
+			image("Fill", bar);
+			text("Count", bar);
+			int number = i;
+			off(button("CollectButton", row, () => profile.btnCollectReward(number)));
+			off(make("Done", row, typeof(Image)));
+			profile.leftTargetText[i] = "Achievement_" + i;
+			profile.rightTargetText[i] = "";
+			return row;
+		});
+		profile.gems = array(5, i => image("FlyingGem" + i, dialogue).gameObject);
+	}
+}
