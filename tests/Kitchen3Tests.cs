@@ -62,8 +62,9 @@ public class Kitchen3Tests
 		Assert.True(gm.gplays[3].activeSelf);
 		List<string> served = new List<string>();
 		Func<Customer> next = () => gm.customerManager.customerOnTableList.Where(c => c.isWaiting && c.orderID.Any(id => id != "Garbage_Customer")).OrderBy(c => c.timeOfCustomer).FirstOrDefault();
-		while (!gm.gameComplete.levelCompleteDialogue.activeInHierarchy)
+		for (int turn = 0; !gm.gameComplete.levelCompleteDialogue.activeInHierarchy; turn++)
 		{
+			Assert.True(turn < 100, "the level did not end");
 			Customer customer = next();
 			if (customer == null)
 			{

@@ -143,6 +143,7 @@ namespace UnityEngine
 			foreach (Transform child in go.transform.children) prefab(child.gameObject);
 		}
 
+		// A fresh world for each test: every object gone, time at 0, Random from the same seed.
 		public static void reset()
 		{
 			busy = 1;
@@ -160,6 +161,7 @@ namespace UnityEngine
 			busy = building = frameCount = 0;
 			Time.time = Time.deltaTime = 0f;
 			Time.timeScale = 1f;
+			Random.random = new System.Random(0);
 			DG.Tweening.DOTween.Clear();
 		}
 
