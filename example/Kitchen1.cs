@@ -41,21 +41,12 @@ public static partial class Scenes
 	/// </summary>
 	public static void buildKitchen1(GameManager gm, Tutorial tutorial, GameObject kitchen, Transform trash)
 	{
-		StoveManager stoves = obj<StoveManager>("StoveManager", kitchen);
-		gm.stoveManager = stoves;
-		stoves.gameManager = gm;
-		CookingItemManager cooking = obj<CookingItemManager>("CookingItemManager", kitchen);
-		gm.cookingItemManager = cooking;
-		cooking.gameManager = gm;
-		PlateManager plates = obj<PlateManager>("PlateManager", kitchen);
-		gm.plateManager = plates;
-		plates.gameManager = gm;
-		VegitableManager vegitables = obj<VegitableManager>("VegitableManager", kitchen);
-		gm.vegitableManager = vegitables;
-		vegitables.gameManager = gm;
-		SauceManager sauces = obj<SauceManager>("SauceManager", kitchen);
-		gm.sauceManager = sauces;
-		sauces.gameManager = gm;
+		kitchenManagers(gm, kitchen);
+		StoveManager stoves = gm.stoveManager;
+		CookingItemManager cooking = gm.cookingItemManager;
+		PlateManager plates = gm.plateManager;
+		VegitableManager vegitables = gm.vegitableManager;
+		SauceManager sauces = gm.sauceManager;
 
 		// Shashlik: grilled, tapped onto its plate, then onion salad and BBQ sauce.
 		Shashlik shashlik = cookingItem<Shashlik>("Shashlik", kitchen, cooking, trash, Kitchen1Names.shashlik, -400f, -500f);
@@ -183,16 +174,7 @@ public static partial class Scenes
 			return holder;
 		});
 
-		// Cupcakes that calm the least patient customer.
-		CupCakes cupCakes = obj<CupCakes>("CupCakes", kitchen);
-		gm.cupCakes = cupCakes;
-		cupCakes.gameObject.AddComponent<Image>();
-		cupCakes.gameManager = gm;
-		cupCakes.parent = kitchen.transform;
-		cupCakes.isClickable = true;
-		cupCakes.byDefaultUnlock = true;
-		cupCakes.cupcakeText = text("Count", cupCakes.gameObject);
-		cupCakes.dialogue = dialogue("CupCakeDialogue", kitchen);
+		cupCakes(gm, kitchen);
 
 		// The add-ons a level unlocks, as ItemsEconomy's unlockItemNumbers index them: 4 OnionSalad,
 		// 5 RiceSauce, 6 BBQSauce, 7 RiceSalad (0-3 are kitchen 0's, not in this kitchen).

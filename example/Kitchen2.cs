@@ -76,21 +76,12 @@ public static partial class Scenes
 	{
 		Kitchen2 k = new Kitchen2();
 
-		StoveManager stoves = obj<StoveManager>("StoveManager", kitchen);
-		gm.stoveManager = stoves;
-		stoves.gameManager = gm;
-		CookingItemManager cooking = obj<CookingItemManager>("CookingItemManager", kitchen);
-		gm.cookingItemManager = cooking;
-		cooking.gameManager = gm;
-		PlateManager plates = obj<PlateManager>("PlateManager", kitchen);
-		gm.plateManager = plates;
-		plates.gameManager = gm;
-		VegitableManager vegitables = obj<VegitableManager>("VegitableManager", kitchen);
-		gm.vegitableManager = vegitables;
-		vegitables.gameManager = gm;
-		SauceManager sauces = obj<SauceManager>("SauceManager", kitchen);
-		gm.sauceManager = sauces;
-		sauces.gameManager = gm;
+		kitchenManagers(gm, kitchen);
+		StoveManager stoves = gm.stoveManager;
+		CookingItemManager cooking = gm.cookingItemManager;
+		PlateManager plates = gm.plateManager;
+		VegitableManager vegitables = gm.vegitableManager;
+		SauceManager sauces = gm.sauceManager;
 		IndianDishesHolderManager dishes = obj<IndianDishesHolderManager>("IndianDishesHolderManager", kitchen);
 		gm.indianDishesHolderManager = dishes;
 		dishes.gameManager = gm;
@@ -204,17 +195,7 @@ public static partial class Scenes
 		});
 		dishes.glassHolder_Lassi = k.lassiHolders;
 
-		// Cupcakes that calm the least patient customer.
-		CupCakes cupCakes = obj<CupCakes>("CupCakes", kitchen);
-		k.cupCakes = cupCakes;
-		gm.cupCakes = cupCakes;
-		cupCakes.gameObject.AddComponent<Image>();
-		cupCakes.gameManager = gm;
-		cupCakes.parent = kitchen.transform;
-		cupCakes.isClickable = true;
-		cupCakes.byDefaultUnlock = true;
-		cupCakes.cupcakeText = text("Count", cupCakes.gameObject);
-		cupCakes.dialogue = dialogue("CupCakeDialogue", kitchen);
+		k.cupCakes = cupCakes(gm, kitchen);
 
 		// The add-ons a level unlocks, at ItemsEconomy's unlockItemNumbers indexes 8 DosaSalad,
 		// 9 PooriSauce, 10 DosaSauce, 11 PooriSalad (0-7 are the other kitchens', not in this one).

@@ -90,21 +90,12 @@ public static partial class Scenes
 	{
 		Kitchen4 k = new Kitchen4();
 
-		StoveManager stoves = obj<StoveManager>("StoveManager", kitchen);
-		gm.stoveManager = stoves;
-		stoves.gameManager = gm;
-		CookingItemManager cooking = obj<CookingItemManager>("CookingItemManager", kitchen);
-		gm.cookingItemManager = cooking;
-		cooking.gameManager = gm;
-		PlateManager plates = obj<PlateManager>("PlateManager", kitchen);
-		gm.plateManager = plates;
-		plates.gameManager = gm;
-		VegitableManager vegitables = obj<VegitableManager>("VegitableManager", kitchen);
-		gm.vegitableManager = vegitables;
-		vegitables.gameManager = gm;
-		SauceManager sauces = obj<SauceManager>("SauceManager", kitchen);
-		gm.sauceManager = sauces;
-		sauces.gameManager = gm;
+		kitchenManagers(gm, kitchen);
+		StoveManager stoves = gm.stoveManager;
+		CookingItemManager cooking = gm.cookingItemManager;
+		PlateManager plates = gm.plateManager;
+		VegitableManager vegitables = gm.vegitableManager;
+		SauceManager sauces = gm.sauceManager;
 		SweetManager sweets = obj<SweetManager>("SweetManager", kitchen);
 		gm.sweetManager = sweets;
 		sweets.gameManager = gm;
@@ -233,17 +224,7 @@ public static partial class Scenes
 		});
 		dishes.holder_Coffee = k.teaHolders;
 
-		// Cupcakes that calm the least patient customer.
-		CupCakes cupCakes = obj<CupCakes>("CupCakes", kitchen);
-		k.cupCakes = cupCakes;
-		gm.cupCakes = cupCakes;
-		cupCakes.gameObject.AddComponent<Image>();
-		cupCakes.gameManager = gm;
-		cupCakes.parent = kitchen.transform;
-		cupCakes.isClickable = true;
-		cupCakes.byDefaultUnlock = true;
-		cupCakes.cupcakeText = text("Count", cupCakes.gameObject);
-		cupCakes.dialogue = dialogue("CupCakeDialogue", kitchen);
+		k.cupCakes = cupCakes(gm, kitchen);
 
 		// The add-ons a level unlocks, at ItemsEconomy's unlockItemNumbers indexes 16-19 (the
 		// indexes before them belong to the other kitchens).

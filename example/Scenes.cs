@@ -774,23 +774,14 @@ public static partial class Scenes
 	{
 		Kitchen k = new Kitchen();
 
-		StoveManager stoves = obj<StoveManager>("StoveManager", kitchen);
-		gm.stoveManager = stoves;
-		stoves.gameManager = gm;
-		CookingItemManager cooking = obj<CookingItemManager>("CookingItemManager", kitchen);
-		gm.cookingItemManager = cooking;
-		cooking.gameManager = gm;
-		PlateManager plates = obj<PlateManager>("PlateManager", kitchen);
-		gm.plateManager = plates;
-		plates.gameManager = gm;
+		kitchenManagers(gm, kitchen);
+		StoveManager stoves = gm.stoveManager;
+		CookingItemManager cooking = gm.cookingItemManager;
+		PlateManager plates = gm.plateManager;
+		VegitableManager vegitables = gm.vegitableManager;
+		SauceManager sauces = gm.sauceManager;
 		BunManager buns = obj<BunManager>("BunManager", kitchen);
 		buns.gameManager = gm;
-		VegitableManager vegitables = obj<VegitableManager>("VegitableManager", kitchen);
-		gm.vegitableManager = vegitables;
-		vegitables.gameManager = gm;
-		SauceManager sauces = obj<SauceManager>("SauceManager", kitchen);
-		gm.sauceManager = sauces;
-		sauces.gameManager = gm;
 
 		// Patty line.
 		k.patty = cookingItem<Patty>("Patty", kitchen, cooking, trash, ProductNames.patty, -400f, -500f);
@@ -901,9 +892,33 @@ public static partial class Scenes
 		});
 		desserts.cakeHolders = k.cakeHolders;
 
-		// Cupcakes that calm the least patient customer.
+		k.cupCakes = cupCakes(gm, kitchen);
+
+		// The add-ons a level unlocks, as ItemsEconomy's unlockItemNumbers index them: 0 Tomato,
+		// 1 Lettuce, 2 Ketchup, 3 Sauce (the indexes after these belong to the other kitchens).
+		gm.unlockItemsbyLevel = new GameObject[] { k.vegitables[0].gameObject, k.vegitables[1].gameObject, k.sauces[0].gameObject, k.sauces[1].gameObject };
+		return k;
+	}
+
+	/// <summary>The managers every kitchen's stations report to, wired to GameManager both ways.</summary>
+	public static void kitchenManagers(GameManager gm, GameObject kitchen)
+	{
+		gm.stoveManager = obj<StoveManager>("StoveManager", kitchen);
+		gm.stoveManager.gameManager = gm;
+		gm.cookingItemManager = obj<CookingItemManager>("CookingItemManager", kitchen);
+		gm.cookingItemManager.gameManager = gm;
+		gm.plateManager = obj<PlateManager>("PlateManager", kitchen);
+		gm.plateManager.gameManager = gm;
+		gm.vegitableManager = obj<VegitableManager>("VegitableManager", kitchen);
+		gm.vegitableManager.gameManager = gm;
+		gm.sauceManager = obj<SauceManager>("SauceManager", kitchen);
+		gm.sauceManager.gameManager = gm;
+	}
+
+	/// <summary>The cupcakes every kitchen holds, which calm the least patient customer.</summary>
+	public static CupCakes cupCakes(GameManager gm, GameObject kitchen)
+	{
 		CupCakes cupCakes = obj<CupCakes>("CupCakes", kitchen);
-		k.cupCakes = cupCakes;
 		gm.cupCakes = cupCakes;
 		cupCakes.gameObject.AddComponent<Image>();
 		cupCakes.gameManager = gm;
@@ -912,11 +927,7 @@ public static partial class Scenes
 		cupCakes.byDefaultUnlock = true;
 		cupCakes.cupcakeText = text("Count", cupCakes.gameObject);
 		cupCakes.dialogue = dialogue("CupCakeDialogue", kitchen);
-
-		// The add-ons a level unlocks, as ItemsEconomy's unlockItemNumbers index them: 0 Tomato,
-		// 1 Lettuce, 2 Ketchup, 3 Sauce (the indexes after these belong to the other kitchens).
-		gm.unlockItemsbyLevel = new GameObject[] { k.vegitables[0].gameObject, k.vegitables[1].gameObject, k.sauces[0].gameObject, k.sauces[1].gameObject };
-		return k;
+		return cupCakes;
 	}
 
 	static GameObject timer(GameObject parent)
