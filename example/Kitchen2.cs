@@ -82,15 +82,7 @@ public static partial class Scenes
 		PlateManager plates = gm.plateManager;
 		VegitableManager vegitables = gm.vegitableManager;
 		SauceManager sauces = gm.sauceManager;
-		IndianDishesHolderManager dishes = obj<IndianDishesHolderManager>("IndianDishesHolderManager", kitchen);
-		gm.indianDishesHolderManager = dishes;
-		dishes.gameManager = gm;
-		// No jug glasses, cakes or pies here; their managers are asked all the same.
-		gm.glassHolderManager = obj<GlassHolderManager>("GlassHolderManager", kitchen);
-		gm.glassHolderManager.gameManager = gm;
-		gm.dessertHolderManager = obj<DessertHolderManager>("DessertHolderManager", kitchen);
-		gm.dessertHolderManager.gameManager = gm;
-		gm.dessertHolderManager.trash = trash;
+		IndianDishesHolderManager dishes = dishesHolderManagers(gm, kitchen, trash);
 
 		// Dosa: spread on its stove, tapped onto its plate, then salad and sauce.
 		k.dosa = cookingItem<Dosa>("Dosa", kitchen, cooking, trash, Kitchen2Names.dosa, -400f, -500f);

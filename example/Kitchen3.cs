@@ -59,15 +59,7 @@ public static partial class Scenes
 		SweetManager sweets = obj<SweetManager>("SweetManager", kitchen);
 		gm.sweetManager = sweets;
 		sweets.gameManager = gm;
-		IndianDishesHolderManager dishes = obj<IndianDishesHolderManager>("IndianDishesHolderManager", kitchen);
-		gm.indianDishesHolderManager = dishes;
-		dishes.gameManager = gm;
-		// No jug glasses, cakes or pies here; their managers are asked all the same.
-		gm.glassHolderManager = obj<GlassHolderManager>("GlassHolderManager", kitchen);
-		gm.glassHolderManager.gameManager = gm;
-		gm.dessertHolderManager = obj<DessertHolderManager>("DessertHolderManager", kitchen);
-		gm.dessertHolderManager.gameManager = gm;
-		gm.dessertHolderManager.trash = trash;
+		IndianDishesHolderManager dishes = dishesHolderManagers(gm, kitchen, trash);
 
 		// Jalaibi: fried on its stove, tapped into a sheera bowl, the bowl tapped onto a plate.
 		Jalaibi jalaibi = buildJalaibiLine(gm, kitchen, trash);

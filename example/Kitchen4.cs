@@ -99,15 +99,7 @@ public static partial class Scenes
 		SweetManager sweets = obj<SweetManager>("SweetManager", kitchen);
 		gm.sweetManager = sweets;
 		sweets.gameManager = gm;
-		IndianDishesHolderManager dishes = obj<IndianDishesHolderManager>("IndianDishesHolderManager", kitchen);
-		gm.indianDishesHolderManager = dishes;
-		dishes.gameManager = gm;
-		// No jug glasses, cakes or pies here; their managers are asked all the same.
-		gm.glassHolderManager = obj<GlassHolderManager>("GlassHolderManager", kitchen);
-		gm.glassHolderManager.gameManager = gm;
-		gm.dessertHolderManager = obj<DessertHolderManager>("DessertHolderManager", kitchen);
-		gm.dessertHolderManager.gameManager = gm;
-		gm.dessertHolderManager.trash = trash;
+		IndianDishesHolderManager dishes = dishesHolderManagers(gm, kitchen, trash);
 
 		// Shawarma: bread on its stove, meat on the machine, both tapped onto one plate.
 		k.shawarmaBread = cookingItem<ShawarmaBread>("ShawarmaBread", kitchen, cooking, trash, Kitchen4Names.shawarmaBread, -700f, -500f);

@@ -915,6 +915,22 @@ public static partial class Scenes
 		gm.sauceManager.gameManager = gm;
 	}
 
+	/// <summary>
+	/// The holders' managers of kitchens 2-4: the dishes holders, and the jug glass and dessert holders, which
+	/// GameManager asks all the same though these kitchens have no jug glasses, cakes or pies.
+	/// </summary>
+	public static IndianDishesHolderManager dishesHolderManagers(GameManager gm, GameObject kitchen, Transform trash)
+	{
+		gm.indianDishesHolderManager = obj<IndianDishesHolderManager>("IndianDishesHolderManager", kitchen);
+		gm.indianDishesHolderManager.gameManager = gm;
+		gm.glassHolderManager = obj<GlassHolderManager>("GlassHolderManager", kitchen);
+		gm.glassHolderManager.gameManager = gm;
+		gm.dessertHolderManager = obj<DessertHolderManager>("DessertHolderManager", kitchen);
+		gm.dessertHolderManager.gameManager = gm;
+		gm.dessertHolderManager.trash = trash;
+		return gm.indianDishesHolderManager;
+	}
+
 	/// <summary>The cupcakes every kitchen holds, which calm the least patient customer.</summary>
 	public static CupCakes cupCakes(GameManager gm, GameObject kitchen)
 	{
