@@ -5,6 +5,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static KitchenPlay;
 
 // Job 22: the shashlik, chinese rice, pie, soda and coffee lines of kitchen 1 (gpNumber 1, levels
 // 21-40, scene "GamePlay"), each from a level chosen on the map: cooked, plated, topped and served.
@@ -315,30 +316,6 @@ public class Kitchen1Tests
 		}
 	}
 
-	static void cookAndPlate<T>(GameManager gm) where T : CookingItem
-	{
-		tap(source<T>(gm));
-		tap(cooked<T>(gm).gameObject);
-		Host.advance(0.2f);
-	}
-
-	static T cooked<T>(GameManager gm) where T : CookingItem
-	{
-		T item = null;
-		waitFor(() => (item = UnityEngine.Object.FindObjectsOfType<T>().FirstOrDefault(c => c.occupiesStove != null && c.isCooked)) != null);
-		return item;
-	}
-
-	static GameObject source<T>(GameManager gm) where T : CookingItem
-	{
-		return gm.cookingItemManager.cookingItems.First(c => c is T).gameObject;
-	}
-
-	static GameObject topping<T>(GameManager gm) where T : TappingItems
-	{
-		return gm.vegitableManager.vegitables.Concat<TappingItems>(gm.sauceManager.sauces).First(t => t is T).gameObject;
-	}
-
 	static int priceOf(string name)
 	{
 		ItemsEconomy e = ItemsEconomy.instance;
@@ -349,25 +326,5 @@ public class Kitchen1Tests
 			{ "RiceSalad", e.PRICE_OF_CHINIES_RICE_SALAD }, { "Pie", e.PRICE_OF_PIE }, { "Soda", e.PRICE_OF_SODA_COLD_DRINK }, { "Coffee", e.PRICE_OF_COFFEE }
 		};
 		return prices[name];
-	}
-
-	static void handOn(GameObject target)
-	{
-		GameObject hand = Tutorial.instance.hand;
-		waitFor(() => hand.activeSelf && hand.transform.position == target.transform.position);
-	}
-
-	static void waitFor(Func<bool> shown)
-	{
-		for (float t = 0f; !shown(); t += 1f / 30f)
-		{
-			Assert.True(t < 60f, "waited 60 s");
-			Host.frame();
-		}
-	}
-
-	static void tap(GameObject go)
-	{
-		Assert.True(Host.tap(go), "tap on " + go.name + " reached nothing");
 	}
 }

@@ -5,6 +5,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static KitchenPlay;
 
 // Job 23: the poori with bhaji, dosa, gol gappy and lassi lines of kitchen 2 (gpNumber 2, levels
 // 41-80, scene "GamePlay") and the jalaibi line of kitchen 3 ("GamePlay Little Inida"), each from a
@@ -289,30 +290,6 @@ public class Kitchen2Tests
 		tap(plate.gameObject);
 	}
 
-	static void cookAndPlate<T>(GameManager gm) where T : CookingItem
-	{
-		tap(source<T>(gm));
-		tap(cooked<T>(gm).gameObject);
-		Host.advance(0.2f);
-	}
-
-	static T cooked<T>(GameManager gm) where T : CookingItem
-	{
-		T item = null;
-		waitFor(() => (item = UnityEngine.Object.FindObjectsOfType<T>().FirstOrDefault(c => c.occupiesStove != null && c.isCooked)) != null);
-		return item;
-	}
-
-	static GameObject source<T>(GameManager gm) where T : CookingItem
-	{
-		return gm.cookingItemManager.cookingItems.First(c => c is T).gameObject;
-	}
-
-	static GameObject topping<T>(GameManager gm) where T : TappingItems
-	{
-		return gm.vegitableManager.vegitables.Concat<TappingItems>(gm.sauceManager.sauces).First(t => t is T).gameObject;
-	}
-
 	static int priceOf(string name)
 	{
 		ItemsEconomy e = ItemsEconomy.instance;
@@ -324,25 +301,5 @@ public class Kitchen2Tests
 			{ "GolGappy", e.PRICE_OF_GOL_GAPPY }, { "Lassi", e.PRICE_OF_LASSI_GLASS }
 		};
 		return prices[name];
-	}
-
-	static void handOn(GameObject target)
-	{
-		GameObject hand = Tutorial.instance.hand;
-		waitFor(() => hand.activeSelf && hand.transform.position == target.transform.position);
-	}
-
-	static void waitFor(Func<bool> shown)
-	{
-		for (float t = 0f; !shown(); t += 1f / 30f)
-		{
-			Assert.True(t < 60f, "waited 60 s");
-			Host.frame();
-		}
-	}
-
-	static void tap(GameObject go)
-	{
-		Assert.True(Host.tap(go), "tap on " + go.name + " reached nothing");
 	}
 }
