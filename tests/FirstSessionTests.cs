@@ -11,8 +11,10 @@ public class FirstSessionTests
 	public FirstSessionTests()
 	{
 		Host.reset();
-		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "FirstSessionTests");
-		Directory.CreateDirectory(Application.persistentDataPath);
+		// A first launch: the save folder does not exist yet.
+		string folder = Path.Combine(Path.GetTempPath(), "FirstSessionTests");
+		if (Directory.Exists(folder)) Directory.Delete(folder, true);
+		Application.persistentDataPath = folder;
 		PlayerPrefs.DeleteAll();
 		Consent.firstRunOnly = true;
 	}

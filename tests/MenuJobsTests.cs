@@ -456,8 +456,10 @@ public class MenuJobsTests
 		Host.advance(10f);
 		Assert.Equal("49:51", energy.textForEnergyTimer.text);
 		Assert.Equal(" : 49:51", energy.textForEnergyRefillTimer.text);
-		// A coroutine's second ends on the first frame past it, so the 50 minutes run a little long.
-		Host.advance(52 * 60);
+		Host.advance(50 * 60 - 10);
+		Assert.Equal("0:1", energy.textForEnergyTimer.text);
+		Assert.Equal("0", energy.textForEnergy.text);
+		Host.advance(1);
 		Assert.Equal("5", energy.textForEnergy.text);
 		Assert.True(energy.textForEnergy.transform.parent.gameObject.activeSelf);
 	}

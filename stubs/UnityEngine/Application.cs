@@ -13,8 +13,10 @@ namespace UnityEngine
 	{
 		public static List<string> openedUrls = new List<string>();
 		public static bool quitCalled;
-		public static string persistentDataPath = Environment.GetEnvironmentVariable("GAME_DATA_PATH")
+		static string dataPath = Environment.GetEnvironmentVariable("GAME_DATA_PATH")
 			?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".local", "share", "CookingGame");
+		// The folder always exists, as Unity's does.
+		public static string persistentDataPath { get { return Directory.CreateDirectory(dataPath).FullName; } set { dataPath = value; } }
 		public static string streamingAssetsPath = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
 		public static RuntimePlatform platform = RuntimePlatform.Android;
 		public static string productName = "CookingGame";

@@ -12,7 +12,7 @@ namespace UnityEngine
 {
 	public static class Host
 	{
-		internal class Pending { public MonoBehaviour owner; public string method; public float at; public int frame; }
+		internal class Pending { public MonoBehaviour owner; public string method; public double at; public int frame; }
 
 		internal static List<GameObject> objects = new List<GameObject>();
 		internal static List<Object> pendingDestroys = new List<Object>();
@@ -76,7 +76,7 @@ namespace UnityEngine
 			busy++;
 			frameCount++;
 			Time.deltaTime = Time.timeScale / 30f;
-			Time.time += Time.deltaTime;
+			Time.clock += Time.deltaTime;
 			keysDown = keysPressed;
 			keysPressed = new HashSet<KeyCode>();
 
@@ -92,7 +92,7 @@ namespace UnityEngine
 
 			foreach (Pending p in invokes.ToArray())
 			{
-				if (p.frame >= frameCount || Time.time < p.at - 0.0001f) continue;
+				if (p.frame >= frameCount || Time.clock < p.at - 0.0001) continue;
 				invokes.Remove(p);
 				if (p.owner != null) call(p.owner, p.method);
 			}
@@ -159,7 +159,7 @@ namespace UnityEngine
 			keysPressed.Clear();
 			loadName = null;
 			busy = building = frameCount = 0;
-			Time.time = Time.deltaTime = 0f;
+			Time.clock = Time.deltaTime = 0f;
 			Time.timeScale = 1f;
 			Random.random = new System.Random(0);
 			DG.Tweening.DOTween.Clear();

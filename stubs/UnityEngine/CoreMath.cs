@@ -31,7 +31,9 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime;
-		public static float time;
+		public static float time { get { return (float)clock; } }
+		// Game time summed in double, so waiting N seconds takes N seconds at any game time.
+		internal static double clock;
 		public static float timeScale = 1f;
 	}
 

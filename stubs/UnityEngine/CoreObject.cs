@@ -177,7 +177,7 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time)
 		{
-			Host.invokes.Add(new Host.Pending { owner = this, method = methodName, at = Time.time + time, frame = Host.frameCount });
+			Host.invokes.Add(new Host.Pending { owner = this, method = methodName, at = Time.clock + time, frame = Host.frameCount });
 		}
 
 		public static void print(object message) { Debug.Log(message); }
@@ -188,7 +188,7 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal bool done;
-		internal float resumeAt;
+		internal double resumeAt;
 		internal int frame;
 		internal object waitFor;
 
@@ -197,14 +197,14 @@ namespace UnityEngine
 		{
 			frame = Host.frameCount;
 			waitFor = null;
-			resumeAt = 0f;
+			resumeAt = 0;
 			while (!done && stack.Count > 0)
 			{
 				IEnumerator e = stack.Peek();
 				if (!e.MoveNext()) { stack.Pop(); continue; }
 				object y = e.Current;
 				if (y is IEnumerator sub) { stack.Push(sub); continue; }
-				if (y is WaitForSeconds w) resumeAt = Time.time + w.seconds;
+				if (y is WaitForSeconds w) resumeAt = Time.clock + w.seconds;
 				else if (y is Coroutine || y is AsyncOperation) waitFor = y;
 				return;
 			}
@@ -216,7 +216,7 @@ namespace UnityEngine
 			if (frame >= Host.frameCount) return false;
 			if (waitFor is Coroutine c) return c.done;
 			if (waitFor is AsyncOperation op) return op.isDone;
-			return Time.time >= resumeAt - 0.0001f;
+			return Time.clock >= resumeAt - 0.0001;
 		}
 	}
 }
