@@ -245,16 +245,4 @@ public static partial class Scenes
 		dishes.coffeeCup = cup;
 		return machine;
 	}
-
-	/// <summary>
-	/// A stone for a kitchen-4 level on the map (the map's world holds levels 1-20; the Dubai
-	/// levels start at 121, their content is scene 4's download).
-	/// </summary>
-	public static Level dubaiLevel(LevelManager levelManager, int number)
-	{
-		Level stone = level(number, levelManager.scrolViews[0].transform.GetChild(0).gameObject, levelManager);
-		stone.sceneNumber = 4;
-		levelManager.levels = levelManager.levels.Concat(new[] { stone }).ToArray();
-		return stone;
-	}
 }

@@ -1,22 +1,30 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The parts of "Main Menu" the map's second world, the rewarded-gems button and the profile with
-/// its achievements need: built after the level map by buildMainMenu.
+/// The parts of "Main Menu" the map's worlds, the rewarded-gems button and the profile with
+/// its achievements need: built with the level map by buildMainMenu.
 /// </summary>
 public static partial class Scenes
 {
-	/// <summary>Keys the second world (levels 21-23, kitchen 1's downloadable scene) needs.</summary>
-	public const int keysForWorld2 = 18;
+	/// <summary>
+	/// The last level of each world on the map: world w holds kitchen w's levels (ItemsEconomy's
+	/// gpNumber), whose content is scene w.
+	/// </summary>
+	public static readonly int[] lastLevelOfWorld = { 20, 40, 80, 120, 140 };
+
+	/// <summary>Keys the gate of a world needs: nine in ten of the levels before it.</summary>
+	public static int keysForWorld(int world)
+	{
+		return world == 0 ? 0 : lastLevelOfWorld[world - 1] * 9 / 10;
+	}
 
 	/// <summary>The rows of the achievements panel, one per entry of Resources/CookingAchievements.</summary>
 	public const int achievementRows = 13;
 
 	static void buildMenuShopScreens(MainMenuUI ui, LevelManager levelManager, GameObject canvas)
 	{
-		buildWorld2(ui, levelManager);
-
 		// Gems for a video, on the level map.
 		RewardedGems rewardedGems = add<RewardedGems>(button("RewardedGemsButton", levelManager.gameObject, null));
 		rewardedGems._mainMenuUI = ui;
@@ -27,46 +35,48 @@ public static partial class Scenes
 	}
 
 	/// <summary>
-	/// The last level of the first world is a bonus level (table 1) and carries the gate to the
-	/// second world, which ActiveNewWorld opens once the keys are there; its banner pays the
-	/// unlock reward.
+	/// The map's worlds, one scroll view each with its stones. The last level of a world is a bonus
+	/// level (table 1) and carries the gate to the next world, which ActiveNewWorld opens once the
+	/// keys are there; each later world's banner pays the unlock reward.
 	/// </summary>
-	static void buildWorld2(MainMenuUI ui, LevelManager levelManager)
+	static void buildWorlds(MainMenuUI ui, LevelManager levelManager)
 	{
 		GameObject screen = levelManager.gameObject;
-		Level last = levelManager.levels[levelsOnMap - 1];
-		last.isBonusLevel = true;
-		last.isTable1 = true;
-
-		GameObject world2 = off(make("World2", screen));
-		levelManager.scrolViews = new[] { levelManager.scrolViews[0], world2 };
-		GameObject content = make("Content", world2);
-		Level[] levels = array(3, i =>
-		{
-			Level level = Scenes.level(levelsOnMap + 1 + i, content, levelManager);
-			level.sceneNumber = 1;
-			level.scrolViewNumber = 1;
-			level.requiredKeys = keysForWorld2;
-			level.slotKeys = keysForWorld2;
-			return level;
-		});
-		Level[] all = new Level[levelManager.levels.Length + levels.Length];
-		levelManager.levels.CopyTo(all, 0);
-		levels.CopyTo(all, levelManager.levels.Length);
-		levelManager.levels = all;
-
 		ActiveNewWorld activeNewWorld = obj<ActiveNewWorld>("ActiveNewWorld", screen);
 		activeNewWorld.mainMenuUI = ui;
+		List<Level> levels = new List<Level>();
+		levelManager.scrolViews = array(lastLevelOfWorld.Length, world =>
+		{
+			GameObject view = make("World" + (world + 1), screen);
+			GameObject content = make("Content", view);
+			int keys = keysForWorld(world);
+			if (world > 0)
+			{
+				off(view);
+				Level last = levels[levels.Count - 1];
+				last.isBonusLevel = true;
+				last.isTable1 = true;
+				GameObject gate = off(button("NewWorldButton", last.transform.parent.gameObject, null));
+				NewWorld newWorld = add<NewWorld>(gate);
+				newWorld.needKeys = keys;
+				newWorld.worldNumber = world;
+				gate.GetComponent<Button>().onClick.AddListener(() => activeNewWorld.loadWorld(gate));
+				last.newWorldButton = gate;
+				button("CollectButton", make("NewWorldBanner", view, typeof(Image)), activeNewWorld.unlockWorld);
+			}
+			for (int number = world == 0 ? 1 : lastLevelOfWorld[world - 1] + 1; number <= lastLevelOfWorld[world]; number++)
+			{
+				Level level = Scenes.level(number, content, levelManager);
+				level.sceneNumber = world;
+				level.scrolViewNumber = world;
+				level.requiredKeys = keys;
+				level.slotKeys = keys;
+				levels.Add(level);
+			}
+			return view;
+		});
+		levelManager.levels = levels.ToArray();
 		activeNewWorld.worlds = levelManager.scrolViews;
-		GameObject gate = off(button("NewWorldButton", last.transform.parent.gameObject, null));
-		NewWorld newWorld = add<NewWorld>(gate);
-		newWorld.needKeys = keysForWorld2;
-		newWorld.worldNumber = 1;
-		gate.GetComponent<Button>().onClick.AddListener(() => activeNewWorld.loadWorld(gate));
-		last.newWorldButton = gate;
-
-		GameObject banner = make("NewWorldBanner", world2, typeof(Image));
-		button("CollectButton", banner, activeNewWorld.unlockWorld);
 	}
 
 	/// <summary>

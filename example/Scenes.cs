@@ -88,9 +88,6 @@ public static partial class Scenes
 		"localizedText_thai.json", "localizedText_turkish.json", "localizedText_russia.json"
 	};
 
-	/// <summary>How many levels the map of the first world holds.</summary>
-	public const int levelsOnMap = 20;
-
 	/// <summary>
 	/// "Main Menu": the menu, the language and consent questions, the top bar, the level map with
 	/// its target screen, boosts and upgrades, the shop, energy, spin wheel and offer packs.
@@ -285,10 +282,7 @@ public static partial class Scenes
 		levelManager.mainMenuUI = ui;
 		button("HomeButton", screen, ui.clickOnHomeButton);
 
-		GameObject view = make("World1", screen);
-		levelManager.scrolViews = new[] { view };
-		GameObject content = make("Content", view);
-		levelManager.levels = array(levelsOnMap, i => level(i + 1, content, levelManager));
+		buildWorlds(ui, levelManager);
 
 		// Target screen with the pre-level boosts.
 		GameObject target = off(make("TargetScreen", screen, typeof(Image)));
@@ -354,10 +348,6 @@ public static partial class Scenes
 		Level level = add<Level>(go);
 		level.levelManager = levelManager;
 		level.levelNumber = number;
-		level.sceneNumber = 0;
-		level.requiredKeys = 0;
-		level.slotKeys = 3;
-		level.scrolViewNumber = 0;
 		level.valueOfScroll = number * 250f;
 		level.selfImage = go.GetComponent<Image>();
 		// Only the levels reached take taps: Level.playAnimations enables their button.

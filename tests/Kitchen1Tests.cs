@@ -61,7 +61,7 @@ public class Kitchen1Tests
 	[Fact]
 	public void theTutorialLevelLeadsTheHandThroughShashlikPieAndRice()
 	{
-		GameManager gm = play(openWorldTwo(21));
+		GameManager gm = play(stoneOnMap(21));
 		Tutorial tutorial = Tutorial.instance;
 		GameObject shashlik = source<Shashlik>(gm), rice = source<ChiniesRice>(gm);
 		ShashlikStove shashlikStove = gm.stoveManager.shashlikStove[0];
@@ -101,7 +101,7 @@ public class Kitchen1Tests
 	{
 		ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME = 1000;
 		int cookingBefore = ItemsEconomy.instance.TIMER_OF_COOKING_SHASHLIK_STOVE;
-		Level stone = openWorldTwo(22);
+		Level stone = stoneOnMap(22);
 		LevelManager map = stone.levelManager;
 		tap(FirstSession.child(map.gameObject, "UpgradesButton"));
 		Host.frame();
@@ -188,63 +188,9 @@ public class Kitchen1Tests
 		Assert.Equal(1, topping<AdOn2_1>(gm).transform.childCount);
 	}
 
-	// From the map: the menu's map holds the first world's 20 stones, so its first stone stands in
-	// for the given level, reached by the player.
-	LevelManager openMap(int level)
-	{
-		LevelManager map = menu.levelSelectionScreen.GetComponent<LevelManager>();
-		map.levels[0].levelNumber = level;
-		PlayerPrefs.SetInt(GameConstants.levelNumber + level, 1);
-		tap(FirstSession.child(menu.mainMenuScreen, "PlayButton"));
-		Host.advance(0.7f);
-		return map;
-	}
-
-	// The second world's stones hold levels 21-23: every level before it reached, with the first
-	// world's keys its gate (on level 20) opens it.
-	Level openWorldTwo(int level)
-	{
-		PlayerPrefs.SetInt(GameConstants.keyValue, Scenes.keysForWorld2);
-		for (int i = 1; i <= level; i++)
-		{
-			PlayerPrefs.SetInt(GameConstants.levelNumber + i, 1);
-		}
-		tap(FirstSession.child(menu.mainMenuScreen, "PlayButton"));
-		Host.advance(0.7f);
-		LevelManager map = menu.levelSelectionScreen.GetComponent<LevelManager>();
-		if (!map.scrolViews[1].activeSelf)
-		{
-			tap(map.levels[Scenes.levelsOnMap - 1].newWorldButton);
-			waitFor(() => map.scrolViews[1].activeSelf);
-			Host.advance(0.5f);
-		}
-		return map.levels.First(l => l.levelNumber == level);
-	}
-
 	GameManager startLevel(int level)
 	{
-		LevelManager map = openMap(level);
-		return play(map.levels[0]);
-	}
-
-	GameManager play(Level stone)
-	{
-		LevelManager map = stone.levelManager;
-		tap(stone.gameObject);
-		if (!AssetsLoadingScript.instance.isDownloaded[stone.sceneNumber])
-		{
-			// The kitchen's content is fetched first; the next tap starts it.
-			waitFor(() => AssetsLoadingScript.instance.isDownloaded[stone.sceneNumber]);
-			tap(stone.gameObject);
-		}
-		int level = stone.levelNumber;
-		waitFor(() => map.targetScreen.activeInHierarchy);
-		tap(FirstSession.child(map.targetScreen, "PlayButton"));
-		GameManager gm = null;
-		waitFor(() => (gm = UnityEngine.Object.FindObjectOfType<GameManager>()) != null);
-		Host.frame();
-		Assert.Equal(level, gm.levelNumber);
-		return gm;
+		return play(stoneOnMap(level));
 	}
 
 	void buy(string upgrade)

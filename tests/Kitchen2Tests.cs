@@ -104,15 +104,15 @@ public class Kitchen2Tests
 	public void upgradesBoughtOnTheMapMakeTheDosaStoveFasterAndThePooriSaucePayMore()
 	{
 		ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME = 20000;
-		LevelManager map = openMap(55);
-		tap(FirstSession.child(map.gameObject, "UpgradesButton"));
+		Level stone = stoneOnMap(55);
+		tap(FirstSession.child(stone.levelManager.gameObject, "UpgradesButton"));
 		Host.frame();
 		buy("DosaStoveUpgrade");
 		buy("PooriSauceUpgrade");
 		Assert.Equal(6, ItemsEconomy.instance.TIMER_OF_COOKING_DOSA_STOVE);
 		Assert.Equal(9, ItemsEconomy.instance.PRICE_OF_POORI_SAUCE);
 
-		GameManager gm = play(map, 55);
+		GameManager gm = play(stone);
 		Assert.False(gm.stoveManager.dosaStoves[1].isLocked);
 		tap(source<Dosa>(gm));
 		DosaStove stove = gm.stoveManager.dosaStoves[0];
@@ -192,33 +192,9 @@ public class Kitchen2Tests
 		Assert.Equal(price, customer.rewardOfItems);
 	}
 
-	// From the map: the menu's map holds the first world's 20 stones, so its first stone stands in
-	// for the given level, reached by the player.
-	LevelManager openMap(int level)
-	{
-		LevelManager map = menu.levelSelectionScreen.GetComponent<LevelManager>();
-		map.levels[0].levelNumber = level;
-		PlayerPrefs.SetInt(GameConstants.levelNumber + level, 1);
-		tap(FirstSession.child(menu.mainMenuScreen, "PlayButton"));
-		Host.advance(0.7f);
-		return map;
-	}
-
 	GameManager startLevel(int level)
 	{
-		return play(openMap(level), level);
-	}
-
-	GameManager play(LevelManager map, int level)
-	{
-		tap(map.levels[0].gameObject);
-		waitFor(() => map.targetScreen.activeInHierarchy);
-		tap(FirstSession.child(map.targetScreen, "PlayButton"));
-		GameManager gm = null;
-		waitFor(() => (gm = UnityEngine.Object.FindObjectOfType<GameManager>()) != null);
-		Host.frame();
-		Assert.Equal(level, gm.levelNumber);
-		return gm;
+		return play(stoneOnMap(level));
 	}
 
 	void buy(string upgrade)

@@ -31,17 +31,7 @@ public class Kitchen3Tests
 		Host.loadScene(Scenes.boot);
 		waitFor(() => UnityEngine.Object.FindObjectOfType<MainMenuUI>() != null);
 		Host.advance(0.5f);
-		MainMenuUI ui = UnityEngine.Object.FindObjectOfType<MainMenuUI>();
-		tap(FirstSession.child(ui.mainMenuScreen, "PlayButton"));
-		Host.advance(0.7f);
-		LevelManager map = ui.levelSelectionScreen.GetComponent<LevelManager>();
-		map.levels[0].levelNumber = levelNumber;
-		tap(map.levels[0].gameObject);
-		waitFor(() => map.targetScreen.activeInHierarchy);
-		tap(FirstSession.child(map.targetScreen, "PlayButton"));
-		waitFor(() => UnityEngine.Object.FindObjectOfType<GameManager>() != null);
-		Host.frame();
-		return UnityEngine.Object.FindObjectOfType<GameManager>();
+		return KitchenPlay.play(KitchenPlay.stoneOnMap(levelNumber));
 	}
 
 	/// <summary>The kitchen scene on its own, for level and subLevel (1-3), after the boot objects.</summary>

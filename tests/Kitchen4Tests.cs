@@ -162,8 +162,8 @@ public class Kitchen4Tests
 	}
 
 	/// <summary>
-	/// Map, the level's stone (its content downloads on the first tap), the target screen, Play:
-	/// the kitchen MainMenuUI loads for the level's gpNumber.
+	/// The level's own stone on the map, as a player who has reached it finds it, the target screen,
+	/// Play: the kitchen MainMenuUI loads for the level's gpNumber.
 	/// </summary>
 	void openLevelFromMap(int levelNumber, Action<LevelManager> onMap = null)
 	{
@@ -172,26 +172,15 @@ public class Kitchen4Tests
 		PlayerPrefs.SetInt(GameConstants.isLanguageSelected, 1);
 		PlayerPrefs.SetInt("ConsentValue", 2);
 		PlayerPrefs.SetInt(GameConstants.autoServeBoostFirstUse, 1);
-		PlayerPrefs.SetInt(GameConstants.levelNumber + levelNumber, 1);
 		Host.loadScene(Scenes.boot);
 		waitFor(() => UnityEngine.Object.FindObjectOfType<MainMenuUI>() != null);
-		MainMenuUI ui = UnityEngine.Object.FindObjectOfType<MainMenuUI>();
-		LevelManager map = ui.levelSelectionScreen.GetComponent<LevelManager>();
-		Level stone = Scenes.dubaiLevel(map, levelNumber);
 		Host.advance(0.5f);
-		tap(FirstSession.child(ui.mainMenuScreen, "PlayButton"));
-		Host.advance(0.7f);
+		Level stone = KitchenPlay.stoneOnMap(levelNumber);
 		if (onMap != null)
 		{
-			onMap(map);
+			onMap(stone.levelManager);
 		}
-		tap(stone.gameObject);
-		Host.advance(1.5f);
-		tap(stone.gameObject);
-		waitFor(() => map.targetScreen.activeInHierarchy);
-		tap(FirstSession.child(map.targetScreen, "PlayButton"));
-		waitFor(() => (gm = UnityEngine.Object.FindObjectOfType<GameManager>()) != null);
-		Host.frame();
+		gm = KitchenPlay.play(stone);
 		k = kitchenOf(gm);
 	}
 

@@ -37,6 +37,53 @@ static class KitchenPlay
 		waitFor(() => hand.activeSelf && hand.transform.position == target.transform.position);
 	}
 
+	/// <summary>
+	/// The map's own stone of a level a player has reached: the saved game has every level before it
+	/// won with its key, the menu's Play draws the map, and where the level opens a world, that
+	/// world's gate (on the level before) is opened with those keys.
+	/// </summary>
+	public static Level stoneOnMap(int level)
+	{
+		for (int n = 1; n < level; n++)
+		{
+			Menu.won(n, 0);
+		}
+		LevelManager map = Menu.map(UnityEngine.Object.FindObjectOfType<MainMenuUI>());
+		Level stone = Menu.level(map, level);
+		GameObject world = map.scrolViews[stone.scrolViewNumber];
+		if (!world.activeSelf)
+		{
+			tap(Menu.level(map, level - 1).newWorldButton);
+			waitFor(() => world.activeSelf);
+			Host.advance(0.5f);
+		}
+		return stone;
+	}
+
+	/// <summary>
+	/// The stone tapped (its kitchen's content downloads on the first tap), then the target screen's
+	/// Play: the kitchen MainMenuUI loads for the level's gpNumber.
+	/// </summary>
+	public static GameManager play(Level stone)
+	{
+		LevelManager map = stone.levelManager;
+		tap(stone.gameObject);
+		if (!AssetsLoadingScript.instance.isDownloaded[stone.sceneNumber])
+		{
+			waitFor(() => AssetsLoadingScript.instance.isDownloaded[stone.sceneNumber]);
+			tap(stone.gameObject);
+		}
+		int level = stone.levelNumber;
+		waitFor(() => map.targetScreen.activeInHierarchy);
+		tap(FirstSession.child(map.targetScreen, "PlayButton"));
+		GameManager gm = null;
+		waitFor(() => (gm = UnityEngine.Object.FindObjectOfType<GameManager>()) != null);
+		Host.frame();
+		Assert.Equal(level, gm.levelNumber);
+		Assert.Equal(stone.sceneNumber, gm.gpNumber);
+		return gm;
+	}
+
 	public static void waitFor(Func<bool> shown)
 	{
 		for (float t = 0f; !shown(); t += 1f / 30f)

@@ -204,39 +204,39 @@ public class MenuMapTests
 	[Fact]
 	public void theBonusLevelStartsFromItsObjectiveScreen()
 	{
-		for (int n = 1; n < Scenes.levelsOnMap; n++)
+		for (int n = 1; n < Scenes.lastLevelOfWorld[0]; n++)
 		{
 			Menu.won(n, 0);
 		}
 		MainMenuUI ui = Menu.open();
 		LevelManager map = Menu.map(ui);
-		Level bonus = Menu.level(map, Scenes.levelsOnMap);
+		Level bonus = Menu.level(map, Scenes.lastLevelOfWorld[0]);
 
 		Menu.tap(bonus.gameObject);
 		Assert.True(map.objectiveScreens[0].activeInHierarchy);
 		Assert.False(map.targetScreen.activeSelf);
 		Menu.tap(Menu.child(map.objectiveScreens[0], "PlayButton"));
 		GameManager gm = Menu.kitchen();
-		Assert.Equal(Scenes.levelsOnMap, gm.levelNumber);
+		Assert.Equal(Scenes.lastLevelOfWorld[0], gm.levelNumber);
 		Assert.True(gm.bonusLevelHeader.activeSelf);
 	}
 
 	/// <summary>The first world done with a key from each of its first keyLevels levels.</summary>
 	static GameObject firstWorldDone(int keyLevels)
 	{
-		for (int n = 1; n <= Scenes.levelsOnMap; n++)
+		for (int n = 1; n <= Scenes.lastLevelOfWorld[0]; n++)
 		{
 			Menu.won(n, 0, n <= keyLevels ? 1 : 0);
 		}
 		MainMenuUI ui = Menu.open();
 		LevelManager map = Menu.map(ui);
-		return Menu.level(map, Scenes.levelsOnMap).newWorldButton;
+		return Menu.level(map, Scenes.lastLevelOfWorld[0]).newWorldButton;
 	}
 
 	[Fact]
 	public void enoughKeysOpenTheSecondWorldWhoseRewardIsPaidOnce()
 	{
-		GameObject gate = firstWorldDone(Scenes.levelsOnMap);
+		GameObject gate = firstWorldDone(Scenes.lastLevelOfWorld[0]);
 		LevelManager map = UnityEngine.Object.FindObjectOfType<LevelManager>();
 		int gems = ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME;
 		Assert.True(gate.activeInHierarchy);
@@ -258,7 +258,7 @@ public class MenuMapTests
 	[Fact]
 	public void tooFewKeysKeepTheSecondWorldShutAndSayHowManyItNeeds()
 	{
-		GameObject gate = firstWorldDone(Scenes.keysForWorld2 - 1);
+		GameObject gate = firstWorldDone(Scenes.keysForWorld(1) - 1);
 		LevelManager map = UnityEngine.Object.FindObjectOfType<LevelManager>();
 
 		Menu.tap(gate);
@@ -266,18 +266,18 @@ public class MenuMapTests
 		Assert.True(map.whyCantOpenDialogue.activeInHierarchy);
 		Assert.True(map.worldLockedMessage.activeSelf);
 		Assert.False(map.levelLockedMessage.activeSelf);
-		Assert.Equal(Scenes.keysForWorld2.ToString(), map.keysNeededText.text);
+		Assert.Equal(Scenes.keysForWorld(1).ToString(), map.keysNeededText.text);
 		Assert.False(map.scrolViews[1].activeSelf);
 	}
 
 	[Fact]
 	public void aLevelWhoseSceneIsNotDownloadedFetchesItThenStarts()
 	{
-		GameObject gate = firstWorldDone(Scenes.levelsOnMap);
+		GameObject gate = firstWorldDone(Scenes.lastLevelOfWorld[0]);
 		LevelManager map = UnityEngine.Object.FindObjectOfType<LevelManager>();
 		Menu.tap(gate);
 		Host.advance(6f);
-		Level next = Menu.level(map, Scenes.levelsOnMap + 1);
+		Level next = Menu.level(map, Scenes.lastLevelOfWorld[0] + 1);
 		Assert.False(AssetsLoadingScript.instance.isDownloaded[next.sceneNumber]);
 
 		Menu.tap(next.gameObject);
@@ -286,7 +286,7 @@ public class MenuMapTests
 		Assert.True(AssetsLoadingScript.instance.isDownloaded[next.sceneNumber]);
 		Menu.tap(next.gameObject);
 		Assert.True(map.targetScreen.activeInHierarchy);
-		Assert.Equal((Scenes.levelsOnMap + 1) + " - 1", map.levelText.text);
+		Assert.Equal((Scenes.lastLevelOfWorld[0] + 1) + " - 1", map.levelText.text);
 	}
 
 	[Fact]
