@@ -311,10 +311,10 @@ public static partial class Scenes
 		boosts.shop = shopDialogue;
 		boosts.boosts = new Boosts[]
 		{
-			boost<StoveBoost>("NoBurnBoost", boosts, 1, "No burning for the whole level!", "Unlocks at Level 10"),
-			boost<StoveInstantBoost>("InstantCookBoost", boosts, 2, "Cook instantly for the whole level!", "Unlocks at Level 12"),
-			boost<CustomerBoost>("NoAngryCustomerBoost", boosts, 3, "No angry customers for the whole level!", "Unlocks at Level 14"),
-			boost<DoubleCoinsBoost>("DoubleCoinsBoost", boosts, 4, "Double coins for the whole level!", "Unlocks at Level 15")
+			boost<StoveBoost>("NoBurnBoost", boosts, 1, "This_Power_up_will_Not_let_anything_Burn", "Unlocks at Level 10"),
+			boost<StoveInstantBoost>("InstantCookBoost", boosts, 2, "This_Power_up_will_use_for_instant_cooking", "Unlocks at Level 12"),
+			boost<CustomerBoost>("NoAngryCustomerBoost", boosts, 3, "This_Power_up_will_not_let_any_customer_get_angry", "Unlocks at Level 14"),
+			boost<DoubleCoinsBoost>("DoubleCoinsBoost", boosts, 4, "This_Power_up_will_give_you_double_coins", "Unlocks at Level 15")
 		};
 		boosts.bootsDialogue = dialogue("BoostDialogue", canvas);
 		boosts.dialogueInformationPart = off(make("InformationPart", boosts.bootsDialogue));

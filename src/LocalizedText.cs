@@ -72,6 +72,11 @@ public class LocalizedText : MonoBehaviour
     public  void updateText()
     {
         key = gameObject.GetComponent<Text>().text;
+        Defaltkey = key;
+        if (!isstartrun)
+        {
+            return;
+        }
 
         Debug.Log("Tutorial Text update " + GetComponent<Text>().text+" "+gameObject.name);
         gameObject.GetComponent<Text>().text = LocalizationManager.instance.GetLocalizedValue(key);

@@ -535,9 +535,17 @@ public class LevelRulesTests : IDisposable
 	public void aTimedLevelOutOfTimeSellsFortySecondsMoreForGems()
 	{
 		economy.SET_GET_TOTAL_GEMS_OF_GAME = 100;
+		// Japanese picked on the menu.
+		MainMenuUI ui = UnityEngine.Object.FindObjectOfType<MainMenuUI>();
+		tap(child(ui.mainMenuScreen, "SettingsButton"));
+		Host.advance(0.4f);
+		tap(child(ui.settingsButtons, "LanguageButton"));
+		tap(child(ui.Objectsforchqange[3], "Language_japanes"));
 		GameManager gm = startLevel(2, 3);
 		waitFor(() => gm.warningDialogue.activeInHierarchy, 250f);
-		Assert.Equal("Out of Time!", gm.warningHeading.text, ignoreCase: true);
+		Host.frame();
+		Assert.Equal("時間切れ！", gm.warningHeading.text);
+		Assert.Equal("40秒追加しますか？", gm.warningdialogueText.text);
 		int price = int.Parse(gm.priceOfWarningDialogue.text);
 		int clock = gm.uiManager.timerOrCustomer.totalToDecrease;
 
@@ -559,7 +567,9 @@ public class LevelRulesTests : IDisposable
 		economy.SET_GET_TOTAL_GEMS_OF_GAME = 100;
 		GameManager gm = startLevel(2, 1);
 		waitFor(() => gm.warningDialogue.activeInHierarchy, 120f);
-		Assert.Equal("Out of Customers!", gm.warningHeading.text, ignoreCase: true);
+		Host.frame();
+		Assert.Equal("Out of customers!", gm.warningHeading.text);
+		Assert.Equal("Want 4 customers more?", gm.warningdialogueText.text);
 		int price = int.Parse(gm.priceOfWarningDialogue.text);
 
 		tap(child(gm.warningDialogue, "BuyButton"));
@@ -572,6 +582,9 @@ public class LevelRulesTests : IDisposable
 		// The four leave unserved too, and the level ends with a second offer.
 		waitFor(() => gm.warningDialogue.activeInHierarchy, 120f);
 		Assert.False(gm.gameComplete.levelFailDialogue.activeInHierarchy);
+		Host.frame();
+		Assert.Equal("Out of customers!", gm.warningHeading.text);
+		Assert.Equal("Want 4 customers more?", gm.warningdialogueText.text);
 	}
 
 	[Fact]

@@ -302,11 +302,15 @@ public class MenuMapTests
 		BoostsManager boosts = Menu.child(map.targetScreen, "Boosts").GetComponent<BoostsManager>();
 		Menu.tap(Menu.level(map, 15).gameObject);
 
-		// First use of two boosts: free.
-		foreach (Boosts boost in new[] { boosts.boosts[0], boosts.boosts[3] })
+		// First use of two boosts: free; the dialogue states each one's effect.
+		string[] statements = { "This power-up will not let anything burn", "This power-up will give you double coins" };
+		for (int i = 0; i < 2; i++)
 		{
+			Boosts boost = boosts.boosts[3 * i];
 			Host.advance(0.5f);
 			Menu.tap(boost.gameObject);
+			Host.frame();
+			Assert.Equal(statements[i], boosts.textForStatment.text);
 			Assert.True(boosts.getFreeButton.activeInHierarchy);
 			Menu.tap(boosts.getFreeButton);
 			Assert.True(boost.isBuy);
@@ -314,16 +318,22 @@ public class MenuMapTests
 		Assert.Equal(10, ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME);
 		Assert.Equal(1, PlayerPrefs.GetInt(GameConstants.autoOfStoves));
 
-		// Back on the menu later: the no-burn boost costs its remote price.
+		// Back on the menu later, in Turkish: the no-burn boost costs its remote price.
 		Host.loadScene(Scenes.mainMenu);
 		Host.advance(0.5f);
 		ui = UnityEngine.Object.FindObjectOfType<MainMenuUI>();
+		Menu.tap(Menu.child(ui.mainMenuScreen, "SettingsButton"));
+		Host.advance(0.4f);
+		Menu.tap(Menu.child(ui.settingsButtons, "LanguageButton"));
+		Menu.tap(Menu.child(ui.Objectsforchqange[3], "Language_turkish"));
 		map = Menu.map(ui);
 		boosts = Menu.child(map.targetScreen, "Boosts").GetComponent<BoostsManager>();
 		Menu.tap(Menu.level(map, 15).gameObject);
 		Host.advance(0.5f);
 		int price = (int)RemoteValues.Instance.getRemoteValue("StoveBoostPrice").LongValue;
 		Menu.tap(boosts.boosts[0].gameObject);
+		Host.frame();
+		Assert.Equal("Bu güçlendirici hiçbir şeyin yanmasına izin vermez", boosts.textForStatment.text);
 		Assert.Equal(price.ToString(), boosts.priceText.text);
 		Menu.tap(boosts.buyBoostButton);
 		Assert.Equal(10 - price, ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME);
