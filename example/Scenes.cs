@@ -403,7 +403,7 @@ public static partial class Scenes
 		off(upgrades.gameObject);
 		upgrades.levelManager = levelManager;
 		upgrades.shop = shopDialogue;
-		label(button("UpgradesButton", screen, () => upgrades.gameObject.SetActive(true)), "Upgrade");
+		label(button("UpgradesButton", screen, () => { upgrades.gameObject.SetActive(true); upgrades.clickOnChangeRack(upgrades.allRackWindows[0]); }), "Upgrade");
 		label(button("ContinueButton", upgrades.gameObject, upgrades.clickOnContineuButton), "Continue");
 		GameObject window = make("Rack1", upgrades.gameObject);
 		upgrades.upgradeWindows = new[] { window };

@@ -42,7 +42,8 @@ public class MenuShopTests
 	{
 		MainMenuUI ui = Menu.open();
 		ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME = 5000;
-		UpgradeItemsManager upgrades = upgradeScreen(Menu.map(ui));
+		LevelManager map = Menu.map(ui);
+		UpgradeItemsManager upgrades = upgradeScreen(map);
 		ItemsEconomy economy = ItemsEconomy.instance;
 		int fishPrice = economy.PRICE_OF_FISH, drinkPrice = economy.PRICE_OF_COLD_DRINK;
 		int cooking = economy.TIMER_OF_COOKING_FISH_STOVE, juicer = economy.TIMER_OF_JUICER;
@@ -51,6 +52,13 @@ public class MenuShopTests
 		UpgradeItems[] bought = { item<FishUpgrade>(upgrades), item<FishStoveUpgrade>(upgrades), item<JuicerMachineUpgrade>(upgrades), item<GlassCoinsUpgrade>(upgrades), item<FishPlatesUpgrade>(upgrades), item<FishUpgrade>(upgrades) };
 		foreach (UpgradeItems upgrade in bought)
 		{
+			// Continue closes the screen halfway; the Upgrade button opens it again with its cards.
+			if (upgrade is FishPlatesUpgrade)
+			{
+				Menu.tap(Menu.child(upgrades.gameObject, "ContinueButton"));
+				Assert.False(upgrades.gameObject.activeInHierarchy);
+				upgrades = upgradeScreen(map);
+			}
 			int shown = int.Parse(upgrade.coinsInfoText.text);
 			Assert.Equal(shown, buy(upgrades, upgrade));
 			coins -= shown;
@@ -69,7 +77,7 @@ public class MenuShopTests
 		Assert.Equal(drinkPrice + 2, economy.PRICE_OF_COLD_DRINK);
 		Assert.Equal(cooking - 1, economy.TIMER_OF_COOKING_FISH_STOVE);
 		Assert.Equal(juicer - 1, economy.TIMER_OF_JUICER);
-		LevelManager map = Menu.map(ui);
+		map = Menu.map(ui);
 		Menu.tap(Menu.level(map, 1).gameObject);
 		Menu.tap(Menu.child(map.targetScreen, "PlayButton"));
 		GameManager gm = Menu.kitchen();
