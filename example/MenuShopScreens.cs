@@ -13,6 +13,14 @@ public static partial class Scenes
 	/// <summary>The rows of the achievements panel, one per entry of Resources/CookingAchievements.</summary>
 	public const int achievementRows = 13;
 
+	/// <summary>The language-pack key naming each row's achievement, in the order of Resources/CookingAchievements.</summary>
+	public static readonly string[] achievementKeys =
+	{
+		"Happy_customer", "First_key", "First_upgrade", "Serve_1000_customers", "Serve_100_food_items", "Drink_master",
+		"Use_Instant_Cook_4_times", "Use_No_Burn_Pan_4_times", "Use_2x_coins_4_times", "Use_No_angry_customer_4_times",
+		"Store_complete", "Use_More_Seconds_5_times", "Use_More_customers_5_times"
+	};
+
 	static void buildMenuShopScreens(MainMenuUI ui, LevelManager levelManager, GameObject canvas)
 	{
 		buildWorld2(ui, levelManager);
@@ -122,7 +130,7 @@ public static partial class Scenes
 			int number = i;
 			off(button("CollectButton", row, () => profile.btnCollectReward(number)));
 			off(make("Done", row, typeof(Image)));
-			profile.leftTargetText[i] = "Achievement_" + i;
+			profile.leftTargetText[i] = achievementKeys[i];
 			profile.rightTargetText[i] = "";
 			return row;
 		});

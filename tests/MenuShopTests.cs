@@ -345,6 +345,23 @@ public class MenuShopTests
 		achievementManager.instance.LoadAchievementsData();
 		Assert.Equal(1, achievementManager.instance.data.achievements[0].collect_achive);
 		Assert.Equal(0, achievementManager.instance.data.achievements[3].collect_achive);
+
+		// Every row is named from the chosen pack: English, then Russian picked in the settings.
+		System.Func<int, string> name = row => Menu.child(profile.achievements[row], "Name").GetComponent<Text>().text;
+		Assert.Equal("Happy customer", name(0));
+		Assert.StartsWith("Serve 1000 customers", name(3));
+		Assert.All(Enumerable.Range(0, 13), row => Assert.DoesNotContain("Localized text not found", name(row)));
+		Menu.tap(Menu.child(ui.achievementsDialogue, "CloseButton"));
+		Host.advance(0.6f);
+		Menu.tap(Menu.child(ui.mainMenuScreen, "SettingsButton"));
+		Host.advance(0.4f);
+		Menu.tap(Menu.child(ui.settingsButtons, "LanguageButton"));
+		Menu.tap(Menu.child(ui.Objectsforchqange[3], "Language_russia"));
+		Host.advance(0.2f);
+		Menu.tap(Menu.child(ui.mainMenuScreen, "AchievementsButton"));
+		Host.advance(0.6f);
+		Assert.Equal("Довольный клиент", name(0));
+		Assert.All(Enumerable.Range(0, 13), row => Assert.DoesNotContain("Localized text not found", name(row)));
 	}
 
 	[Fact]
