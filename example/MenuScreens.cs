@@ -14,10 +14,11 @@ public static partial class Scenes
 
 	static void buildMenuScreens(MainMenuUI ui, GameObject canvas, GameObject menuButtons)
 	{
-		// The rewards calendar: the plugin claims, IntegrationDailyRewards listens to onClaimPrize.
+		// The rewards calendar: its Claim button claims the day's reward, IntegrationDailyRewards listens to onClaimPrize.
 		GameObject dailyRewards = make("DailyRewards", canvas);
-		add<DailyRewards>(dailyRewards);
+		DailyRewards rewards = add<DailyRewards>(dailyRewards);
 		add<IntegrationDailyRewards>(dailyRewards);
+		label(button("ClaimButton", dailyRewards, rewards.ClaimPrize), "Claim");
 
 		label(button("RateUsButton", menuButtons, () => ui.clickOnLinkButtons(rateUsLink)), "Rate_Us");
 

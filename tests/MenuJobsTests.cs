@@ -566,15 +566,17 @@ public class MenuJobsTests
 	public void theDailyRewardIsClaimedOnceADayAndAddsToTheRewardTotal()
 	{
 		firstLaunch();
-		DailyRewards.instance.ClaimPrize();
+		GameObject claim = find(DailyRewards.instance.gameObject, "ClaimButton");
+		Assert.Equal("Claim", find(claim, "Label").GetComponent<Text>().text);
+		tap(claim);
 		Assert.Equal(100, PlayerPrefs.GetInt("MY_REWARD_KEY"));
 
-		DailyRewards.instance.ClaimPrize();
+		tap(claim);
 		Assert.Equal(100, PlayerPrefs.GetInt("MY_REWARD_KEY"));
 
 		PlayerPrefs.SetString("DailyRewardsLastRewardDate", DateTime.Now.Date.AddDays(-1).ToString("yyyy-MM-dd"));
 		relaunch();
-		DailyRewards.instance.ClaimPrize();
+		tap(find(DailyRewards.instance.gameObject, "ClaimButton"));
 		Assert.Equal(300, PlayerPrefs.GetInt("MY_REWARD_KEY"));
 	}
 
