@@ -33,6 +33,7 @@ public class MainMenu : MonoBehaviour
         // the next launch opens on the main menu again.
         if (PlayerPrefs.GetInt(GameConstants.shouldLevelScreenActive, 0) == 1)
         {
+            maineMenuUI.isOnLevelScreen = true;
             levelSelection.SetActive(true);
             gameObject.SetActive(false);
             levelSelection.GetComponent<LevelManager>().playAnimationsOfLevel();

@@ -399,6 +399,18 @@ public class MenuJobsTests
 
 		Assert.False(ui.exitDialogue.activeInHierarchy);
 		Assert.Equal(ads, IronSource.Agent.interstitialsShown);
+
+		// The menu opened straight on the map, as after a level's Next.
+		PlayerPrefs.SetInt(GameConstants.shouldLevelScreenActive, 1);
+		Host.loadScene(Scenes.mainMenu);
+		Host.advance(0.5f);
+		ui = UnityEngine.Object.FindObjectOfType<MainMenuUI>();
+		Assert.True(ui.levelSelectionScreen.activeInHierarchy);
+		ads = IronSource.Agent.interstitialsShown;
+		Host.pressKey(KeyCode.Escape);
+		Host.advance(0.5f);
+		Assert.False(ui.exitDialogue.activeInHierarchy);
+		Assert.Equal(ads, IronSource.Agent.interstitialsShown);
 	}
 
 	#endregion
