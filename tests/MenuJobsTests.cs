@@ -399,6 +399,18 @@ public class MenuJobsTests
 
 		Assert.False(ui.exitDialogue.activeInHierarchy);
 		Assert.Equal(ads, IronSource.Agent.interstitialsShown);
+
+		// The menu opened straight on the map, as after a level's Next.
+		PlayerPrefs.SetInt(GameConstants.shouldLevelScreenActive, 1);
+		Host.loadScene(Scenes.mainMenu);
+		Host.advance(0.5f);
+		ui = UnityEngine.Object.FindObjectOfType<MainMenuUI>();
+		Assert.True(ui.levelSelectionScreen.activeInHierarchy);
+		ads = IronSource.Agent.interstitialsShown;
+		Host.pressKey(KeyCode.Escape);
+		Host.advance(0.5f);
+		Assert.False(ui.exitDialogue.activeInHierarchy);
+		Assert.Equal(ads, IronSource.Agent.interstitialsShown);
 	}
 
 	#endregion
@@ -568,15 +580,17 @@ public class MenuJobsTests
 	public void theDailyRewardIsClaimedOnceADayAndAddsToTheRewardTotal()
 	{
 		firstLaunch();
-		DailyRewards.instance.ClaimPrize();
+		GameObject claim = find(DailyRewards.instance.gameObject, "ClaimButton");
+		Assert.Equal("Claim", find(claim, "Label").GetComponent<Text>().text);
+		tap(claim);
 		Assert.Equal(100, PlayerPrefs.GetInt("MY_REWARD_KEY"));
 
-		DailyRewards.instance.ClaimPrize();
+		tap(claim);
 		Assert.Equal(100, PlayerPrefs.GetInt("MY_REWARD_KEY"));
 
 		PlayerPrefs.SetString("DailyRewardsLastRewardDate", DateTime.Now.Date.AddDays(-1).ToString("yyyy-MM-dd"));
 		relaunch();
-		DailyRewards.instance.ClaimPrize();
+		tap(find(DailyRewards.instance.gameObject, "ClaimButton"));
 		Assert.Equal(300, PlayerPrefs.GetInt("MY_REWARD_KEY"));
 	}
 
