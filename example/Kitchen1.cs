@@ -4,7 +4,7 @@ using UnityEngine.UI;
 /// <summary>
 /// Kitchen 1 of the scene "GamePlay" (gpNumber 1, levels 21-40): shashlik with its onion salad and
 /// BBQ sauce, chinese rice with its sauce and salad, the pie maker and its holders, the soda
-/// machines and their glass holders, the coffee machine and its cup holders, and the cupcakes.
+/// machines and their glass holders, and the cupcakes.
 /// </summary>
 public static partial class Scenes
 {
@@ -138,35 +138,6 @@ public static partial class Scenes
 			holder.transform.localPosition = new Vector3(600f, 150f + 120f * i, 0f);
 			holder.glassHolderManager = glassHolders;
 			holder.movePosition = point("SodaWay" + i, kitchen, 650f, 150f + 120f * i);
-			holder.unlockedNumber = i;
-			holder.isLocked = i > 0;
-			holder.isFree = i == 0;
-			holder.timeToReach = 0.3f;
-			return holder;
-		});
-
-		// Coffee machine: brews on its own from the start; the cups wait on their holders.
-		IndianDishesHolderManager dishes = obj<IndianDishesHolderManager>("IndianDishesHolderManager", kitchen);
-		gm.indianDishesHolderManager = dishes;
-		dishes.gameManager = gm;
-		CoffeeMachine coffee = add<CoffeeMachine>(make("CoffeeMachine", kitchen, typeof(Image)));
-		dishes.sugerCoffeeMachine = coffee;
-		coffee.transform.localPosition = new Vector3(400f, 300f, 0f);
-		coffee.indianDishesHolderManager = dishes;
-		coffee.timer = timer(coffee.gameObject);
-		CoffeeCup cup = add<CoffeeCup>(off(make("CoffeeCup", coffee.gameObject, typeof(Image))));
-		cup.indianDishesHolderManager = dishes;
-		cup.coffeeMachine = coffee;
-		cup.isClickable = true;
-		cup.isDrink = true;
-		coffee.CoffeeCup = cup.gameObject;
-		dishes.coffeeCup = cup;
-		dishes.holder_Coffee = array(3, i =>
-		{
-			CoffeeHolder holder = obj<CoffeeHolder>("CoffeeHolder" + i, kitchen);
-			holder.transform.localPosition = new Vector3(300f + 120f * i, 450f, 0f);
-			holder.indianDishesHolderManager = dishes;
-			holder.movePosition = point("CoffeeWay" + i, kitchen, 300f + 120f * i, 400f);
 			holder.unlockedNumber = i;
 			holder.isLocked = i > 0;
 			holder.isFree = i == 0;

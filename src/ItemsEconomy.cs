@@ -443,7 +443,6 @@ public class ItemsEconomy : MonoBehaviour
 		new Product(1, 21, "chiniesRice", new[] { "ChiniesRicePlate", "ChiniesRice" }, new[] { "RiceSauce", "RiceSalad" }, new[] { 24, 27 }, new[] { 5, 7 }),
 		new Product(1, 21, "pie"),
 		new Product(1, 21, "glass_Soda"),
-		new Product(1, 21, "coffee"),
 		new Product(2, 41, "dosa", new[] { "DosaPlate", "Dosa" }, new[] { "DosaSalad", "DosaSauce" }, new[] { 46, 50 }, new[] { 8, 10 }),
 		new Product(2, 41, "poori", new[] { "PooriPlate", "Poori", "Bhaji" }, new[] { "PooriSauce", "PooriSalad" }, new[] { 47, 52 }, new[] { 9, 11 }),
 		new Product(2, 41, "golGappy"),

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using Xunit;
 using static KitchenPlay;
 
-// Job 22: the shashlik, chinese rice, pie, soda and coffee lines of kitchen 1 (gpNumber 1, levels
+// Job 22: the shashlik, chinese rice, pie and soda lines of kitchen 1 (gpNumber 1, levels
 // 21-40, scene "GamePlay"), each from a level chosen on the map: cooked, plated, topped and served.
 public class Kitchen1Tests
 {
@@ -51,7 +51,9 @@ public class Kitchen1Tests
 
 		Assert.True(end.levelCompleteDialogue.activeInHierarchy);
 		Assert.Equal(ItemsEconomy.instance.levelDataList.SelectMany(o => o).OrderBy(o => o), served.OrderBy(o => o));
-		foreach (string name in new[] { "Shashlik", "OnionSalad", "BBQSauce", "ChiniesRice", "RiceSauce", "RiceSalad", "Pie", "Soda", "Coffee" })
+		// The coffee machine is kitchen 4's: no customer here asks for coffee.
+		Assert.DoesNotContain(ProductsGame.instance.coffee_ID(), served);
+		foreach (string name in new[] { "Shashlik", "OnionSalad", "BBQSauce", "ChiniesRice", "RiceSauce", "RiceSalad", "Pie", "Soda" })
 		{
 			Assert.Contains(served, order => FirstSession.namesOf(order).Contains(name));
 		}
@@ -77,7 +79,7 @@ public class Kitchen1Tests
 		handOn(gm.plateManager.shashlikPlates[0].gameObject);
 		tap(gm.plateManager.shashlikPlates[0].gameObject);
 
-		// Then a pie, a coffee and a rice.
+		// Then a pie, a soda and a rice.
 		handOn(gm.pieMaker.gameObject);
 		tap(gm.pieMaker.gameObject);
 		Assert.False(tutorial.hand.activeSelf);
@@ -85,9 +87,8 @@ public class Kitchen1Tests
 		handOn(pieHolder.gameObject);
 		waitFor(() => pieHolder.pieOnPlace != null && pieHolder.pieOnPlace.GetComponent<Image>().raycastTarget);
 		tap(pieHolder.pieOnPlace);
-		CoffeeHolder coffeeHolder = gm.indianDishesHolderManager.holder_Coffee[0];
-		waitFor(() => gm.customerManager.customerOnTableList.Any(c => c.isWaiting && c.orderID.Contains(ProductsGame.instance.coffee_ID())));
-		tap(coffeeHolder.glassOnPosition);
+		waitFor(() => gm.customerManager.customerOnTableList.Any(c => c.isWaiting && c.orderID.Contains(ProductsGame.instance.glass_Soda_ID())));
+		tap(gm.glassHolderManager.sodaGlassHolders[0].glassOnPlace);
 
 		handOn(rice);
 		tap(rice);
@@ -265,12 +266,11 @@ public class Kitchen1Tests
 			.SelectMany(c => c.orderID).Where(id => id != "Garbage_Customer").ToList();
 		List<OrderServingScript> ready = new List<OrderServingScript>();
 		ready.AddRange(gm.glassHolderManager.sodaGlassHolders.Where(h => h.glassOnPlace != null).Select(h => h.glassOnPlace.GetComponent<Glass_Soda>()));
-		ready.AddRange(gm.indianDishesHolderManager.holder_Coffee.Where(h => h.glassOnPosition != null).Select(h => h.glassOnPosition.GetComponent<CoffeeCup>()));
 		ready.AddRange(gm.dessertHolderManager.pieHolders.Where(h => h.pieOnPlace != null && h.pieOnPlace.GetComponent<Image>().raycastTarget).Select(h => h.pieOnPlace.GetComponent<Pie>()));
 		ready.AddRange(new Plate[] { gm.plateManager.shashlikPlates[0], gm.plateManager.chiniesRicePlates[0] }.Where(p => p.gameObject.activeInHierarchy && p.isMainItemPlaced));
 		foreach (OrderServingScript item in ready.Where(r => !r.isSentToCustomer))
 		{
-			string id = item is Plate ? item.idOfProduct : item is Pie ? ProductsGame.instance.pie_ID() : item is CoffeeCup ? ProductsGame.instance.coffee_ID() : ProductsGame.instance.glass_Soda_ID();
+			string id = item is Plate ? item.idOfProduct : item is Pie ? ProductsGame.instance.pie_ID() : ProductsGame.instance.glass_Soda_ID();
 			if (wanted.Contains(id))
 			{
 				tap(item.gameObject);
@@ -323,7 +323,7 @@ public class Kitchen1Tests
 		{
 			{ "ShashlikPlate", 0 }, { "ChiniesRicePlate", 0 }, { "Shashlik", e.PRICE_OF_SHASHLIK }, { "OnionSalad", e.PRICE_OF_ONION_MIX_SALAD },
 			{ "BBQSauce", e.PRICE_OF_BBQ_SAUCE }, { "ChiniesRice", e.PRICE_OF_CHINIES_RICE }, { "RiceSauce", e.PRICE_OF_CHINIES_RICE_SAUCE },
-			{ "RiceSalad", e.PRICE_OF_CHINIES_RICE_SALAD }, { "Pie", e.PRICE_OF_PIE }, { "Soda", e.PRICE_OF_SODA_COLD_DRINK }, { "Coffee", e.PRICE_OF_COFFEE }
+			{ "RiceSalad", e.PRICE_OF_CHINIES_RICE_SALAD }, { "Pie", e.PRICE_OF_PIE }, { "Soda", e.PRICE_OF_SODA_COLD_DRINK }
 		};
 		return prices[name];
 	}

@@ -78,25 +78,31 @@ public class Kitchen4Tests
 		Assert.Equal(target.transform.position, Tutorial.instance.hand.transform.position);
 	}
 
-	// HummusMakerUpgrade bought on the map's upgrade screen: the maker works a second faster
-	// (TIMER_OF_HUMMUS 6 -> 5) and makes two, the second on the holder it opens.
+	// HummusMakerUpgrade and TurkishTeaUpgrade bought on the map's upgrade screen: the hummus maker
+	// works a second faster (TIMER_OF_HUMMUS 6 -> 5) and makes two, the second on the holder it
+	// opens; the tea machine brews two cups a second faster (TIMER_OF_COFFEE_MACHINE 5 -> 4), the
+	// second on the cup holder the tier opens, and both are served.
 	[Fact]
-	public void anUpgradedHummusMakerMakesTwoHummusASecondFaster()
+	public void anUpgradedHummusMakerAndTeaMachineMakeTwoEachASecondFaster()
 	{
 		ItemsEconomy economy = null;
-		openLevelFromMap(128, map =>
+		openLevelFromMap(126, map =>
 		{
 			economy = ItemsEconomy.instance;
-			economy.SET_GET_TOTAL_COINS_OF_GAME = 5000;
+			economy.SET_GET_TOTAL_COINS_OF_GAME = 12000;
 			tap(FirstSession.child(map.gameObject, "UpgradesButton"));
 			Host.frame();
 			UpgradeItemsManager upgrades = UnityEngine.Object.FindObjectOfType<UpgradeItemsManager>();
-			tap(UnityEngine.Object.FindObjectOfType<HummusMakerUpgrade>().gameObject);
-			tap(FirstSession.child(upgrades.unlockItemDialogue, "OkButton"));
+			foreach (UpgradeItems upgrade in new UpgradeItems[] { UnityEngine.Object.FindObjectOfType<HummusMakerUpgrade>(), UnityEngine.Object.FindObjectOfType<TurkishTeaUpgrade>() })
+			{
+				tap(upgrade.gameObject);
+				tap(FirstSession.child(upgrades.unlockItemDialogue, "OkButton"));
+			}
 			tap(FirstSession.child(upgrades.gameObject, "ContinueButton"));
 		});
-		Assert.Equal(5000 - 4300, economy.SET_GET_TOTAL_COINS_OF_GAME);
+		Assert.Equal(12000 - 4300 - 6500, economy.SET_GET_TOTAL_COINS_OF_GAME);
 		Assert.Equal(5, economy.TIMER_OF_HUMMUS);
+		Assert.Equal(4, economy.TIMER_OF_COFFEE_MACHINE);
 		Host.advance(0.6f);
 
 		tap(k.hummusMaker.gameObject);
@@ -106,6 +112,18 @@ public class Kitchen4Tests
 		Assert.NotNull(k.hummusHolders[0].hummusOnPlace);
 		Assert.NotNull(k.hummusHolders[1].hummusOnPlace);
 		Assert.Null(k.hummusHolders[2].hummusOnPlace);
+
+		// The first brew's two cups, one to each of the first two customers, who both ask for tea.
+		Assert.NotNull(k.teaHolders[0].glassOnPosition);
+		Assert.NotNull(k.teaHolders[1].glassOnPosition);
+		Assert.Null(k.teaHolders[2].glassOnPosition);
+		Customer[] teaAsked = null;
+		waitFor(() => (teaAsked = gm.customerManager.customerOnTableList.Where(c => c.isWaiting && c.orderID.Contains("Coffee")).ToArray()).Length == 2);
+		tap(k.teaHolders[0].glassOnPosition);
+		tap(k.teaHolders[1].glassOnPosition);
+		Host.advance(0.5f);
+		Assert.All(teaAsked, c => Assert.DoesNotContain("Coffee", c.orderID));
+		Assert.All(teaAsked, c => Assert.Equal(economy.PRICE_OF_COFFEE, c.rewardOfItems));
 	}
 
 	// A topping tapped when no plate can take it is thrown away, and no plate changes: with no
