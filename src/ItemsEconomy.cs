@@ -524,7 +524,14 @@ public class ItemsEconomy : MonoBehaviour
 		int step = level - firstLevel;
 		System.Random random = new System.Random(level * 10 + subLevel);
 
-		totalCustomerOfLevel = System.Math.Min(4 + step / 4 + (subLevel - 1) * 2, 16);
+		// The customers the targets are set on. The third sub-level runs against the clock, 25 s for
+		// each of them; the others end with the last customer.
+		int customers = System.Math.Min(4 + step / 4 + (subLevel - 1) * 2, 16);
+		targetTime = subLevel == 3 ? 25 * customers : 0;
+		// Against the clock more customers come than the four seats can take in its time, so the clock
+		// ends the level and not the count: a customer holds its seat at least 2 s (the walk in, then
+		// 1.8 s for the order box to open, the served item's flight, the reward and the box to close).
+		totalCustomerOfLevel = subLevel == 3 ? 4 * targetTime / 2 : customers;
 		int productsPerCustomer = step < 2 ? 1 : (step < 8 ? 2 : 3);
 
 		levelDataList = new List<List<string>>();
@@ -550,7 +557,10 @@ public class ItemsEconomy : MonoBehaviour
 					}
 				}
 				order.Add(idOfProduct(product.dish, names));
-				totalProducts++;
+			}
+			if (i < customers)
+			{
+				totalProducts += order.Count;
 			}
 			levelDataList.Add(order);
 		}
@@ -569,11 +579,9 @@ public class ItemsEconomy : MonoBehaviour
 				targetDishes = System.Math.Max(1, totalProducts * 7 / 10);
 				break;
 			default:
-				targetThumbsUp = System.Math.Max(1, totalCustomerOfLevel * 7 / 10);
+				targetThumbsUp = System.Math.Max(1, customers * 7 / 10);
 				break;
 		}
-		// The third sub-level runs against the clock; the others end with the last customer.
-		targetTime = subLevel == 3 ? 25 * totalCustomerOfLevel : 0;
 		targetKeys = 1;
 		targetCustomerTime = 60;
 		// From the tenth level of a kitchen a side target fails the level on a burn, a bin or an

@@ -160,25 +160,34 @@ public class KitchenZeroTests
 	}
 
 	[Fact]
-	public void aTimedLevelEndsWhenTheClockRunsOut()
+	public void aTimedLevelPlayedFromTheMapIsEndedByTheClockWhileServedAndJudgedOnItsTarget()
 	{
-		// The boost that keeps customers happy holds them at the counter, so the clock ends it.
-		PlayerPrefs.SetInt(GameConstants.autoOfCustomer, 1);
-		startLevel(2, 3);
+		// Level 2 won twice and level 3 reached: level 2's stone starts its third sub-level.
+		PlayerPrefs.SetInt(GameConstants.levelNumber + 2, 1);
+		PlayerPrefs.SetInt(GameConstants.levelNumber + 3, 1);
+		PlayerPrefs.SetInt(GameConstants.levelNumber + GameConstants.subLevels + 2, 2);
+		MainMenuUI ui = Object.FindObjectOfType<MainMenuUI>();
+		Assert.True(Host.tap(FirstSession.child(ui.mainMenuScreen, "PlayButton")));
+		Host.advance(0.7f);
+		LevelManager map = ui.levelSelectionScreen.GetComponent<LevelManager>();
+		Assert.True(Host.tap(map.levels[1].gameObject));
+		Assert.Equal("2 - 3", map.levelText.text);
+		Assert.True(Host.tap(FirstSession.child(map.targetScreen, "PlayButton")));
+		waitFor(() => (gm = Object.FindObjectOfType<GameManager>()) != null);
+		levelStart = Time.time;
+		Host.frame();
 		Assert.Equal(0, gm.warningNumber);
 		Text clock = gm.uiManager.timerOrCustomer.textOfTask;
 		Assert.Equal(gm.targetLTime.ToString(), clock.text);
-		Host.advance(gm.targetLTime - 10f);
-		Assert.Equal("10", clock.text);
-		Assert.Equal(4, gm.customerManager.customerOnTableList.Count(c => c.isWaiting));
-		Assert.False(gm.isTimeOut);
 
-		Host.advance(10.1f);
-		Assert.Equal("0", clock.text);
+		serveUntilTheLevelEnds();
 		Assert.True(gm.isTimeOut);
-		Assert.Empty(gm.customerManager.customerOnTableList);
-		waitFor(() => gm.warningDialogue.activeInHierarchy, 6f);
-		Assert.Equal(0, gm.thumbsUp);
+		Assert.Equal("0", clock.text);
+		Assert.True(gm.customersInOut < gm.totalCustomersOfLevel);
+		Assert.InRange(Time.time - levelStart, gm.targetLTime, gm.targetLTime + 6f);
+		Assert.True(gm.thumbsUp >= gm.targetLThumbsUp);
+		Assert.True(gm.gameComplete.levelCompleteDialogue.activeInHierarchy);
+		Assert.Equal(3, PlayerPrefs.GetInt(GameConstants.levelNumber + GameConstants.subLevels + 2));
 	}
 
 	[Fact]

@@ -232,7 +232,7 @@ public class LevelRulesTests : IDisposable
 	[Fact]
 	public void withoutASideTargetBurnsBinsAndAngryCustomersOnlyCountInStatistics()
 	{
-		// A timed level with ten customers, so it runs on while they leave unserved.
+		// A timed level, which runs on while its customers leave unserved.
 		GameManager gm = startLevel(9, 3);
 		Assert.Equal(0, gm.sideTarget);
 		PattyStove stove = gm.stoveManager.pattyStove[0];
@@ -465,7 +465,7 @@ public class LevelRulesTests : IDisposable
 	[Fact]
 	public void aLevelWonOnItsThirdSubLevelPaysFiveGemsAndItsKeyOpensTheNextLevelAndShowsThreeStars()
 	{
-		// Sub-level 3 of level 1: eight customers against the clock, five dishes to serve.
+		// Sub-level 3 of level 1: five dishes to serve before the clock ends it.
 		GameManager gm = startLevel(1, 3);
 		int gems = economy.SET_GET_TOTAL_GEMS_OF_GAME;
 		playToTheEnd(gm);
