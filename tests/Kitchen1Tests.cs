@@ -189,11 +189,6 @@ public class Kitchen1Tests
 		Assert.Equal(1, topping<AdOn2_1>(gm).transform.childCount);
 	}
 
-	GameManager startLevel(int level)
-	{
-		return play(stoneOnMap(level));
-	}
-
 	void buy(string upgrade)
 	{
 		UpgradeItemsManager upgrades = UnityEngine.Object.FindObjectOfType<UpgradeItemsManager>();

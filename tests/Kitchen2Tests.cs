@@ -192,11 +192,6 @@ public class Kitchen2Tests
 		Assert.Equal(price, customer.rewardOfItems);
 	}
 
-	GameManager startLevel(int level)
-	{
-		return play(stoneOnMap(level));
-	}
-
 	void buy(string upgrade)
 	{
 		UpgradeItemsManager upgrades = UnityEngine.Object.FindObjectOfType<UpgradeItemsManager>();

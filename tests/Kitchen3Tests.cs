@@ -31,7 +31,7 @@ public class Kitchen3Tests
 		Host.loadScene(Scenes.boot);
 		waitFor(() => UnityEngine.Object.FindObjectOfType<MainMenuUI>() != null);
 		Host.advance(0.5f);
-		return KitchenPlay.play(KitchenPlay.stoneOnMap(levelNumber));
+		return KitchenPlay.startLevel(levelNumber);
 	}
 
 	/// <summary>The kitchen scene on its own, for level and subLevel (1-3), after the boot objects.</summary>

@@ -84,6 +84,11 @@ static class KitchenPlay
 		return gm;
 	}
 
+	public static GameManager startLevel(int level)
+	{
+		return play(stoneOnMap(level));
+	}
+
 	public static void waitFor(Func<bool> shown)
 	{
 		for (float t = 0f; !shown(); t += 1f / 30f)
