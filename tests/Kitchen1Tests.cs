@@ -11,24 +11,9 @@ using static KitchenPlay;
 // 21-40, scene "GamePlay"), each from a level chosen on the map: cooked, plated, topped and served.
 public class Kitchen1Tests
 {
-	MainMenuUI menu;
-
 	public Kitchen1Tests()
 	{
-		Host.reset();
-		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "Kitchen1Tests");
-		Directory.CreateDirectory(Application.persistentDataPath);
-		PlayerPrefs.DeleteAll();
-		PlayerPrefs.SetInt(GameConstants.isLanguageSelected, 1);
-		PlayerPrefs.SetString(GameConstants.isSeletedLanguage, "localizedText_en.json");
-		PlayerPrefs.SetInt("ConsentValue", 2);
-		// The free auto-serve offer (which pauses the game from level 18 on) was already seen.
-		PlayerPrefs.SetInt(GameConstants.autoServeBoostFirstUse, 1);
-		Consent.firstRunOnly = false;
-		Scenes.registerAll();
-		Host.loadScene(Scenes.boot);
-		waitFor(() => (menu = UnityEngine.Object.FindObjectOfType<MainMenuUI>()) != null);
-		Host.advance(0.5f);
+		returningPlayerOnMenu("Kitchen1Tests");
 	}
 
 	[Fact]

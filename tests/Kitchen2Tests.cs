@@ -12,24 +12,9 @@ using static KitchenPlay;
 // level chosen on the map: cooked, plated, topped and served.
 public class Kitchen2Tests
 {
-	MainMenuUI menu;
-
 	public Kitchen2Tests()
 	{
-		Host.reset();
-		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "Kitchen2Tests");
-		Directory.CreateDirectory(Application.persistentDataPath);
-		PlayerPrefs.DeleteAll();
-		PlayerPrefs.SetInt(GameConstants.isLanguageSelected, 1);
-		PlayerPrefs.SetString(GameConstants.isSeletedLanguage, "localizedText_en.json");
-		PlayerPrefs.SetInt("ConsentValue", 2);
-		Consent.firstRunOnly = false;
-		// Levels past 17 pause once for the free auto-serve offer; a player this far has had it.
-		PlayerPrefs.SetInt(GameConstants.autoServeBoostFirstUse, 1);
-		Scenes.registerAll();
-		Host.loadScene(Scenes.boot);
-		waitFor(() => (menu = UnityEngine.Object.FindObjectOfType<MainMenuUI>()) != null);
-		Host.advance(0.5f);
+		returningPlayerOnMenu("Kitchen2Tests");
 	}
 
 	[Fact]

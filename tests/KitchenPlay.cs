@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -35,6 +36,26 @@ static class KitchenPlay
 	{
 		GameObject hand = Tutorial.instance.hand;
 		waitFor(() => hand.activeSelf && hand.transform.position == target.transform.position);
+	}
+
+	/// <summary>
+	/// A returning player's game launched to the menu from its own save folder: language and consent
+	/// answered, and the free auto-serve offer (which pauses the game from level 18 on) already seen.
+	/// </summary>
+	public static void returningPlayerOnMenu(string folder)
+	{
+		Host.reset();
+		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), folder);
+		PlayerPrefs.DeleteAll();
+		PlayerPrefs.SetInt(GameConstants.isLanguageSelected, 1);
+		PlayerPrefs.SetString(GameConstants.isSeletedLanguage, "localizedText_en.json");
+		PlayerPrefs.SetInt("ConsentValue", 2);
+		PlayerPrefs.SetInt(GameConstants.autoServeBoostFirstUse, 1);
+		Consent.firstRunOnly = false;
+		Scenes.registerAll();
+		Host.loadScene(Scenes.boot);
+		waitFor(() => UnityEngine.Object.FindObjectOfType<MainMenuUI>() != null);
+		Host.advance(0.5f);
 	}
 
 	/// <summary>
