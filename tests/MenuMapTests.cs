@@ -290,16 +290,36 @@ public class MenuMapTests
 	}
 
 	[Fact]
-	public void boostsAreFreeTheFirstTimeThenCostTheirRemotePriceAndTooFewGemsOpenTheShop()
+	public void lockedBoostsNameTheirUnlockLevelThenAreFreeTheFirstTimeThenCostTheirRemotePrice()
 	{
+		// A new save: each boost is locked, and its notice names the level that unlocks it.
+		MainMenuUI ui = Menu.open();
+		LevelManager map = Menu.map(ui);
+		BoostsManager boosts = Menu.child(map.targetScreen, "Boosts").GetComponent<BoostsManager>();
+		Menu.tap(Menu.level(map, 1).gameObject);
+		int[] unlockLevels = { 10, 12, 14, 15 };
+		for (int i = 0; i < 4; i++)
+		{
+			Host.advance(0.5f);
+			Menu.tap(boosts.boosts[i].gameObject);
+			Host.frame();
+			Assert.True(boosts.dialogueInformation.activeInHierarchy);
+			Assert.Equal("Unlocks at Level " + unlockLevels[i], boosts.informationOfunlockItem.text);
+			Assert.False(boosts.boosts[i].isBuy);
+			Menu.tap(Menu.child(boosts.dialogueInformation, "CloseButton"));
+		}
+
+		// Level 15 reached: the boosts are open.
 		for (int n = 1; n < 15; n++)
 		{
 			Menu.won(n, 0);
 		}
-		MainMenuUI ui = Menu.open();
+		Host.loadScene(Scenes.mainMenu);
+		Host.advance(0.5f);
+		ui = UnityEngine.Object.FindObjectOfType<MainMenuUI>();
 		ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME = 10;
-		LevelManager map = Menu.map(ui);
-		BoostsManager boosts = Menu.child(map.targetScreen, "Boosts").GetComponent<BoostsManager>();
+		map = Menu.map(ui);
+		boosts = Menu.child(map.targetScreen, "Boosts").GetComponent<BoostsManager>();
 		Menu.tap(Menu.level(map, 15).gameObject);
 
 		// First use of two boosts: free; the dialogue states each one's effect.
