@@ -402,9 +402,7 @@ public class MenuJobsTests
 
 		// The menu opened straight on the map, as after a level's Next.
 		PlayerPrefs.SetInt(GameConstants.shouldLevelScreenActive, 1);
-		Host.loadScene(Scenes.mainMenu);
-		Host.advance(0.5f);
-		ui = UnityEngine.Object.FindObjectOfType<MainMenuUI>();
+		ui = Menu.reload();
 		Assert.True(ui.levelSelectionScreen.activeInHierarchy);
 		ads = IronSource.Agent.interstitialsShown;
 		Host.pressKey(KeyCode.Escape);

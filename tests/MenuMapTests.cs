@@ -75,6 +75,14 @@ static class Menu
 		return ui;
 	}
 
+	/// <summary>The menu scene loaded again, as a level's end loads it.</summary>
+	public static MainMenuUI reload()
+	{
+		Host.loadScene(Scenes.mainMenu);
+		Host.advance(0.5f);
+		return UnityEngine.Object.FindObjectOfType<MainMenuUI>();
+	}
+
 	/// <summary>The menu's Play: the level map, drawn.</summary>
 	public static LevelManager map(MainMenuUI ui)
 	{
@@ -314,9 +322,7 @@ public class MenuMapTests
 		{
 			Menu.won(n, 0);
 		}
-		Host.loadScene(Scenes.mainMenu);
-		Host.advance(0.5f);
-		ui = UnityEngine.Object.FindObjectOfType<MainMenuUI>();
+		ui = Menu.reload();
 		ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME = 10;
 		map = Menu.map(ui);
 		boosts = Menu.child(map.targetScreen, "Boosts").GetComponent<BoostsManager>();
@@ -339,9 +345,7 @@ public class MenuMapTests
 		Assert.Equal(1, PlayerPrefs.GetInt(GameConstants.autoOfStoves));
 
 		// Back on the menu later, in Turkish: the no-burn boost costs its remote price.
-		Host.loadScene(Scenes.mainMenu);
-		Host.advance(0.5f);
-		ui = UnityEngine.Object.FindObjectOfType<MainMenuUI>();
+		ui = Menu.reload();
 		Menu.tap(Menu.child(ui.mainMenuScreen, "SettingsButton"));
 		Host.advance(0.4f);
 		Menu.tap(Menu.child(ui.settingsButtons, "LanguageButton"));

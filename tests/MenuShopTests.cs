@@ -125,9 +125,7 @@ public class MenuShopTests
 
 		// Level 124 reached: the shawarma fries open, and their tier opens a plate too.
 		PlayerPrefs.SetInt(GameConstants.levelNumber + "124", 1);
-		Host.loadScene(Scenes.mainMenu);
-		Host.advance(0.5f);
-		upgrades = upgradeScreen(Menu.map(UnityEngine.Object.FindObjectOfType<MainMenuUI>()));
+		upgrades = upgradeScreen(Menu.map(Menu.reload()));
 		coins -= buy(upgrades, item<ShawarmaFriesUpgrade>(upgrades));
 		Assert.Equal(fries + 2, ItemsEconomy.instance.PRICE_OF_SHAWARMA_FRIES);
 		Assert.Equal(1, PlayerPrefs.GetInt(GameConstants.unlockShawarmaPlate + "1"));
@@ -259,9 +257,7 @@ public class MenuShopTests
 		InAppPurchases.completePurchaseForTest(GameConstants.offerPack1, ui.mainMenu.shop);
 		Host.advance(0.5f);
 		Assert.False(first.gameObject.activeSelf);
-		Host.loadScene(Scenes.mainMenu);
-		Host.advance(0.5f);
-		first = UnityEngine.Object.FindObjectOfType<MainMenuUI>().offerPackManager.offerPacks[0];
+		first = Menu.reload().offerPackManager.offerPacks[0];
 		Assert.False(first.gameObject.activeSelf);
 		Assert.False(first.button.activeSelf);
 	}
