@@ -154,10 +154,10 @@ public class AdmobMediationManager : MonoBehaviour
             IronSourceEvents.onRewardedVideoAvailabilityChangedEvent -= RewardedVideoAvailabilityChangedEvent;
             IronSourceEvents.onRewardedVideoAdRewardedEvent -= RewardedVideoAdRewardedEvent;
             IronSourceEvents.onRewardedVideoAdShowFailedEvent -= RewardedVideoAdShowFailedEvent;
-            IronSourceEvents.onRewardedVideoAdClosedEvent -= HandleRewardBasedVideoClosed;
-            IronSourceEvents.onRewardedVideoAvailabilityChangedEvent -= RewardedVideoAvailabilityChangedEvent;
-            IronSourceEvents.onRewardedVideoAdRewardedEvent -= RewardedVideoAdRewardedEvent;
-            IronSourceEvents.onRewardedVideoAdShowFailedEvent -= RewardedVideoAdShowFailedEvent;
+            IronSourceEvents.onInterstitialAdReadyEvent -= InterstitialAdReadyEvent;
+            IronSourceEvents.onInterstitialAdShowFailedEvent -= InterstitialAdShowFailedEvent;
+            IronSourceEvents.onInterstitialAdOpenedEvent -= InterstitialAdOpenedEvent;
+            IronSourceEvents.onInterstitialAdClosedEvent -= InterstitialAdClosedEvent;
         }
         catch (Exception)
         {

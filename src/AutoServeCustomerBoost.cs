@@ -28,7 +28,9 @@ public class AutoServeCustomerBoost : MonoBehaviour {
 	public GameObject Particles;
 	public GameObject HighlightBG;
 	bool isFreeForUse;
+	int priceOfGems;
 	void Start() {
+		priceOfGems = priceOfPowerUp;
 		numberOfBoostAvailable = ItemsEconomy.instance.SET_GET_TOTAL_BOOST_AUTO_SERVE_CUSTOMER;
 		if(numberOfBoostAvailable < 1) {
 			textForNumberOfBoosts.text = "+";
@@ -72,6 +74,7 @@ public class AutoServeCustomerBoost : MonoBehaviour {
 		if(isFreeForUse) {
 			FreeBoost();
 		} else {
+			priceOfPowerUp = priceOfGems;
 			SoundManager._instance.popDownSound(1f);
 			if(isUnlocked) {
 				// Stock below 1 means buying with gems; otherwise one stocked boost is spent with
@@ -136,7 +139,8 @@ public class AutoServeCustomerBoost : MonoBehaviour {
 	}
 	void FreeBoost() {
 		Time.timeScale = 1;
-		// Setting the price to 0 makes the dialog show 0 and the analytics call log 0 gems spent.
+		// Setting the price to 0 makes the dialog show 0 and the analytics call log 0 gems spent;
+		// the next tap puts the gem price back.
 		priceOfPowerUp = 0;
 		isFreeForUse = false;
 		textOfInformation.text = "";
@@ -227,6 +231,8 @@ public class AutoServeCustomerBoost : MonoBehaviour {
 		// the stock.
 		if(numberOfBoostAvailable > 0) {
 			ItemsEconomy.instance.SUBTRACT_TOTAL_BOOST_AUTO_SERVE_CUSTOMER(1);
+			numberOfBoostAvailable--;
+			textForNumberOfBoosts.text = numberOfBoostAvailable < 1 ? "+" : numberOfBoostAvailable.ToString();
 		}
 		isActive = true;
 		powerUp.autoServePowerUpisActive();

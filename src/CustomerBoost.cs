@@ -89,7 +89,7 @@ public class CustomerBoost : Boosts
 
     public override void unBoostItem()
     {
-        // Undoing sets the stored count to one rather than adding one back.
+        // The setter adds, so undoing hands back the one boost that boostItem took.
         ItemsEconomy.instance.SET_GET_TOTAL_BOOST_NO_CUSTOMER_ANGRY = GameConstants.VALUE_OF_INT_ONE;
         numberOfBoostsAvailable = ItemsEconomy.instance.SET_GET_TOTAL_BOOST_NO_CUSTOMER_ANGRY;
         PlayerPrefs.SetInt(GameConstants.autoOfCustomer, GameConstants.VALUE_OF_INT_ZERO);

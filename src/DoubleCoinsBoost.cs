@@ -89,7 +89,7 @@ public class DoubleCoinsBoost : Boosts
 
     public override void unBoostItem()
     {
-        // Undoing sets the stored count to one, whatever the stock was.
+        // The setter adds, so undoing hands back the one boost that boostItem took.
         ItemsEconomy.instance.SET_GET_TOTAL_BOOST_DOUBLE_COINS = GameConstants.VALUE_OF_INT_ONE;
         numberOfBoostsAvailable = ItemsEconomy.instance.SET_GET_TOTAL_BOOST_DOUBLE_COINS;
         PlayerPrefs.SetInt(GameConstants.doubleCoins, GameConstants.VALUE_OF_INT_ZERO);

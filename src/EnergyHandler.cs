@@ -83,9 +83,7 @@ public class EnergyHandler : MonoBehaviour
                 long diffMilli = Convert.ToInt64(PlayerPrefs.GetString(GameConstants.energyTimeInMiliSecondsForDifference,"120"));
                 diffMiliSecondsForAddingEnergy = currentMiliSeconds - diffMilli;
 
-                // The cast to int happens before dividing by 1000, so a gap above about 24.8 days
-                // (int.MaxValue ms) wraps.
-                int diffWholeSecForAdd = ((int)diffMiliSecondsForAddingEnergy / 1000);
+                int diffWholeSecForAdd = ((int)(diffMiliSecondsForAddingEnergy / 1000));
                 minDiffForAddingEnergytime = diffWholeSecForAdd/60;
             }
 
@@ -99,7 +97,7 @@ public class EnergyHandler : MonoBehaviour
             currentMiliSeconds = currentMiliSeconds - storedMiliSeconds;
 
 
-            int currentWholeSec =  ((int)currentMiliSeconds / 1000);
+            int currentWholeSec =  ((int)(currentMiliSeconds / 1000));
 
 
 
@@ -228,13 +226,13 @@ public class EnergyHandler : MonoBehaviour
         secForCountDown = secForCountDown;
 
 
-        // Carries extra seconds into minutes in steps of 59, not 60.
+        // Carries extra seconds into minutes, 60 to a minute.
         if(secForCountDown > 59)
         {
-            int addingItems = ((Mathf.FloorToInt(secForCountDown / 59)));
+            int addingItems = ((Mathf.FloorToInt(secForCountDown / 60)));
 
 
-            int sec = addingItems * 59;
+            int sec = addingItems * 60;
 
 
 
@@ -255,6 +253,8 @@ public class EnergyHandler : MonoBehaviour
         PlayerPrefs.SetInt(GameConstants.isEnergyTimeInMiliSecondsStoreForDifference, 1);
         PlayerPrefs.SetString(GameConstants.energyTimeInMiliSecondsForDifference, currentMiliSecondsString);
         PlayerPrefs.SetInt(GameConstants.isTimerRunningForEnergy, 1);
+        // The countdown is saved as it starts, so a launch after the app was killed finds it.
+        saveEnergyValuesOnApllicationQuit();
 
 
 
@@ -463,8 +463,8 @@ public class EnergyHandler : MonoBehaviour
         PlayerPrefs.SetInt(GameConstants.isCurrentTimeSavedForEnergy, 0);
         PlayerPrefs.SetInt(GameConstants.differenceMinSavedForEnergy,0);
 
-        // Energy becomes full minus its current value, e.g. full 10 and 0 gives 10; showEnergy
-        // then picks the state for that value.
+        // The setter adds full minus the current value, e.g. 7 of 10 gets 3, so energy becomes
+        // full; showEnergy then picks the state for that value.
         ItemsEconomy.instance.SET_GET_TOTAL_ENERGY_OF_GAME = (energyBuyAndAdd)- ItemsEconomy.instance.SET_GET_TOTAL_ENERGY_OF_GAME;
 
         PlayerPrefs.SetInt(GameConstants.energyDownStatus, ItemsEconomy.instance.SET_GET_TOTAL_ENERGY_OF_GAME);

@@ -450,14 +450,16 @@ public class GameComplete : MonoBehaviour, RewardedVideoListenrer
         if (GameConstants.checkForWatchVideo == "GameComplete")
         {
             Debug.Log("In Game Complete Watch Video");
+            // Cleared, so a later video that sets no tag (the level skip) pays nothing here.
+            GameConstants.checkForWatchVideo = "";
             if (ItemsEconomy.instance.coinsForWatchVideo(gameManager.currentCoins) == 2)
             {
                 // In doubling mode the bonus equals the level's coins again, so the player ends
-                // with twice as much. For example, 150 earned gives 300 extra.
+                // with twice as much. For example, 150 earned gives 150 extra and shows 300.
                 StartCoroutine(countRewardOfWatchVideo(2 * gameManager.currentCoins));
-                ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME = 2 * gameManager.currentCoins;
+                ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME = gameManager.currentCoins;
                 Dictionary<string, long> virtualPrice = new Dictionary<string, long>();
-                virtualPrice.Add("coins", 2 * gameManager.currentCoins);
+                virtualPrice.Add("coins", gameManager.currentCoins);
                 // The video is reported to GameOfWhales as a spent resource costing -1, paired
                 // with the coins gained.
                 virtualPrice.Add("RewardedVideo", -1);

@@ -52,16 +52,17 @@ public class MainMenu : MonoBehaviour
         // kept on later launches.
         if (PlayerPrefs.GetString(GameConstants.installDateDay, "").Equals(""))
         {
-            PlayerPrefs.SetString(GameConstants.installDateDay, DateTime.Now.ToString("MM/dd/yyyy"));
-            // Both dates are parsed with the en-US culture so the stored "MM/dd/yyyy" text reads
-            // back the same on devices using a different local date order.
-            AppLaunchDate = DateTime.Parse(DateTime.Now.ToString("MM/dd/yyyy"), new CultureInfo("en-US", true));
+            PlayerPrefs.SetString(GameConstants.installDateDay, DateTime.Now.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture));
+            // The dates are written with the invariant culture and parsed with en-US, so the
+            // stored "MM/dd/yyyy" text reads back the same whatever the device's calendar and date
+            // order.
+            AppLaunchDate = DateTime.Parse(DateTime.Now.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture), new CultureInfo("en-US", true));
         }
         else
         {
             AppLaunchDate = DateTime.Parse(PlayerPrefs.GetString(GameConstants.installDateDay, ""), new CultureInfo("en-US", true));
         }
-        CurrentDate = DateTime.Parse(DateTime.Now.ToString("MM/dd/yyyy"), new CultureInfo("en-US", true));
+        CurrentDate = DateTime.Parse(DateTime.Now.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture), new CultureInfo("en-US", true));
     }
 
     /// <summary>

@@ -198,6 +198,8 @@ public class SetProfileValues : MonoBehaviour
         // are added.
         StartCoroutine(waitForAnim(achievementNo));
         StartCoroutine(startAnimation());
+        // The collect button (child 7) goes at once, so a second tap can't credit the row again.
+        achievements[achievementNo].transform.GetChild(7).gameObject.SetActive(false);
 
         // This runs at once, before the delayed credit, so the "Table No" label for achievement 10
         // already counts the table just collected when the list is next built.
@@ -355,7 +357,8 @@ public class SetProfileValues : MonoBehaviour
                     // Achievements 3 to 8 can be collected three times and achievements 9 to 12
                     // five times (threshold 4). A repeat collect only clears the ready flag
                     // (no_collection) and hides the ready badge (child 7); the final collect sets
-                    // collect_achive so the row shows as finished on every later rebuild.
+                    // collect_achive so the row shows as finished on every later rebuild, and
+                    // hideExtraThings clears its ready flag.
                     if (PlayerPrefs.GetInt(GameConstants.achievementCounter + achievementNo, 0) <= 2)
                     {
                         achievements[achievementNo].transform.GetChild(7).gameObject.SetActive(false);
@@ -509,6 +512,8 @@ public class SetProfileValues : MonoBehaviour
 
     public void hideExtraThings(int achievementNo)
     {
+        // A finished row is no longer ready to collect.
+        achievementManager.instance.data.achievements[achievementNo].no_collection = 0;
         achievements[achievementNo].transform.GetChild(7).gameObject.SetActive(false);
         achievements[achievementNo].transform.GetChild(6).gameObject.SetActive(false);
         achievements[achievementNo].transform.GetChild(5).gameObject.SetActive(false);

@@ -193,7 +193,11 @@ public class Shop : MonoBehaviour, InAppPurchasesCallBacks, RewardedVideoListenr
 			// the amount, so a value of 100 here rewards 100 coins.
 			ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME = 100;
 
-            levelManager.showCoins();
+			if (levelManager != null) {
+				levelManager.showCoins ();
+			} else {
+				gameManager.showCoins ();
+			}
 
         SoundManager._instance.coinsAddSound(1);
 

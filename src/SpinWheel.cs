@@ -99,8 +99,8 @@ public class SpinWheel : MonoBehaviour {
     }
     IEnumerator playSound()
     {
-        // The check comes after a sound, so one tick plays even after the stop. isSpinStopped is
-        // never reset in this file, so later spins get a single tick.
+        // The check comes after a sound, so one tick plays even after the stop. SpinTheWheel
+        // clears isSpinStopped as each spin starts.
         while(true)
         {
             SoundManager._instance.spiningSound(1);
@@ -112,6 +112,7 @@ public class SpinWheel : MonoBehaviour {
     IEnumerator SpinTheWheel(float time,float maxAngle )
     {
         spinning = true;
+        isSpinStopped = false;
         SoundManager._instance.spiningSound(1);
         float timer = 0.0f;
         float startAngle = spin.transform.eulerAngles.z;

@@ -92,7 +92,7 @@ public class StoveBoost : Boosts
     }
     public override void unBoostItem()
     {
-        // Turning the boost off puts the count back to exactly 1, not the earlier count plus one.
+        // The setter adds, so turning the boost off hands back the one boost that boostItem took.
         ItemsEconomy.instance.SET_GET_TOTAL_BOOST_NO_BURN = 1;
         numberOfBoostsAvailable = ItemsEconomy.instance.SET_GET_TOTAL_BOOST_NO_BURN;
         PlayerPrefs.SetInt(GameConstants.autoOfStoves, 0);

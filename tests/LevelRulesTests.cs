@@ -423,6 +423,15 @@ public class LevelRulesTests : IDisposable
 		string order = burger.orderID[0];
 		serve(gm, order, false);
 		waitFor(() => burger.orderID[0] == "Garbage_Customer", 2f);
+
+		// A later level with one boost in stock: the tap spends it and the count shows none left.
+		economy.SET_GET_TOTAL_BOOST_AUTO_SERVE_CUSTOMER = 1;
+		autoServe = startLevel(18, 2).powerUps.autoServe;
+		Assert.Equal("1", autoServe.textForNumberOfBoosts.text);
+		tap(autoServe.gameObject);
+		Assert.True(autoServe.isActive);
+		Assert.Equal(0, economy.SET_GET_TOTAL_BOOST_AUTO_SERVE_CUSTOMER);
+		Assert.Equal("+", autoServe.textForNumberOfBoosts.text);
 	}
 
 	#endregion
@@ -486,7 +495,7 @@ public class LevelRulesTests : IDisposable
 		Assert.True(gm.currentCoins >= 25);
 		tap(child(end.levelCompleteDialogue, "WatchButton"));
 		Assert.Equal(shown + 1, IronSource.Agent.rewardedShown);
-		Assert.Equal(coins + 2 * gm.currentCoins, economy.SET_GET_TOTAL_COINS_OF_GAME);
+		Assert.Equal(coins + gm.currentCoins, economy.SET_GET_TOTAL_COINS_OF_GAME);
 		Assert.False(child(end.levelCompleteDialogue, "WatchButton").activeSelf);
 
 		// Next: the map, with level 1 done on three stars and level 2 to play.
@@ -600,6 +609,14 @@ public class LevelRulesTests : IDisposable
 			Host.advance(0.7f);
 			Assert.True(gm.shopDialogue.activeInHierarchy);
 			Assert.Equal(0, economy.SET_GET_TOTAL_GEMS_OF_GAME);
+			if (offer == 0)
+			{
+				// The shop's video pays 100 coins, shown on the kitchen's bar.
+				int coins = economy.SET_GET_TOTAL_COINS_OF_GAME + 100;
+				tap(child(gm.shopDialogue, "FreeCoinsButton"));
+				Assert.Equal(coins, economy.SET_GET_TOTAL_COINS_OF_GAME);
+				Assert.Equal(coins.ToString(), gm.textForCoins.text);
+			}
 			tap(child(gm.shopDialogue, "CloseButton"));
 			Host.advance(0.7f);
 		}

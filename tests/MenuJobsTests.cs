@@ -450,6 +450,15 @@ public class MenuJobsTests
 		Assert.Equal(5, ItemsEconomy.instance.SET_GET_TOTAL_ENERGY_OF_GAME);
 		Assert.Equal("5", ui.energyHandler.textForEnergy.text);
 		Assert.Equal(0, PlayerPrefs.GetInt(GameConstants.isTimerRunningForEnergy));
+
+		// One more spent, and killed as soon as its countdown starts: the next launch goes on with it.
+		ItemsEconomy.instance.SUBTRACT_TOTAL_ENERGY_OF_GAME(1);
+		relaunch();
+		PlayerPrefs.Save();
+		Host.reset();
+		energy = launch().energyHandler;
+		Assert.Contains(energy.textForEnergyRefillTimer.text, new[] { " : 10:0", " : 9:59" });
+		Assert.Equal("4", energy.textForEnergy.text);
 	}
 
 	[Fact]

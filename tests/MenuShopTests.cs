@@ -304,7 +304,7 @@ public class MenuShopTests
 		Menu.restart();
 		session.play();
 		Assert.Equal("2x Coins", label);
-		Assert.Equal(before + 2 * earned, after);
+		Assert.Equal(before + earned, after);
 		Assert.Equal(videos + 4, IronSource.Agent.rewardedShown);
 	}
 
@@ -330,6 +330,8 @@ public class MenuShopTests
 		GameObject incredibleServer = profile.achievements[(int)AChievementNames.INCREDIBLE_SERVER_ACHIEVEMENT];
 		Assert.False(Host.tap(Menu.child(incredibleServer, "CollectButton")));
 		Menu.tap(Menu.child(happyCustomer, "CollectButton"));
+		// A second tap while the gems fly pays nothing more.
+		Assert.False(Host.tap(Menu.child(happyCustomer, "CollectButton")));
 		Host.advance(1.2f);
 		int reward = achievementManager.instance.data.achievements[0].stage_targets[0].reward;
 		Assert.Equal(gems + reward, ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME);
@@ -341,6 +343,19 @@ public class MenuShopTests
 		achievementManager.instance.LoadAchievementsData();
 		Assert.Equal(1, achievementManager.instance.data.achievements[0].collect_achive);
 		Assert.Equal(0, achievementManager.instance.data.achievements[3].collect_achive);
+
+		// The last of the four collects of "serve customers" ends it, and it is no longer counted.
+		achievementManager.instance.data.achievements[3].no_collection = 1;
+		PlayerPrefs.SetInt(GameConstants.achievementCounter + 3, 3);
+		Menu.tap(Menu.child(ui.achievementsDialogue, "CloseButton"));
+		Host.advance(0.6f);
+		Menu.tap(Menu.child(ui.mainMenuScreen, "AchievementsButton"));
+		Host.advance(0.6f);
+		Assert.Equal("2", profile.notificationText.text);
+		Menu.tap(Menu.child(profile.achievements[3], "CollectButton"));
+		Host.advance(1.2f);
+		Assert.True(Menu.child(profile.achievements[3], "Done").activeSelf);
+		Assert.Equal("1", profile.notificationText.text);
 
 		// Every row is named from the chosen pack: English, then Russian picked in the settings.
 		System.Func<int, string> name = row => Menu.child(profile.achievements[row], "Name").GetComponent<Text>().text;
