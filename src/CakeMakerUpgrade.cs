@@ -39,9 +39,8 @@ public class CakeMakerUpgrade : UpgradeItems
       if(upgradeItemsManager.levelManager.levelNumber == 7 && PlayerPrefs.GetInt(GameConstants.upgradeCakeMaker + unlockedNumber,0) == 0) 
       {
         transform.GetChild(transform.childCount - 1).gameObject.SetActive(true);
-        // Example: with 250 coins the price shown is 240; with fewer than 10 coins it goes
-        // negative.
-        priceOfUpgrade = ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 10;
+        // Example: with 250 coins the price shown is 240; with 10 coins or fewer it is 1.
+        priceOfUpgrade = System.Math.Max(1, ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 10);
       }
       else
         priceOfUpgrade = 300;

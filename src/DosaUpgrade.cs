@@ -34,9 +34,7 @@ public class DosaUpgrade : UpgradeItems
             unlockedNumber = 1;
             priceOfUpgrade = 2500;
             advantageFrom = ItemsEconomy.instance.PRICE_OF_DOSA;
-            // The preview shows plus 4, yet a purchase adds effectFactor 2; example price 20 shows
-            // 20 to 24 and becomes 22.
-            advantageTo = ItemsEconomy.instance.PRICE_OF_DOSA + 4;
+            advantageTo = ItemsEconomy.instance.PRICE_OF_DOSA + 2;
             quantityFrom = 4;
             quantityTo = 1;
             effectFactor = 2;
@@ -49,7 +47,7 @@ public class DosaUpgrade : UpgradeItems
             unlockedNumber = 2;
             priceOfUpgrade = 4000;
             advantageFrom = ItemsEconomy.instance.PRICE_OF_DOSA;
-            advantageTo = ItemsEconomy.instance.PRICE_OF_DOSA + 4;
+            advantageTo = ItemsEconomy.instance.PRICE_OF_DOSA + 2;
             quantityFrom = 4;
             quantityTo = 1;
             effectFactor = 2;

@@ -33,7 +33,7 @@ public class FishPlatesUpgrade : UpgradeItems
       {
         transform.GetChild(transform.childCount - 1).gameObject.SetActive(true);
         // Example: 300 coins gives a price of 295.
-        priceOfUpgrade = ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 5;
+        priceOfUpgrade = System.Math.Max(1, ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 5);
       }
       else
         priceOfUpgrade = 250;

@@ -34,7 +34,7 @@ public class FishStoveUpgrade : UpgradeItems
       {
         transform.GetChild(transform.childCount - 1).gameObject.SetActive(true);
         // Example: 207 coins gives a price of 200.
-        priceOfUpgrade = ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 7;
+        priceOfUpgrade = System.Math.Max(1, ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 7);
       }
       else
         priceOfUpgrade = 200;

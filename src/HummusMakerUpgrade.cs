@@ -39,12 +39,12 @@ public class HummusMakerUpgrade : UpgradeItems
                 unlockedNumber = 1;
                 // On level 7, while tier 1 is still unbought, the last child (a guide marker) is
                 // shown. The price is set to the player's coins minus 10, so the first buy is
-                // always affordable. For example, 500 coins gives a price of 490.
+                // affordable from 1 coin. For example, 500 coins gives a price of 490.
                 if (upgradeItemsManager.levelManager.levelNumber == 7 && PlayerPrefs.GetInt(GameConstants.upgradeHummusMaking + unlockedNumber, 0) == 0)
                 {
                     transform.GetChild(transform.childCount - 1).gameObject.SetActive(true);
-                    // With fewer than 10 coins this price turns negative.
-                    priceOfUpgrade = ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 10;
+                    // With 10 coins or fewer the price is 1.
+                    priceOfUpgrade = System.Math.Max(1, ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 10);
                 }
                 else
                 {

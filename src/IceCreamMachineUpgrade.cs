@@ -51,8 +51,7 @@ public class IceCreamMachineUpgrade : UpgradeItems
         unlockedNumber = 3;
         priceOfUpgrade = 1030;
         advantageFrom = ItemsEconomy.instance.TIMER_OF_ICE_CREAM;
-        // Step 3 shows a cut of 1, but the purchase below always subtracts 2.
-        advantageTo = ItemsEconomy.instance.TIMER_OF_ICE_CREAM - 1;
+        advantageTo = ItemsEconomy.instance.TIMER_OF_ICE_CREAM - 2;
         quantityFrom = 2;
         quantityTo = 3;
         changeStatusOfUpgradeItem(false);

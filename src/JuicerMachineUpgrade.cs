@@ -39,13 +39,12 @@ public class JuicerMachineUpgrade : UpgradeItems
 		{
 			this.unlockedNumber = 1;
 			// On level 8, before the first purchase, the last child is shown and the price is set
-			// to the player's coins minus 7, so the guided first buy is always affordable.
+			// to the player's coins minus 7, so the guided first buy is affordable from 1 coin.
 			if (base.upgradeItemsManager.levelManager.levelNumber == 8 && PlayerPrefs.GetInt(GameConstants.unlockJuiceGlasses + this.unlockedNumber, 0) == 0)
 			{
 				base.transform.GetChild(base.transform.childCount - 1).gameObject.SetActive(true);
-				// Example: with 50 coins the price is 43; with fewer than 7 coins it goes
-				// negative.
-				this.priceOfUpgrade = ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 7;
+				// Example: with 50 coins the price is 43; with 7 coins or fewer it is 1.
+				this.priceOfUpgrade = System.Math.Max(1, ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 7);
 			}
 			else
 			{

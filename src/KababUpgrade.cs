@@ -34,7 +34,7 @@ public class KababUpgrade : UpgradeItems {
                 priceOfUpgrade = 3300;
 
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_KABAB;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_KABAB + 4;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_KABAB + 2;
                 // effectFactor is what a purchase actually adds to PRICE_OF_KABAB. advantageTo is
                 // only the preview value.
                 effectFactor = 2;
@@ -48,7 +48,7 @@ public class KababUpgrade : UpgradeItems {
                 priceOfUpgrade = 11000;
 
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_KABAB;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_KABAB + 8;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_KABAB + 4;
                 effectFactor = 4;
                 quantityFrom = 1;
                 quantityTo = 1;

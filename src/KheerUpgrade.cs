@@ -29,7 +29,7 @@ public class KheerUpgrade : UpgradeItems {
                 priceOfUpgrade = 3000;
 
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_KHEER;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_KHEER + 4;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_KHEER + 2;
                 // effectFactor is the amount added on purchase. advantageFrom and advantageTo only
                 // feed the displayed comparison.
                 effectFactor = 2;
@@ -43,7 +43,7 @@ public class KheerUpgrade : UpgradeItems {
                 priceOfUpgrade = 9500;
 
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_KHEER;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_KHEER + 8;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_KHEER + 4;
                 effectFactor = 4;
                 quantityFrom = 1;
                 quantityTo = 1;

@@ -36,7 +36,7 @@ public class MandiPlatesUpgrade : UpgradeItems
                 if (upgradeItemsManager.levelManager.levelNumber == 4 && PlayerPrefs.GetInt(GameConstants.unlockMandiPlate + unlockedNumber, 0) == 0)
                 {
                     transform.GetChild(transform.childCount - 1).gameObject.SetActive(true);
-                    priceOfUpgrade = ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 10;
+                    priceOfUpgrade = System.Math.Max(1, ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 10);
                 }
                 else
                 {

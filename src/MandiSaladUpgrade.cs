@@ -19,10 +19,10 @@ public class MandiSaladUpgrade : UpgradeItems {
     {
         
 
-        // Checks the level-125 flag but reports 126 as the unlock level.
+        // Checks the level-125 flag, set once level 124 is cleared: the unlock level shown.
         if (PlayerPrefs.GetInt(GameConstants.levelNumber + "125", 0) == 0)
         {
-            unlockLevelNumber = 126;
+            unlockLevelNumber = 124;
             priceInfo.SetActive(false);
             GetComponent<Image>().sprite = boxImage;
             isUnlocked = false;

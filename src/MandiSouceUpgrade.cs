@@ -21,10 +21,10 @@ public class MandiSouceUpgrade : UpgradeItems
     {
         
 
-        // Reads the level-127 flag; unlockLevelNumber is one higher for display.
+        // Reads the level-127 flag, set once level 126 is cleared: the unlock level shown.
         if (PlayerPrefs.GetInt(GameConstants.levelNumber + "127", 0) == 0)
         {
-            unlockLevelNumber = 128;
+            unlockLevelNumber = 126;
             priceInfo.SetActive(false);
             GetComponent<Image>().sprite = boxImage;
             isUnlocked = false;

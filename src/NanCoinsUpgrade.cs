@@ -29,7 +29,7 @@ public class NanCoinsUpgrade : UpgradeItems {
                 priceOfUpgrade = 4000;
 
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_NAN;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_NAN + 8;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_NAN + 4;
                 effectFactor = 4;
                 quantityFrom = 1;
                 quantityTo = 1;
@@ -42,7 +42,7 @@ public class NanCoinsUpgrade : UpgradeItems {
                 priceOfUpgrade = 12000;
 
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_NAN;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_NAN + 8;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_NAN + 4;
                 effectFactor = 4;
                 changeStatusOfUpgradeItem(false);
                 quantityFrom = 1;

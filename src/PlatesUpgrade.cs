@@ -30,7 +30,7 @@ public class PlatesUpgrade : UpgradeItems
 			if (base.upgradeItemsManager.levelManager.levelNumber == 4 && PlayerPrefs.GetInt(GameConstants.unlockPlates + this.unlockedNumber, 0) == 0)
 			{
 				base.transform.GetChild(base.transform.childCount - 1).gameObject.SetActive(true);
-				this.priceOfUpgrade = ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 10;
+				this.priceOfUpgrade = System.Math.Max(1, ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 10);
 			}
 			else
 			{

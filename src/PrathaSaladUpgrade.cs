@@ -29,7 +29,7 @@ public class PrathaSaladUpgrade : UpgradeItems {
                 priceOfUpgrade = 3200;
 
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_PRATHA_SALAD;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_PRATHA_SALAD + 4;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_PRATHA_SALAD + 2;
                 quantityFrom = 1;
                 quantityTo = 1;
                 // effectFactor is the real increase on purchase. advantageTo is the preview.
@@ -42,7 +42,7 @@ public class PrathaSaladUpgrade : UpgradeItems {
                 priceOfUpgrade = 10800;
 
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_PRATHA_SALAD;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_PRATHA_SALAD + 8;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_PRATHA_SALAD + 4;
                 quantityFrom = 1;
                 quantityTo = 1;
                 effectFactor = 4;

@@ -29,7 +29,7 @@ public class PrathaSauceUpgrade : UpgradeItems {
                 priceOfUpgrade = 3600;
 
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_PRATHA_SAUCE;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_PRATHA_SAUCE + 8;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_PRATHA_SAUCE + 4;
                 quantityFrom = 1;
                 quantityTo = 1;
                 // Stage 1 adds 4 on purchase, and stage 2 adds 2 below.
@@ -42,7 +42,7 @@ public class PrathaSauceUpgrade : UpgradeItems {
                 priceOfUpgrade = 9000;
 
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_PRATHA_SAUCE;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_PRATHA_SAUCE + 4;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_PRATHA_SAUCE + 2;
                 quantityFrom = 1;
                 quantityTo = 1;
                 effectFactor = 2;

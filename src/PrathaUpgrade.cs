@@ -29,7 +29,7 @@ public class PrathaUpgrade : UpgradeItems {
                 priceOfUpgrade = 4000;
 
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_PRATHA;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_PRATHA + 8;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_PRATHA + 4;
                 quantityFrom = 1;
                 quantityTo = 1;
                 // Both paid stages add 4 to PRICE_OF_PRATHA.
@@ -42,7 +42,7 @@ public class PrathaUpgrade : UpgradeItems {
                 priceOfUpgrade = 11500;
 
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_PRATHA;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_PRATHA + 8;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_PRATHA + 4;
                 quantityFrom = 1;
                 quantityTo = 1;
                 effectFactor = 4;

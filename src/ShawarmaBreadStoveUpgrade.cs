@@ -41,7 +41,7 @@ public class ShawarmaBreadStoveUpgrade : UpgradeItems
             {
                 transform.GetChild(transform.childCount - 1).gameObject.SetActive(true);
                 // Example: with 4308 coins this tier costs 4300.
-                priceOfUpgrade = ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 8;
+                priceOfUpgrade = System.Math.Max(1, ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 8);
             }
             else {
                 priceOfUpgrade = 4300;

@@ -20,10 +20,10 @@ public class ShawarmaFriesUpgrade : UpgradeItems
     {
         
 
-        // Reads the level-124 flag; the unlock level shown is 125.
+        // Reads the level-124 flag, set once level 123 is cleared: the unlock level shown.
         if (PlayerPrefs.GetInt(GameConstants.levelNumber + "124", 0) == 0)
         {
-            unlockLevelNumber = 125;
+            unlockLevelNumber = 123;
             priceInfo.SetActive(false);
             GetComponent<Image>().sprite = boxImage;
             isUnlocked = false;

@@ -45,7 +45,7 @@ public class ShawarmaMeatStoveUpgrade : UpgradeItems
             {
                 transform.GetChild(transform.childCount - 1).gameObject.SetActive(true);
                 // Example: with 3808 coins this tier costs 3800.
-                priceOfUpgrade = ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 8;
+                priceOfUpgrade = System.Math.Max(1, ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 8);
             }
             else
             {

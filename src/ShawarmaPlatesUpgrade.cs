@@ -27,14 +27,14 @@ public class ShawarmaPlatesUpgrade : UpgradeItems
         {
             unlockedNumber = 1;
             // On level 4, before the first purchase, the price is set just under the player's
-            // coins so the first upgrade is always affordable.
+            // coins so the first upgrade is affordable from 1 coin.
             if (upgradeItemsManager.levelManager.levelNumber == 4 && PlayerPrefs.GetInt(GameConstants.unlockShawarmaPlates + unlockedNumber, 0) == 0)
             {
                 // The last child is taken to be the hint marker; the order of children in the
                 // prefab must keep it last.
                 transform.GetChild(transform.childCount - 1).gameObject.SetActive(true);
-                // With 500 coins the price becomes 490; with fewer than 10 coins it goes negative.
-                priceOfUpgrade = ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 10;
+                // With 500 coins the price becomes 490; with 10 coins or fewer it is 1.
+                priceOfUpgrade = System.Math.Max(1, ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 10);
             }
             else
                 priceOfUpgrade = 3500;    //only change when not upgraded to any level

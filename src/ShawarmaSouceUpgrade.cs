@@ -13,11 +13,10 @@ public class ShawarmaSouceUpgrade : UpgradeItems
     }
     public override void updateStatusOfUpgrade()
     {
-        // This entry unlocks only after the level stored under suffix "123" is cleared.
+        // This entry unlocks once level 123 is reached, that is after level 122 is cleared.
         if (PlayerPrefs.GetInt(GameConstants.levelNumber + 123.ToString(), 0) == 0)
         {
-            // The displayed unlock level is one higher than the suffix that is checked.
-            unlockLevelNumber = 124;
+            unlockLevelNumber = 122;
             priceInfo.SetActive(false);
             GetComponent<Image>().sprite = boxImage;
             isUnlocked = false;
@@ -31,9 +30,7 @@ public class ShawarmaSouceUpgrade : UpgradeItems
             unlockedNumber = 1;
             priceOfUpgrade = 2700;
             advantageFrom = ItemsEconomy.instance.PRICE_OF_SHAWARMA_SAUCE;
-            // The advantage shows +4 while effectFactor adds only 2, so the displayed and applied
-            // amounts differ.
-            advantageTo = ItemsEconomy.instance.PRICE_OF_SHAWARMA_SAUCE + 4;
+            advantageTo = ItemsEconomy.instance.PRICE_OF_SHAWARMA_SAUCE + 2;
             effectFactor = 2;
             quantityFrom = 1;
             quantityTo = 1;
@@ -44,7 +41,7 @@ public class ShawarmaSouceUpgrade : UpgradeItems
             unlockedNumber = 2;
             priceOfUpgrade = 13550;
             advantageFrom = ItemsEconomy.instance.PRICE_OF_SHAWARMA_SAUCE;
-            advantageTo = ItemsEconomy.instance.PRICE_OF_SHAWARMA_SAUCE + 8;
+            advantageTo = ItemsEconomy.instance.PRICE_OF_SHAWARMA_SAUCE + 4;
             effectFactor = 4;
             quantityFrom = 1;
             quantityTo = 1;

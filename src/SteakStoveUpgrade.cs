@@ -28,11 +28,11 @@ public class SteakStoveUpgrade : UpgradeItems
 		{
 			this.unlockedNumber = 1;
 			// On level 3, before the first purchase, the guide child is shown and the price is
-			// coins minus 8, so this tier is always just affordable.
+			// coins minus 8 (at least 1), so this tier is just affordable.
 			if (base.upgradeItemsManager.levelManager.levelNumber == 3 && PlayerPrefs.GetInt(GameConstants.unlockPattyStoves + this.unlockedNumber, 0) == 0)
 			{
 				base.transform.GetChild(base.transform.childCount - 1).gameObject.SetActive(true);
-				this.priceOfUpgrade = ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 8;
+				this.priceOfUpgrade = System.Math.Max(1, ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 8);
 			}
 			else
 			{

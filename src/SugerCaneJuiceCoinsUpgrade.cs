@@ -29,9 +29,7 @@ public class SugerCaneJuiceCoinsUpgrade : UpgradeItems
                 unlockedNumber = 1;
                 priceOfUpgrade = 3600;
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_JUICE_SUGER_CANE;
-                // The preview adds 8 while a purchase adds effectFactor (4); these two numbers are
-                // not tied together.
-                advantageTo = ItemsEconomy.instance.PRICE_OF_JUICE_SUGER_CANE + 8;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_JUICE_SUGER_CANE + 4;
                 effectFactor = 4;
                 quantityFrom = 1;
                 quantityTo = 1;
@@ -43,7 +41,7 @@ public class SugerCaneJuiceCoinsUpgrade : UpgradeItems
                 unlockedNumber = 2;
                 priceOfUpgrade = 10500;
                 advantageFrom = ItemsEconomy.instance.PRICE_OF_JUICE_SUGER_CANE;
-                advantageTo = ItemsEconomy.instance.PRICE_OF_JUICE_SUGER_CANE + 8;
+                advantageTo = ItemsEconomy.instance.PRICE_OF_JUICE_SUGER_CANE + 4;
                 effectFactor = 4;
                 // Called twice in this tier, so recommendOption also runs twice for one refresh.
                 changeStatusOfUpgradeItem(false);
@@ -110,7 +108,7 @@ public class SugerCaneJuiceCoinsUpgrade : UpgradeItems
 
         // The price goes up before the tier flag is saved; the refresh after that reads the new
         // value for the next preview. For example, a price of 10 becomes 14, and the next preview
-        // shows 14 to 22.
+        // shows 14 to 18.
         ItemsEconomy.instance.PRICE_OF_JUICE_SUGER_CANE += effectFactor;
         PlayerPrefs.SetInt(GameConstants.coinsUpgraded + GameConstants.unlockJuice_Suger_Cane_Glasses + unlockedNumber, 1);
         updateStatusOfUpgrade();

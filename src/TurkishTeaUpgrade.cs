@@ -31,8 +31,8 @@ public class TurkishTeaUpgrade : UpgradeItems
             if (upgradeItemsManager.levelManager.levelNumber == 8 && PlayerPrefs.GetInt(GameConstants.unlockCoffee_Cups + unlockedNumber, 0) == 0)
             {
                 transform.GetChild(transform.childCount - 1).gameObject.SetActive(true);
-                // With 100 coins the price is 93; with fewer than 7 coins it becomes negative.
-                priceOfUpgrade = ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 7;
+                // With 100 coins the price is 93; with 7 coins or fewer it is 1.
+                priceOfUpgrade = System.Math.Max(1, ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 7);
             }
             else
                 priceOfUpgrade = 6500;    //only change when not upgraded to any level

@@ -204,6 +204,8 @@ public class UpgradeItemsManager : MonoBehaviour
         clickOnCrossButtn();
         if (okStatus == 1)
         {
+            // A second OK while the dialog closes must not buy again.
+            okStatus = 0;
             // Achievement 2 completes on the first successful upgrade; status 2 is treated as
             // done.
             if (achievementManager.instance.data.achievements[2].status < 2)
@@ -234,7 +236,7 @@ public class UpgradeItemsManager : MonoBehaviour
             GameOfWhales.Converting(dict, "ItemUpgrades");
             Debug.Log(upgradeItemForRequest.name + " " + (upgradeItemForRequest.GetComponent<UpgradeItems>().unlockedNumber - 1) +" time");
         }
-        else
+        else if (okStatus == 2)
         {
             shop.transform.parent.gameObject.SetActive(true);
             shop.SetActive(true);

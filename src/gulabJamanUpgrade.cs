@@ -43,9 +43,7 @@ public class GulabJamanUpgrade : UpgradeItems
             priceOfUpgrade = 3300;
 
             advantageFrom = ItemsEconomy.instance.PRICE_OF_GULAB_JAMAN;
-            // The preview shows +8 while effectFactor adds 4, so a price of 10 is labelled 18 but
-            // becomes 14.
-            advantageTo = ItemsEconomy.instance.PRICE_OF_GULAB_JAMAN + 8;
+            advantageTo = ItemsEconomy.instance.PRICE_OF_GULAB_JAMAN + 4;
             effectFactor = 4;
 
 
@@ -61,8 +59,7 @@ public class GulabJamanUpgrade : UpgradeItems
             priceOfUpgrade = 10000;
 
             advantageFrom = ItemsEconomy.instance.PRICE_OF_GULAB_JAMAN;
-            advantageTo = ItemsEconomy.instance.PRICE_OF_GULAB_JAMAN + 4;
-            // At tier 2 the preview shows +4 while the purchase adds 2.
+            advantageTo = ItemsEconomy.instance.PRICE_OF_GULAB_JAMAN + 2;
             effectFactor = 2;
 
 
@@ -122,7 +119,7 @@ public class GulabJamanUpgrade : UpgradeItems
     public override void upgradeClickedItem()
     {
         PlayerPrefs.SetInt(GameConstants.unlockGulabJaman + "" + unlockedNumber, 1);
-        // The actual price change is effectFactor, not the previewed difference.
+        // The price rises by effectFactor, the rise the preview shows.
         ItemsEconomy.instance.PRICE_OF_GULAB_JAMAN += effectFactor;
 
         updateStatusOfUpgrade();

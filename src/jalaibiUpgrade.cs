@@ -42,9 +42,7 @@ public class JalaibiUpgrade : UpgradeItems
             priceOfUpgrade = 3300;
 
             advantageFrom = ItemsEconomy.instance.PRICE_OF_JALAIBI;
-            // The preview shows +8 while effectFactor adds 2, so a price of 10 is labelled 18 but
-            // becomes 12.
-            advantageTo = ItemsEconomy.instance.PRICE_OF_JALAIBI + 8;
+            advantageTo = ItemsEconomy.instance.PRICE_OF_JALAIBI + 2;
 
             quantityFrom = 4;
             // quantityFrom is 4 and quantityTo is 1, so the pair runs downward here.
@@ -61,7 +59,7 @@ public class JalaibiUpgrade : UpgradeItems
             priceOfUpgrade = 11500;
 
             advantageFrom = ItemsEconomy.instance.PRICE_OF_JALAIBI;
-            advantageTo = ItemsEconomy.instance.PRICE_OF_JALAIBI + 8;
+            advantageTo = ItemsEconomy.instance.PRICE_OF_JALAIBI + 2;
 
             quantityFrom = 4;
             quantityTo = 1;

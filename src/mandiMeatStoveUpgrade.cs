@@ -34,7 +34,7 @@ public class mandiMeatStoveUpgrade : UpgradeItems
                 if (upgradeItemsManager.levelManager.levelNumber == 3 && PlayerPrefs.GetInt(GameConstants.unlockMandiMeatStoves + unlockedNumber, 0) == 0)
                 {
                     transform.GetChild(transform.childCount - 1).gameObject.SetActive(true);
-                    priceOfUpgrade = ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 8;
+                    priceOfUpgrade = System.Math.Max(1, ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 8);
                 }
                 else
                 {

@@ -42,7 +42,7 @@ public class mandiRiceStoveUpgrade : UpgradeItems
             {
                 transform.GetChild(transform.childCount - 1).gameObject.SetActive(true);
                 // Example: with 2307 coins this tier costs 2300.
-                priceOfUpgrade = ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 7;
+                priceOfUpgrade = System.Math.Max(1, ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME - 7);
             }
             else
             {

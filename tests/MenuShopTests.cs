@@ -68,6 +68,35 @@ public class MenuShopTests
 		Assert.Equal(3, item<FishUpgrade>(upgrades).unlockedNumber);
 		Assert.Equal(2, item<FishPlatesUpgrade>(upgrades).unlockedNumber);
 
+		// Levels 81 to 90 reached: a price card's dialogue shows the price its buy brings, and OK
+		// tapped again while the dialogue closes neither buys again nor opens the shop.
+		foreach (int level in new[] { 81, 84, 86, 90 })
+		{
+			PlayerPrefs.SetInt(GameConstants.levelNumber + level, 1);
+		}
+		economy.SET_GET_TOTAL_COINS_OF_GAME = 100000;
+		coins += 100000;
+		upgrades = upgradeScreen(Menu.map(Menu.reload()));
+		(UpgradeItems card, System.Func<int> price)[] cards = { (item<NanCoinsUpgrade>(upgrades), () => economy.PRICE_OF_NAN),
+			(item<PrathaUpgrade>(upgrades), () => economy.PRICE_OF_PRATHA), (item<SugerCaneJuiceCoinsUpgrade>(upgrades), () => economy.PRICE_OF_JUICE_SUGER_CANE),
+			(item<DosaUpgrade>(upgrades), () => economy.PRICE_OF_DOSA), (item<GulabJamanUpgrade>(upgrades), () => economy.PRICE_OF_GULAB_JAMAN),
+			(item<KababUpgrade>(upgrades), () => economy.PRICE_OF_KABAB), (item<KheerUpgrade>(upgrades), () => economy.PRICE_OF_KHEER) };
+		for (int tier = 1; tier <= 2; tier++)
+		{
+			foreach ((UpgradeItems card, System.Func<int> price) in cards)
+			{
+				coins -= card.priceOfUpgrade;
+				Menu.tap(card.gameObject);
+				int shown = card.advantageTo;
+				Menu.tap(Menu.child(upgrades.unlockItemDialogue, "OkButton"));
+				Menu.tap(Menu.child(upgrades.unlockItemDialogue, "OkButton"));
+				Host.advance(0.5f);
+				Assert.Equal(shown, price());
+				Assert.Equal(coins, economy.SET_GET_TOTAL_COINS_OF_GAME);
+			}
+		}
+		Assert.False(upgrades.shop.activeInHierarchy);
+
 		// A restart: the tiers still count, and the kitchen opens the stove, plate and glass bought.
 		Menu.restart();
 		ui = Menu.open();
@@ -102,7 +131,7 @@ public class MenuShopTests
 		ShawarmaFriesUpgrade shawarmaFries = item<ShawarmaFriesUpgrade>(upgrades);
 		Menu.tap(shawarmaFries.gameObject);
 		Assert.True(upgrades.infoDialogue.activeInHierarchy);
-		Assert.Equal("Unlock after Level 125", upgrades.infoDialogueText.text);
+		Assert.Equal("Unlock after Level 123", upgrades.infoDialogueText.text);
 		Assert.False(upgrades.unlockItemDialogue.activeInHierarchy);
 		Assert.Equal(30000, economy.SET_GET_TOTAL_COINS_OF_GAME);
 
