@@ -87,7 +87,7 @@ public class MenuShopTests
 			{
 				coins -= card.priceOfUpgrade;
 				Menu.tap(card.gameObject);
-				int shown = card.advantageTo;
+				int shown = int.Parse(upgrades.textAdvantageOfDialogue[1].text);
 				Menu.tap(Menu.child(upgrades.unlockItemDialogue, "OkButton"));
 				Menu.tap(Menu.child(upgrades.unlockItemDialogue, "OkButton"));
 				Host.advance(0.5f);
