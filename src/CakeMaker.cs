@@ -54,6 +54,8 @@ public class CakeMaker : TappingItems
                 StopCoroutine(cuttingCoroutine);
             }
 
+            // Each batch is cut from the first frame.
+            counterOfCake = 0;
             cuttingCoroutine = StartCoroutine(cakeCuttAnimation());
             timer.transform.DOScale(new Vector3(1.7f, 1.7f, 1.7f), 0.2f).OnComplete(() =>
             {
@@ -128,8 +130,8 @@ public class CakeMaker : TappingItems
     /// </summary>
     public void upgradeItem()
     {
-        // Sized from the tier-3 frames, so the tier-1 and tier-2 arrays must not be longer or the
-        // copy loops go out of range.
+        // Sized from the tier-3 frames; the lower tiers size it from their own frames, so the
+        // cutting loop wraps with no empty slot.
         cakeCuttingAnimation = new Sprite[cake3CuttAnimation.Length];
         // The tier-2 key is checked first so a higher upgrade wins over a lower one.
         if (PlayerPrefs.GetInt(GameConstants.upgradeCakeMaker + "2", 0) == 1)
@@ -147,6 +149,7 @@ public class CakeMaker : TappingItems
         }
         else if (PlayerPrefs.GetInt(GameConstants.upgradeCakeMaker + "1", 0) == 1)
         {
+            cakeCuttingAnimation = new Sprite[cake2CuttAnimation.Length];
             for (int i = 0; i < cake2CuttAnimation.Length; i++)
             {
                 cakeCuttingAnimation[i] = cake2CuttAnimation[i];
@@ -161,6 +164,7 @@ public class CakeMaker : TappingItems
 
         else
         {
+            cakeCuttingAnimation = new Sprite[cake1CuttAnimation.Length];
             for (int i = 0; i < cake1CuttAnimation.Length; i++)
             {
                 cakeCuttingAnimation[i] = cake1CuttAnimation[i];

@@ -104,15 +104,15 @@ using UnityEngine.UI;
 
 		}
 		/// <summary>
-		/// A bun goes only to a patty plate that already holds its main item and has no first
-		/// topping yet. With no such plate, the bun object is destroyed.
+		/// A bun goes only to a patty plate that already holds its main item and has no bun and no
+		/// first topping yet. With no such plate, the bun object is destroyed.
 		/// </summary>
 		public  void placePattyBun (GameObject buns)
 		{
 
 			for (int i = 0; i < pattyPlates.Length; i++) {
 
-				if (pattyPlates [i].isAdOn1Added == false && pattyPlates [i].isMainItemPlaced == true) {
+				if (pattyPlates [i].isAdOn1Added == false && pattyPlates [i].isMainItemPlaced == true && !pattyPlates [i].orderNames.Contains (buns.GetComponent<TappingItems> ().nameOfItem)) {
 					pattyPlates [i].placeBun (buns);
 					return;
 				} 
@@ -428,14 +428,14 @@ using UnityEngine.UI;
 
 
 		/// <summary>
-		/// Unlike placePattyBun, any fish plate with its main item takes the bun, even if it
-		/// already has one; a bun is destroyed only when no fish plate has a main item.
+		/// Unlike placePattyBun, a fish plate with its main item takes the bun even after its
+		/// toppings, but never a second bun; with no such plate, the bun is destroyed.
 		/// </summary>
 		public  void placeSausageBun (GameObject buns)
 		{
 			for (int i = 0; i < fishPlates.Length; i++) {
 
-				if (fishPlates [i].isMainItemPlaced == true) {
+				if (fishPlates [i].isMainItemPlaced == true && !fishPlates [i].orderNames.Contains (buns.GetComponent<TappingItems> ().nameOfItem)) {
 					fishPlates [i].placeBun (buns);
 					return;
 				} 

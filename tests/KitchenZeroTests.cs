@@ -258,6 +258,39 @@ public class KitchenZeroTests
 		Assert.Equal(0, gm.currentCoins);
 	}
 
+	// The cake maker cuts each batch from its first frame: the second batch starts again at it.
+	[Fact]
+	public void theCakeMakersSecondBatchIsCutFromItsFirstFrame()
+	{
+		startLevel(7, 3);
+		CakeMaker maker = gm.cakeMaker;
+		Assert.True(Host.tap(maker.gameObject));
+		waitFor(() => !maker.isWorking);
+		Assert.True(Host.tap(maker.gameObject));
+		Assert.Same(maker.cake1CuttAnimation[0], maker.GetComponent<Image>().sprite);
+	}
+
+	// With two plates holding their patty or fish and the first one bunned, the next bun goes on the
+	// second plate, not again on the first.
+	[Theory]
+	[InlineData("Patty", "V-T")]
+	[InlineData("Fish", "V-P")]
+	public void aSecondBunGoesOnTheSecondPlateNotAgainOnTheFirst(string main, string bunName)
+	{
+		// The line's second plate bought on the upgrade screen.
+		PlayerPrefs.SetInt((main == "Fish" ? GameConstants.unlockFishPlates : GameConstants.unlockPlates) + 1, 1);
+		startLevel(7, 3);
+		Plate[] plates = main == "Fish" ? gm.plateManager.fishPlates : gm.plateManager.pattyPlates;
+		GameObject bun = main == "Fish" ? Object.FindObjectOfType<SausagesBun>().gameObject : Object.FindObjectOfType<PattyBun>().gameObject;
+		for (int i = 0; i < 2; i++)
+		{
+			cook(gm.cookingItemManager.cookingItems.First(c => c.nameOfItem == main));
+			Assert.True(Host.tap(bun));
+			Host.advance(0.3f);
+		}
+		Assert.All(plates.Take(2), p => Assert.Equal(main + ":" + main + "Plate+" + main + "+" + bunName, p.idOfProduct));
+	}
+
 	Scenes.Kitchen kitchen()
 	{
 		Scenes.Kitchen k = new Scenes.Kitchen();
