@@ -194,6 +194,8 @@ public class JalaibiStove : Stove
     IEnumerator startAnimationOfJalaibi()
     {
         bool readyTofloat = false;
+        // The pass is fixed when it starts: instant cook sets hasDoneCook while the cook frames play.
+        bool wasCooked = hasDoneCook;
         float durationOfAnimation = 0f;
         int counter = 0;
         if (!hasDoneCook)
@@ -206,13 +208,13 @@ public class JalaibiStove : Stove
         }
         while (true)
         {
-            if (!hasDoneCook)
+            if (!wasCooked)
             {
-                if (counter >= rawToCookAnimation.Length)
+                if (counter >= (readyTofloat ? justCookAnimation.Length : rawToCookAnimation.Length))
                 {
                     // After the raw frames, counter restarts at 0 and the just-cooked frames play
                     // once before the loop ends.
-                    if (counter >= justCookAnimation.Length && readyTofloat)
+                    if (readyTofloat)
                     {
                         break;
                     }
@@ -237,7 +239,8 @@ public class JalaibiStove : Stove
             }
             else
             {
-                if (counter >= cookToBurnAnimation.Length)
+                // A burnt item taken off the stove ends the burn frames.
+                if (counter >= cookToBurnAnimation.Length || itemOnStove == null)
                 {
                     break;
                 }
@@ -254,7 +257,7 @@ public class JalaibiStove : Stove
         
         // Only the raw-to-cooked run hands over to the looping floating animation; the burn run
         // ends on its last frame.
-        if (!hasDoneCook)
+        if (!wasCooked)
         {
             if(justCookAnimationCoroutine != null)
             {

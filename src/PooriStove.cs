@@ -146,6 +146,8 @@ public class PooriStove : Stove {
 
 	IEnumerator startAnimationOfPoori() {
 		bool readyTofloat = false;
+		// The pass is fixed when it starts: instant cook sets hasDoneCook while the cook frames play.
+		bool wasCooked = hasDoneCook;
 		float durationOfAnimation = 0f;
 		int counter = 0;
 		if(!hasDoneCook) {
@@ -156,12 +158,11 @@ public class PooriStove : Stove {
 			durationOfAnimation = (2f / cookToBurnAnimation.Length);
 		}
 		while(true) {
-			if(!hasDoneCook) {
-				if(counter >= rawToCookAnimation.Length) {
+			if(!wasCooked) {
+				if(counter >= (readyTofloat ? justCookAnimation.Length : rawToCookAnimation.Length)) {
 					// While raw, the cook frames play once and then the just-cooked frames play
-					// once. The exit check reads justCookAnimation.Length, so it assumes that
-					// array is at least as long as rawToCookAnimation.
-					if(counter >= justCookAnimation.Length && readyTofloat) {
+					// once, each set to its own length.
+					if(readyTofloat) {
 						break;
 					}
 					readyTofloat = true;
@@ -177,7 +178,8 @@ public class PooriStove : Stove {
 				}
 			}
 			else {
-				if(counter >= cookToBurnAnimation.Length) {
+				// A burnt item taken off the stove ends the burn frames.
+				if(counter >= cookToBurnAnimation.Length || itemOnStove == null) {
 					break;
 				}
 				itemOnStove.GetComponent<Image>().sprite = cookToBurnAnimation[counter];
@@ -188,7 +190,7 @@ public class PooriStove : Stove {
 		counter = 0;
 		// Only the raw-to-cooked pass hands off to the looping float animation; the burn pass ends
 		// on its last frame.
-		if(!hasDoneCook) {
+		if(!wasCooked) {
 			if(justCookAnimationCoroutine != null) {
 				StopCoroutine(justCookAnimationCoroutine);
 			}

@@ -197,6 +197,8 @@ public class ShawarmaMachineStove : Stove
     IEnumerator startAnimationOfShawarmaMachine()
     {
         bool readyTofloat = false;
+        // The pass is fixed when it starts: instant cook sets hasDoneCook while the cook frames play.
+        bool wasCooked = hasDoneCook;
         float durationOfAnimation=0;
         int counter = 0;
         if(!hasDoneCook){
@@ -209,12 +211,12 @@ public class ShawarmaMachineStove : Stove
         }
         while (true)
         {
-            if(!hasDoneCook){
-                if (counter >= rawToCookAnimation.Length)
+            if(!wasCooked){
+                if (counter >= (readyTofloat ? justCookAnimation.Length : rawToCookAnimation.Length))
                 {
                     // The first overrun switches to the just-cook frames and restarts the counter;
                     // the second overrun, once those frames are done, ends the loop.
-                    if(counter>=justCookAnimation.Length && readyTofloat){
+                    if(readyTofloat){
                         break;
                     }else{
                         readyTofloat=true;
@@ -230,13 +232,12 @@ public class ShawarmaMachineStove : Stove
                     
                 }
             }else{
-                if(counter >= cookToBurnAnimation.Length)
+                // A burnt item taken off the stove ends the burn frames.
+                if(counter >= cookToBurnAnimation.Length || itemOnStove==null)
                 {
                     break;
                 }
                 Debug.Log("Hello");
-             // No null check on this branch, so a burn can only be drawn while an item is on the
-             // stove.
              itemOnStove.GetComponent<Image>().sprite = cookToBurnAnimation[counter];
             }
             counter++;
@@ -247,7 +248,7 @@ public class ShawarmaMachineStove : Stove
         counter=0;
             // The loop only follows on from the cook phase; after the burn frames the last frame
             // stays in place.
-            if(!hasDoneCook){
+            if(!wasCooked){
                     if (justCookAnimationCoroutine != null)
                     {
                         StopCoroutine(justCookAnimationCoroutine);

@@ -201,6 +201,8 @@ public class ShawarmaStove : Stove
     /// </summary>
     IEnumerator startAnimationOfShawarma() {
         bool readyTofloat = false;
+        // The pass is fixed when it starts: instant cook sets hasDoneCook while the cook frames play.
+        bool wasCooked = hasDoneCook;
         float durationOfAnimation = 0;
         int counter = 0;
 
@@ -216,13 +218,13 @@ public class ShawarmaStove : Stove
         }
         while (true)
         {
-            if (!hasDoneCook)
+            if (!wasCooked)
             {
-                if (counter >= rawToCookAnimation.Length)
+                if (counter >= (readyTofloat ? justCookAnimation.Length : rawToCookAnimation.Length))
                 {
                     // The loop ends only after the raw set has played once and the just-cooked set
                     // has also reached its end.
-                    if (counter >= justCookAnimation.Length && readyTofloat == true)
+                    if (readyTofloat == true)
                     {
                         break;
                     }
@@ -243,7 +245,8 @@ public class ShawarmaStove : Stove
             }
             else
             {
-                if (counter >= cookToBurnAnimation.Length)
+                // A burnt item taken off the stove ends the burn frames.
+                if (counter >= cookToBurnAnimation.Length || itemOnStove == null)
                 {
                     break;
                 }
@@ -251,14 +254,13 @@ public class ShawarmaStove : Stove
                 itemOnStove.GetComponent<Image>().sprite = cookToBurnAnimation[counter];
             }
             counter++;
-            itemOnStove.GetComponent<Image>().sprite = cookToBurnAnimation[0];
             yield return new WaitForSeconds(durationOfAnimation);
         }
 
         counter = 0;
         // An item still cooking moves on to the endless floating loop; a burnt item keeps the last
         // burnt frame.
-        if (!hasDoneCook)
+        if (!wasCooked)
         {
             if (justCookAnimationCoroutine != null)
             {

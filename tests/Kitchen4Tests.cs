@@ -179,6 +179,49 @@ public class Kitchen4Tests
 		Assert.Equal("Shawarma:ShawarmaBread+ShawarmaMeat+ShawarmaFries", k.shawarmaPlates[0].idOfProduct);
 	}
 
+	// A wrap on its stove shows the raw-to-cooked frames while it cooks, then floats; once burnt it
+	// goes to the bin while its burn frames still play.
+	[Fact]
+	public void aWrapOnItsStoveShowsItsCookingFramesFloatsAndIsBinnedBurnt()
+	{
+		openLevelFromMap(128);
+		ShawarmaStove stove = k.shawarmaStoves[0];
+		CookingItem bread = cook(k.shawarmaBread);
+		Host.advance(0.3f);
+		Assert.Contains(bread.GetComponent<Image>().sprite, stove.rawToCookAnimation);
+		Host.advance(1f);
+		Assert.Contains(bread.GetComponent<Image>().sprite, stove.floatingAnimation);
+		waitFor(() => bread.isBurnt);
+		tap(bread.gameObject);
+		Host.advance(0.5f);
+		Assert.True(stove.isFree);
+	}
+
+	// With the instant-cook boost taken on the target screen, bread and meat are cooked at once,
+	// yet both stoves play their cooking frames through and then float them, not burn frames.
+	[Fact]
+	public void withInstantCookingBothShawarmaStovesFloatTheirCookedItems()
+	{
+		openLevelFromMap(128, map =>
+		{
+			ItemsEconomy.instance.SET_GET_TOTAL_BOOST_INSTANT_COOK = 1;
+			Level stone = Menu.level(map, 128);
+			tap(stone.gameObject);
+			waitFor(() => AssetsLoadingScript.instance.isDownloaded[stone.sceneNumber]);
+			tap(stone.gameObject);
+			Host.advance(0.5f);
+			tap(UnityEngine.Object.FindObjectOfType<StoveInstantBoost>().gameObject);
+		});
+		CookingItem bread = cook(k.shawarmaBread), meat = cook(k.shawarmaMeat);
+		Host.advance(0.4f);
+		Assert.True(bread.isCooked && meat.isCooked);
+		Assert.Contains(bread.GetComponent<Image>().sprite, k.shawarmaStoves[0].rawToCookAnimation);
+		Assert.Contains(meat.GetComponent<Image>().sprite, k.shawarmaMachineStoves[0].rawToCookAnimation);
+		Host.advance(1f);
+		Assert.Contains(bread.GetComponent<Image>().sprite, k.shawarmaStoves[0].floatingAnimation);
+		Assert.Contains(meat.GetComponent<Image>().sprite, k.shawarmaMachineStoves[0].floatingAnimation);
+	}
+
 	/// <summary>
 	/// The level's own stone on the map, as a player who has reached it finds it, the target screen,
 	/// Play: the kitchen MainMenuUI loads for the level's gpNumber.
