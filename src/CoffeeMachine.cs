@@ -134,9 +134,9 @@ public class CoffeeMachine : MonoBehaviour
     }
     IEnumerator startPouring()
     {
-        // timerOfMachine is an int, so this is integer division. For example, 5 / 3 gives 1 second
-        // per frame, and 2 / 5 gives 0.
-        float timerOfAnimation = timerOfMachine / machineAnimationSprite.Length;
+        // The float cast keeps the division fractional, so the frames span the brew: for example,
+        // 5 seconds over 8 frames gives 0.625 seconds per frame.
+        float timerOfAnimation = (float) timerOfMachine / machineAnimationSprite.Length;
         int counter = 0;
         while (true)
         {

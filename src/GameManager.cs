@@ -447,10 +447,10 @@ public class GameManager : MonoBehaviour
         }
 
         currentCoins += rewardOfItems;
-        showCoins();
-        showGems();
         // The setter receives this reward, not currentCoins.
         ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME = rewardOfItems;
+        showCoins();
+        showGems();
         // Only the counter for the active task moves forward. With task 0 the bar tracks coins, so
         // serveDishes and thumbsUp stay at zero.
         if (currentTask == 0)
