@@ -81,15 +81,15 @@ public class Chinies_Rice_Stove : Stove
     IEnumerator waitTillItemCooked()
     {
         // Only smoke 0 (cooking) shows; the rest are hidden.
-        for (int value = 0; value < smoke.Length; value++)
+        for (int i = 0; i < smoke.Length; i++)
         {
-            if (value == 0)
+            if (i == 0)
             {
-                smoke[value].SetActive(true);
+                smoke[i].SetActive(true);
             }
             else
             {
-                smoke[value].SetActive(false);
+                smoke[i].SetActive(false);
             }
         }
 		timer.transform.GetChild(0).GetComponent<Image>().DOFillAmount(1,timeOfStoveForCook).OnComplete(()=>
@@ -139,15 +139,15 @@ public class Chinies_Rice_Stove : Stove
         // Stopping this coroutine before the wait ends is what keeps the item from burning.
         yield return new WaitForSeconds(ItemsEconomy.instance.TIMER_OF_BURNING_CHINIES_RICE_STOVE);
         // Only smoke 1 (burning) shows once the item burns.
-        for (int value = 0; value < smoke.Length; value++)
+        for (int i = 0; i < smoke.Length; i++)
         {
-            if (value == 1)
+            if (i == 1)
             {
-                smoke[value].SetActive(true);
+                smoke[i].SetActive(true);
             }
             else
             {
-                smoke[value].SetActive(false);
+                smoke[i].SetActive(false);
             }
         }
         // Cooked is cleared as burnt is set, so the item is never both.
@@ -162,9 +162,9 @@ public class Chinies_Rice_Stove : Stove
 	}
     public override void disableSmoke()
     {
-        for (int value = 0; value < smoke.Length; value++)
+        for (int i = 0; i < smoke.Length; i++)
         {
-            smoke[value].SetActive(false);
+            smoke[i].SetActive(false);
         }
     }
 }

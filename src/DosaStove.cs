@@ -92,15 +92,15 @@ public class DosaStove : Stove
     IEnumerator waitTillItemCooked()
     {
         // Only the first smoke object shows while cooking.
-        for (int x = 0; x < smoke.Length; x++)
+        for (int i = 0; i < smoke.Length; i++)
         {
-            if (x == 0)
+            if (i == 0)
             {
-                smoke[x].SetActive(true);
+                smoke[i].SetActive(true);
             }
             else
             {
-                smoke[x].SetActive(false);
+                smoke[i].SetActive(false);
             }
        
         }
@@ -153,15 +153,15 @@ public class DosaStove : Stove
        });
         yield return new WaitForSeconds(ItemsEconomy.instance.TIMER_OF_BURNING_DOSA_STOVE);
         // Only the second smoke object shows once burnt.
-        for (int x = 0; x < smoke.Length; x++)
+        for (int i = 0; i < smoke.Length; i++)
         {
-            if (x == 1)
+            if (i == 1)
             {
-                smoke[x].SetActive(true);
+                smoke[i].SetActive(true);
             }
             else
             {
-                smoke[x].SetActive(false);
+                smoke[i].SetActive(false);
             }
         }
         itemOnStove.gameObject.GetComponent<CookingItem>().isCooked = false;
@@ -211,9 +211,9 @@ public class DosaStove : Stove
 
     public override void disableSmoke()
     {
-        for (int x = 0; x < smoke.Length; x++)
+        for (int i = 0; i < smoke.Length; i++)
         {
-            smoke[x].SetActive(false);          
+            smoke[i].SetActive(false);          
         }
     }
 }

@@ -99,7 +99,7 @@ public class GolGappyMaker : TappingItems
                 SoundManager._instance.ovenDoorOpenSound(1f);
                 // Each clone comes from the golGappy template, so the template's upgrade sprite
                 // carries over.
-                for (int x = 0; x < golGappyToMake; x++)
+                for (int i = 0; i < golGappyToMake; i++)
                 {
                     golGappyClone = Instantiate(golGappy, golGappy.transform.position, Quaternion.identity);
                     golGappyClone.transform.SetParent(transform);
