@@ -103,12 +103,12 @@ public class BhajiStove : Stove
 		this.timer.GetComponent<Image>().sprite = this.counterImages[1];
 		this.timer.transform.GetChild(0).GetComponent<Image>().sprite = this.counterChildImages[1];
 		this.timer.SetActive(true);
-		this.timer.transform.GetChild(0).GetComponent<Image>().DOFillAmount(1f, (float)ItemsEconomy.instance.TIMER_OF_BURNING_BHAJI_STOVE).OnComplete(delegate {
+		this.timer.transform.GetChild(0).GetComponent<Image>().DOFillAmount(1f, ItemsEconomy.instance.TIMER_OF_BURNING_BHAJI_STOVE).OnComplete(delegate {
 			this.timer.transform.DOScale(new Vector3(0.7f, 0.7f, 0.7f), 0.1f).OnComplete(delegate {
 				this.timer.SetActive(false);
 			});
 		});
-		yield return new WaitForSeconds((float)ItemsEconomy.instance.TIMER_OF_BURNING_BHAJI_STOVE);
+		yield return new WaitForSeconds(ItemsEconomy.instance.TIMER_OF_BURNING_BHAJI_STOVE);
 		// Smoke index 0 marks cooking and index 1 marks burning; only one is shown at a time.
 		for (int i = 0; i < this.smoke.Length; i++) {
 			if (i == 1) {

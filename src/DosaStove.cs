@@ -180,7 +180,7 @@ public class DosaStove : Stove
         {
              // Instant cook spreads the frames over the cook time, which is zero, so all frames
              // pass with zero waits.
-             durationOfAnimation = (float)timeOfStoveForCook / rawAnimation.Length;
+             durationOfAnimation = timeOfStoveForCook / rawAnimation.Length;
         }
         else
         {

@@ -158,7 +158,7 @@ public class ShawarmaStove : Stove
         timer.transform.GetChild(0).GetComponent<Image>().sprite = counterChildImages[1];
         timer.SetActive(true);
 
-        timer.transform.GetChild(0).GetComponent<Image>().DOFillAmount(1, (float)ItemsEconomy.instance.TIMER_OF_BURNING_SHAWARMA_STOVE).OnComplete(() =>
+        timer.transform.GetChild(0).GetComponent<Image>().DOFillAmount(1, ItemsEconomy.instance.TIMER_OF_BURNING_SHAWARMA_STOVE).OnComplete(() =>
         {
             timer.transform.DOScale(new Vector3(0.7f, 0.7f, 0.7f), 0.1f).OnComplete(() =>
             {
@@ -167,7 +167,7 @@ public class ShawarmaStove : Stove
         });
         // The wait uses the same burn duration as the fill tween above, so the item burns as the
         // bar fills.
-        yield return new WaitForSeconds ((float)ItemsEconomy.instance.TIMER_OF_BURNING_SHAWARMA_STOVE);
+        yield return new WaitForSeconds (ItemsEconomy.instance.TIMER_OF_BURNING_SHAWARMA_STOVE);
 
         if (justCookAnimationCoroutine != null)
         {
