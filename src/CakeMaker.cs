@@ -84,7 +84,7 @@ public class CakeMaker : TappingItems
                 // cakeToMake is set by upgradeItem to 1, 2 or 3; zero would produce nothing.
                 for (int i = 0; i < cakeToMake; i++)
                 {
-                    cakeClone = Instantiate(cakes, cakes.transform.position, Quaternion.identity) as GameObject;
+                    cakeClone = Instantiate(cakes, cakes.transform.position, Quaternion.identity);
 
                     cakeClone.transform.SetParent(transform);
                     cakeClone.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
@@ -190,7 +190,7 @@ public class CakeMaker : TappingItems
     {
         for (int i = 0; i < cakeToMake; i++)
         {
-            cakeClone = Instantiate(cakes, cakes.transform.position, Quaternion.identity) as GameObject;
+            cakeClone = Instantiate(cakes, cakes.transform.position, Quaternion.identity);
             
             cakeClone.transform.SetParent(transform);
             cakeClone.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
