@@ -51,7 +51,7 @@ public class DosaStove : Stove
         isFree = false;
         itemOnStove = item;
         // Back-reference so the item can find the stove it occupies.
-        itemOnStove.gameObject.GetComponent<CookingItem>().occupiesStove = this;
+        itemOnStove.GetComponent<CookingItem>().occupiesStove = this;
         itemOnStove.transform.position = positionOfItem.position;
         itemOnStove.transform.SetParent(transform);
         // Keeps the timer drawn above the item just parented to this stove.
@@ -116,7 +116,7 @@ public class DosaStove : Stove
         hasDoneCook = true;
         Tutorial.instance.sendIDForTutorial("A1_1");
         SoundManager._instance.itemCookSound(1f);
-        itemOnStove.gameObject.GetComponent<CookingItem>().isCooked = true;
+        itemOnStove.GetComponent<CookingItem>().isCooked = true;
         // With auto on, a cooked item never starts burning here.
         if (isAutoOn == false)
         {
@@ -164,13 +164,13 @@ public class DosaStove : Stove
                 smoke[i].SetActive(false);
             }
         }
-        itemOnStove.gameObject.GetComponent<CookingItem>().isCooked = false;
-        itemOnStove.gameObject.GetComponent<CookingItem>().isBurnt = true;
+        itemOnStove.GetComponent<CookingItem>().isCooked = false;
+        itemOnStove.GetComponent<CookingItem>().isBurnt = true;
         achievementManager.instance.data.statistics.items_burned += 1;
         achievementManager.instance.saveData();
         // Index 2 of the transformation sprites is the burnt look.
         stoveManager.itemIsBurnt(ItemsEconomy.instance.burnStatusNumber);
-        itemOnStove.transform.GetChild(0).GetComponent<Image>().sprite = itemOnStove.gameObject.GetComponent<CookingItem>().imagesTransforamtion[2];
+        itemOnStove.transform.GetChild(0).GetComponent<Image>().sprite = itemOnStove.GetComponent<CookingItem>().imagesTransforamtion[2];
     }
     IEnumerator startAnimationOfDosa()
     {
