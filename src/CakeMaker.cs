@@ -121,7 +121,7 @@ public class CakeMaker : TappingItems
     IEnumerator ChangeCakeImage()
     {
         yield return new WaitForSeconds(1);
-        transform.transform.transform.GetComponent<Image>().sprite = fullCake;
+        transform.GetComponent<Image>().sprite = fullCake;
     }
 
     /// <summary>
