@@ -51,7 +51,7 @@ public class DosaStove : Stove
         isFree = false;
         itemOnStove = item;
         // Back-reference so the item can find the stove it occupies.
-        itemOnStove.gameObject.GetComponent<CookingItem>().occupiesStove = this;
+        itemOnStove.GetComponent<CookingItem>().occupiesStove = this;
         itemOnStove.transform.position = positionOfItem.position;
         itemOnStove.transform.SetParent(transform);
         // Keeps the timer drawn above the item just parented to this stove.
@@ -92,15 +92,15 @@ public class DosaStove : Stove
     IEnumerator waitTillItemCooked()
     {
         // Only the first smoke object shows while cooking.
-        for (int x = 0; x < smoke.Length; x++)
+        for (int i = 0; i < smoke.Length; i++)
         {
-            if (x == 0)
+            if (i == 0)
             {
-                smoke[x].SetActive(true);
+                smoke[i].SetActive(true);
             }
             else
             {
-                smoke[x].SetActive(false);
+                smoke[i].SetActive(false);
             }
        
         }
@@ -116,7 +116,7 @@ public class DosaStove : Stove
         hasDoneCook = true;
         Tutorial.instance.sendIDForTutorial("A1_1");
         SoundManager._instance.itemCookSound(1f);
-        itemOnStove.gameObject.GetComponent<CookingItem>().isCooked = true;
+        itemOnStove.GetComponent<CookingItem>().isCooked = true;
         // With auto on, a cooked item never starts burning here.
         if (isAutoOn == false)
         {
@@ -153,24 +153,24 @@ public class DosaStove : Stove
        });
         yield return new WaitForSeconds(ItemsEconomy.instance.TIMER_OF_BURNING_DOSA_STOVE);
         // Only the second smoke object shows once burnt.
-        for (int x = 0; x < smoke.Length; x++)
+        for (int i = 0; i < smoke.Length; i++)
         {
-            if (x == 1)
+            if (i == 1)
             {
-                smoke[x].SetActive(true);
+                smoke[i].SetActive(true);
             }
             else
             {
-                smoke[x].SetActive(false);
+                smoke[i].SetActive(false);
             }
         }
-        itemOnStove.gameObject.GetComponent<CookingItem>().isCooked = false;
-        itemOnStove.gameObject.GetComponent<CookingItem>().isBurnt = true;
+        itemOnStove.GetComponent<CookingItem>().isCooked = false;
+        itemOnStove.GetComponent<CookingItem>().isBurnt = true;
         achievementManager.instance.data.statistics.items_burned += 1;
         achievementManager.instance.saveData();
         // Index 2 of the transformation sprites is the burnt look.
         stoveManager.itemIsBurnt(ItemsEconomy.instance.burnStatusNumber);
-        itemOnStove.transform.GetChild(0).GetComponent<Image>().sprite = itemOnStove.gameObject.GetComponent<CookingItem>().imagesTransforamtion[2];
+        itemOnStove.transform.GetChild(0).GetComponent<Image>().sprite = itemOnStove.GetComponent<CookingItem>().imagesTransforamtion[2];
     }
     IEnumerator startAnimationOfDosa()
     {
@@ -180,7 +180,7 @@ public class DosaStove : Stove
         {
              // Instant cook spreads the frames over the cook time, which is zero, so all frames
              // pass with zero waits.
-             durationOfAnimation = (float)timeOfStoveForCook / rawAnimation.Length;
+             durationOfAnimation = timeOfStoveForCook / rawAnimation.Length;
         }
         else
         {
@@ -211,9 +211,9 @@ public class DosaStove : Stove
 
     public override void disableSmoke()
     {
-        for (int x = 0; x < smoke.Length; x++)
+        for (int i = 0; i < smoke.Length; i++)
         {
-            smoke[x].SetActive(false);          
+            smoke[i].SetActive(false);          
         }
     }
 }
