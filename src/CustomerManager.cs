@@ -328,16 +328,16 @@ public class CustomerManager : MonoBehaviour
     /// <summary>
     /// Takes the first customer not yet sent and seats it at the first free stay position.
     /// </summary>
-    public void sendCustomerWithOrder(List<string> orderIDs, int isThumbsUpTarget)
+    public void sendCustomerWithOrder(List<string> orderIDs, int targetedObjectNumber)
     {
-        Customer tempCustomer = null;
+        Customer chosenCustomer = null;
         for (int i = 0; i < customer.Length; i++)
         {
             if(customer[i].isSent==false)
             {
                  customer[i].isSent = true;  
             
-            tempCustomer = customer[i];
+            chosenCustomer = customer[i];
             // Outside levels 1 and 21 the customer array keeps its order; in those levels the
             // chosen customer is rotated to the end.
             if (gameManager.levelNumber != 1 && gameManager.levelNumber != 21)
@@ -358,22 +358,22 @@ public class CustomerManager : MonoBehaviour
                 }
             }
 
-            customer[customer.Length - 1] = tempCustomer;
+            customer[customer.Length - 1] = chosenCustomer;
             break;
             }
         }
 
-        if (tempCustomer != null)
+        if (chosenCustomer != null)
         {
             for (int i = 0; i < customerStayPosition.Length; i++)
             {
                 if (!customerStayPosition[i].isOccupied)
                 {
                     customerStayPosition[i].isOccupied = true;
-                    customerStayPosition[i].customerHoldingSpace = tempCustomer;
-                    customerOnTableList.Add(tempCustomer);
-                    tempCustomer.customerStayPosition = customerStayPosition[i];
-                    tempCustomer.sendCustomerWithOrder(orderIDs, isThumbsUpTarget);
+                    customerStayPosition[i].customerHoldingSpace = chosenCustomer;
+                    customerOnTableList.Add(chosenCustomer);
+                    chosenCustomer.customerStayPosition = customerStayPosition[i];
+                    chosenCustomer.sendCustomerWithOrder(orderIDs, targetedObjectNumber);
                     return;
                 }
             }
@@ -392,8 +392,8 @@ public class CustomerManager : MonoBehaviour
     public int isAnyCustomerWaiting()
     {
         float timeOfWaitingCustomer = gameManager.targetLCustomerTime;
-        int item = 0;
-        bool fl = false;
+        int waitingCustomerNumber = 0;
+        bool isAnyWaiting = false;
         if (customerOnTableList.Count > 0)
         {
             for (int i = 0; i < customerOnTableList.Count; i++)
@@ -405,14 +405,14 @@ public class CustomerManager : MonoBehaviour
                     if (timeOfWaitingCustomer >= customerOnTableList[i].timeOfCustomer)
                     {
                         timeOfWaitingCustomer = customerOnTableList[i].timeOfCustomer;
-                        item = i;
+                        waitingCustomerNumber = i;
                     }
-                    fl = true;
+                    isAnyWaiting = true;
                 }
             }
-            if (fl == true)
+            if (isAnyWaiting == true)
             {
-                return item;
+                return waitingCustomerNumber;
             }
             else
             {
@@ -487,17 +487,17 @@ public class CustomerManager : MonoBehaviour
 
     IEnumerator checkIfAllPositionsAreFree()
     {
-        bool willThisWork = false;
+        bool isAnyOccupied = false;
         yield return new WaitForSeconds(3);
         for (int i = 0; i < customerStayPosition.Length; i++)
         {
             if (customerStayPosition[i].isOccupied)
             {
-                willThisWork = true;
+                isAnyOccupied = true;
             }
         }
 
-        if (!willThisWork && gameManager != null && gameManager.isGameCompleted)
+        if (!isAnyOccupied && gameManager != null && gameManager.isGameCompleted)
         {
         }
         
