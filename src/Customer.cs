@@ -278,11 +278,11 @@ public class Customer : MonoBehaviour
                 {
                     // timeToOutPosition is read before sendNextCustomer clears
                     // customerStayPosition.
-                    float timeOut = customerStayPosition.timeToOutPosition;
+                    float timeToOut = customerStayPosition.timeToOutPosition;
                     sendNextCustomer();
                     // Walking out ends with a hide and an instant jump to the spawn point, so the
                     // object is ready to be sent again.
-                    transform.DOMove(positionsOfCustomer[0].position, timeOut).OnComplete(() =>
+                    transform.DOMove(positionsOfCustomer[0].position, timeToOut).OnComplete(() =>
                     {
                         isSent = false;
                         doOffAnimationOfCustomer();
