@@ -24,7 +24,7 @@ public class GameComplete : MonoBehaviour, RewardedVideoListenrer
 
     //UI Stuff
     [Header("UI Stuff")]
-    int randomGemsToAdd;
+    int gemsToAdd;
     public Image congradulationText;
     public Image targetImageOnLevelFail;
     public Sprite[] targetImageSprite;
@@ -45,7 +45,7 @@ public class GameComplete : MonoBehaviour, RewardedVideoListenrer
     public GameObject levelOverDialogue;
     public Text targetCoinsTextForLevelover;
     public Text targetGemsTextForLevelover;
-    int number,gems;
+    int thousandsOfCoins,gems;
 
     private void Start()
     {
@@ -67,18 +67,18 @@ public class GameComplete : MonoBehaviour, RewardedVideoListenrer
 
             addCoinsInLeaderBoard();
             // Gems scale with sub-level: 0 gives 2, 1 gives 3, 2 gives 5. Any other sub-level
-            // keeps whatever randomGemsToAdd held from before.
+            // keeps whatever gemsToAdd held from before.
             if (gameManager.subLevelNumber == 0)
             {
-                randomGemsToAdd = 2;
+                gemsToAdd = 2;
             }
             else if (gameManager.subLevelNumber == 1)
             {
-                randomGemsToAdd = 3;
+                gemsToAdd = 3;
             }
             else if (gameManager.subLevelNumber == 2)
             {
-                randomGemsToAdd = 5;
+                gemsToAdd = 5;
             }
 
             CustomAnalytics.logLevelCompleted(gameManager.levelNumber.ToString(), gameManager.subLevelNumber.ToString());
@@ -98,7 +98,7 @@ public class GameComplete : MonoBehaviour, RewardedVideoListenrer
             }
             // Assigning this property adds gems on the economy side here, so the value is a delta
             // rather than a total.
-            ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME = randomGemsToAdd;
+            ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME = gemsToAdd;
             if (gameManager != null)
             {
                 gameManager.showGems();
@@ -254,8 +254,8 @@ public class GameComplete : MonoBehaviour, RewardedVideoListenrer
             SoundManager._instance.coinsCountSound(0.5f);
             // Random.Range with ints excludes the upper bound, and if coins is 0 or less it
             // returns 0.
-            int ranC = Random.Range(0, coins);
-            totalCoinsText.text = ranC.ToString();
+            int randomCoins = Random.Range(0, coins);
+            totalCoinsText.text = randomCoins.ToString();
             counter -= 0.05f;
             if (counter <= 0)
             {
@@ -273,7 +273,7 @@ public class GameComplete : MonoBehaviour, RewardedVideoListenrer
             nextButtons[i].SetActive(true);
         }
 
-        gemsText.text = randomGemsToAdd.ToString();
+        gemsText.text = gemsToAdd.ToString();
         combinationOfReward[1].transform.DOScale(new Vector3(1f, 1f, 1f), 0.2f);
         yield return new WaitForSeconds(0.2f);
         SoundManager._instance.itemUnlockSound(1f);
@@ -338,10 +338,10 @@ public class GameComplete : MonoBehaviour, RewardedVideoListenrer
         {
             // Only when a bonus level is flagged: 5 gems for every full 1000 coins, using integer
             // division. For example, 2500 coins gives 2, so 10 gems.
-            number = gameManager.currentCoins / 1000;
-            if (number > 0)
+            thousandsOfCoins = gameManager.currentCoins / 1000;
+            if (thousandsOfCoins > 0)
             {
-                gems = number * 5;
+                gems = thousandsOfCoins * 5;
                 ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME = gems;
             }
         }
@@ -496,8 +496,8 @@ public class GameComplete : MonoBehaviour, RewardedVideoListenrer
         while (true)
         {
             SoundManager._instance.coinsCountSound(0.5f);
-            int ranC = Random.Range(0, reward);
-            totalCoinsText.text = ranC.ToString();
+            int randomCoins = Random.Range(0, reward);
+            totalCoinsText.text = randomCoins.ToString();
             counter -= 0.05f;
             if (counter <= 0)
             {
