@@ -79,9 +79,9 @@ public class Level : MonoBehaviour
                 if (PlayerPrefs.GetInt(GameConstants.keyGot + "isAdded of" + levelNumber.ToString()) == 0)
                 {
                     PlayerPrefs.SetInt(GameConstants.keyGot + "isAdded of" + levelNumber.ToString(), 1);
-                    int prop = PlayerPrefs.GetInt(GameConstants.keyValue, 0);
-                    prop += 1;
-                    PlayerPrefs.SetInt(GameConstants.keyValue, prop);
+                    int keyCount = PlayerPrefs.GetInt(GameConstants.keyValue, 0);
+                    keyCount += 1;
+                    PlayerPrefs.SetInt(GameConstants.keyValue, keyCount);
                     StartCoroutine(keyAddAnimation());
                 }
             }
