@@ -84,26 +84,26 @@ public class PowerUp : MonoBehaviour
     }
 
     /// <summary>
-    /// Each activated power-up takes the first free slot; if every slot is taken, a stays 0 and the
-    /// icon moves onto the first slot.
+    /// Each activated power-up takes the first free slot; if every slot is taken, freeSlot stays 0
+    /// and the icon moves onto the first slot.
     /// </summary>
     private void activePowerUp(int powerUpNumber)
     {
 
-        int a = 0;
+        int freeSlot = 0;
         for (int i = 0; i < positionStatus.Length; i++)
         {
             if (!positionStatus[i])
             {
                 positionStatus[i] = true;
-                a = i;
+                freeSlot = i;
                 break;
             }
         }
         gameManager.activePowerUp(powerUpNumber);
         powerUpImages[powerUpNumber].gameObject.SetActive(true);
         SoundManager._instance.powerUpActiveSound();
-        powerUpImages[powerUpNumber].transform.DOMove(positions[a].position, 1f);
+        powerUpImages[powerUpNumber].transform.DOMove(positions[freeSlot].position, 1f);
     }
     /// <summary>
     /// Clearing the stored flags makes each purchased power-up last for a single game.
