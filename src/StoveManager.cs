@@ -230,12 +230,12 @@ public class StoveManager : MonoBehaviour
 		UnityEngine.Object.Destroy(item);
 	}
 
-	private IEnumerator resetCover(GameObject obj)
+	private IEnumerator resetCover(GameObject cover)
 	{
 		// WaitForSeconds uses scaled time, so a pause with timeScale 0 holds the lid open until
 		// play resumes.
 		yield return new WaitForSeconds(0.5f);
-		obj.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
+		cover.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
 	}
 
 	/// <summary>
