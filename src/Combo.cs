@@ -40,10 +40,10 @@ public class Combo : MonoBehaviour {
             timeToIncrease = timeToIncrease + 2;
         }
         // The multiplier runs from 0 to comboCounter - 1, so the first combo always pays 0.
-        int random = UnityEngine.Random.Range(0, comboCounter);
-        comboCoins = comboCoins + random * coins;
+        int multiplier = UnityEngine.Random.Range(0, comboCounter);
+        comboCoins = comboCoins + multiplier * coins;
         animateCircleOfCombo();
-        ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME = random * coins;
+        ItemsEconomy.instance.SET_GET_TOTAL_COINS_OF_GAME = multiplier * coins;
 
     }
     void animateCircleOfCombo()
