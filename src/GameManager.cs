@@ -1155,9 +1155,9 @@ public class GameManager : MonoBehaviour
     public void achievementsDataMoreCustomer()
     {
 
-        int moreTimes = PlayerPrefs.GetInt(GameConstants.wantMoreCustomersCounter);
+        int moreCustomers = PlayerPrefs.GetInt(GameConstants.wantMoreCustomersCounter);
 
-        if (moreTimes >= 2 && moreTimes < 6)
+        if (moreCustomers >= 2 && moreCustomers < 6)
         {
             if (achievementManager.instance.data.achievements[12].status < 2)
             {
@@ -1171,7 +1171,7 @@ public class GameManager : MonoBehaviour
         }
         else
         {
-            if (moreTimes >= 6 && moreTimes < 15)
+            if (moreCustomers >= 6 && moreCustomers < 15)
             {
                 if (achievementManager.instance.data.achievements[12].status < 2)
                 {
@@ -1185,7 +1185,7 @@ public class GameManager : MonoBehaviour
             }
             else
             {
-                if (moreTimes >= 15 && moreTimes < 25)
+                if (moreCustomers >= 15 && moreCustomers < 25)
                 {
                     if (achievementManager.instance.data.achievements[12].status < 2)
                     {
@@ -1199,7 +1199,7 @@ public class GameManager : MonoBehaviour
                 }
                 else
                 {
-                    if (moreTimes >= 25)
+                    if (moreCustomers >= 25)
                     {
                         if (achievementManager.instance.data.achievements[12].status < 2)
                         {
