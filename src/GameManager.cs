@@ -1091,12 +1091,12 @@ public class GameManager : MonoBehaviour
 
         if (moreTimes >= 2 && moreTimes < 6)
         {
-            if (achievementManager.instance.data.achievements[11].status < 2)
+            if (achievementManager.instance.data.achievements[11].status < (int)AchivementStatus.COMPLETED)
             {
-                achievementManager.instance.data.achievements[11].status = 1;
-                achievementManager.instance.data.achievements[11].stage = 1;
+                achievementManager.instance.data.achievements[11].status = (int)AchivementStatus.STARTED;
+                achievementManager.instance.data.achievements[11].stage = (int)AchivementStageStatus.ONE;
                 achievementManager.instance.data.achievements[11].no_collection = 1;
-                achievementManager.instance.data.achievements[11].bar_filling = 0.25f;
+                achievementManager.instance.data.achievements[11].bar_filling = AChivementsBranchCompletedValues.ONE_FOURTH;
                 achievementManager.instance.saveData();
 
             }
@@ -1105,12 +1105,12 @@ public class GameManager : MonoBehaviour
         {
             if (moreTimes >= 6 && moreTimes < 15)
             {
-                if (achievementManager.instance.data.achievements[11].status < 2)
+                if (achievementManager.instance.data.achievements[11].status < (int)AchivementStatus.COMPLETED)
                 {
-                    achievementManager.instance.data.achievements[11].status = 1;
-                    achievementManager.instance.data.achievements[11].stage = 2;
+                    achievementManager.instance.data.achievements[11].status = (int)AchivementStatus.STARTED;
+                    achievementManager.instance.data.achievements[11].stage = (int)AchivementStageStatus.TWO;
                     achievementManager.instance.data.achievements[11].no_collection = 1;
-                    achievementManager.instance.data.achievements[11].bar_filling = 0.5f;
+                    achievementManager.instance.data.achievements[11].bar_filling = AChivementsBranchCompletedValues.TWO_FOURTH;
                     achievementManager.instance.saveData();
 
                 }
@@ -1119,12 +1119,12 @@ public class GameManager : MonoBehaviour
             {
                 if (moreTimes >= 15 && moreTimes < 25)
                 {
-                    if (achievementManager.instance.data.achievements[11].status < 2)
+                    if (achievementManager.instance.data.achievements[11].status < (int)AchivementStatus.COMPLETED)
                     {
-                        achievementManager.instance.data.achievements[11].status = 1;
-                        achievementManager.instance.data.achievements[11].stage = 3;
+                        achievementManager.instance.data.achievements[11].status = (int)AchivementStatus.STARTED;
+                        achievementManager.instance.data.achievements[11].stage = (int)AchivementStageStatus.THREE;
                         achievementManager.instance.data.achievements[11].no_collection = 1;
-                        achievementManager.instance.data.achievements[11].bar_filling = 0.75f;
+                        achievementManager.instance.data.achievements[11].bar_filling = AChivementsBranchCompletedValues.THREE_FOURTH;
                         achievementManager.instance.saveData();
 
                     }
@@ -1133,12 +1133,12 @@ public class GameManager : MonoBehaviour
                 {
                     if (moreTimes >= 25)
                     {
-                        if (achievementManager.instance.data.achievements[11].status < 2)
+                        if (achievementManager.instance.data.achievements[11].status < (int)AchivementStatus.COMPLETED)
                         {
-                            achievementManager.instance.data.achievements[11].status = 2;
-                            achievementManager.instance.data.achievements[11].stage = 3;
+                            achievementManager.instance.data.achievements[11].status = (int)AchivementStatus.COMPLETED;
+                            achievementManager.instance.data.achievements[11].stage = (int)AchivementStageStatus.THREE;
                             achievementManager.instance.data.achievements[11].no_collection = 1;
-                            achievementManager.instance.data.achievements[11].bar_filling = 1;
+                            achievementManager.instance.data.achievements[11].bar_filling = AChivementsBranchCompletedValues.FOUR_FOURTH;
                             achievementManager.instance.saveData();
 
                         }
@@ -1159,12 +1159,12 @@ public class GameManager : MonoBehaviour
 
         if (moreCustomers >= 2 && moreCustomers < 6)
         {
-            if (achievementManager.instance.data.achievements[12].status < 2)
+            if (achievementManager.instance.data.achievements[12].status < (int)AchivementStatus.COMPLETED)
             {
-                achievementManager.instance.data.achievements[12].status = 1;
-                achievementManager.instance.data.achievements[12].stage = 1;
+                achievementManager.instance.data.achievements[12].status = (int)AchivementStatus.STARTED;
+                achievementManager.instance.data.achievements[12].stage = (int)AchivementStageStatus.ONE;
                 achievementManager.instance.data.achievements[12].no_collection = 1;
-                achievementManager.instance.data.achievements[12].bar_filling = 0.25f;
+                achievementManager.instance.data.achievements[12].bar_filling = AChivementsBranchCompletedValues.ONE_FOURTH;
                 achievementManager.instance.saveData();
 
             }
@@ -1173,12 +1173,12 @@ public class GameManager : MonoBehaviour
         {
             if (moreCustomers >= 6 && moreCustomers < 15)
             {
-                if (achievementManager.instance.data.achievements[12].status < 2)
+                if (achievementManager.instance.data.achievements[12].status < (int)AchivementStatus.COMPLETED)
                 {
-                    achievementManager.instance.data.achievements[12].status = 1;
-                    achievementManager.instance.data.achievements[12].stage = 2;
+                    achievementManager.instance.data.achievements[12].status = (int)AchivementStatus.STARTED;
+                    achievementManager.instance.data.achievements[12].stage = (int)AchivementStageStatus.TWO;
                     achievementManager.instance.data.achievements[12].no_collection = 1;
-                    achievementManager.instance.data.achievements[12].bar_filling = 0.5f;
+                    achievementManager.instance.data.achievements[12].bar_filling = AChivementsBranchCompletedValues.TWO_FOURTH;
                     achievementManager.instance.saveData();
 
                 }
@@ -1187,12 +1187,12 @@ public class GameManager : MonoBehaviour
             {
                 if (moreCustomers >= 15 && moreCustomers < 25)
                 {
-                    if (achievementManager.instance.data.achievements[12].status < 2)
+                    if (achievementManager.instance.data.achievements[12].status < (int)AchivementStatus.COMPLETED)
                     {
-                        achievementManager.instance.data.achievements[12].status = 1;
-                        achievementManager.instance.data.achievements[12].stage = 3;
+                        achievementManager.instance.data.achievements[12].status = (int)AchivementStatus.STARTED;
+                        achievementManager.instance.data.achievements[12].stage = (int)AchivementStageStatus.THREE;
                         achievementManager.instance.data.achievements[12].no_collection = 1;
-                        achievementManager.instance.data.achievements[12].bar_filling = 0.75f;
+                        achievementManager.instance.data.achievements[12].bar_filling = AChivementsBranchCompletedValues.THREE_FOURTH;
                         achievementManager.instance.saveData();
 
                     }
@@ -1201,12 +1201,12 @@ public class GameManager : MonoBehaviour
                 {
                     if (moreCustomers >= 25)
                     {
-                        if (achievementManager.instance.data.achievements[12].status < 2)
+                        if (achievementManager.instance.data.achievements[12].status < (int)AchivementStatus.COMPLETED)
                         {
-                            achievementManager.instance.data.achievements[12].status = 2;
-                            achievementManager.instance.data.achievements[12].stage = 3;
+                            achievementManager.instance.data.achievements[12].status = (int)AchivementStatus.COMPLETED;
+                            achievementManager.instance.data.achievements[12].stage = (int)AchivementStageStatus.THREE;
                             achievementManager.instance.data.achievements[12].no_collection = 1;
-                            achievementManager.instance.data.achievements[12].bar_filling = 1;
+                            achievementManager.instance.data.achievements[12].bar_filling = AChivementsBranchCompletedValues.FOUR_FOURTH;
                             achievementManager.instance.saveData();
 
                         }
