@@ -123,10 +123,10 @@ public class GameComplete : MonoBehaviour, RewardedVideoListenrer
 
             if (gameManager.targetLKeys > 0)
             {
-                if (achievementManager.instance.data.achievements[1].status < 2)
+                if (achievementManager.instance.data.achievements[1].status < (int)AchivementStatus.COMPLETED)
                 {
-                    achievementManager.instance.data.achievements[1].status = 2;
-                    achievementManager.instance.data.achievements[1].bar_filling = 1;
+                    achievementManager.instance.data.achievements[1].status = (int)AchivementStatus.COMPLETED;
+                    achievementManager.instance.data.achievements[1].bar_filling = AChivementsBranchCompletedValues.FOUR_FOURTH;
                     achievementManager.instance.saveData();
                 }
             }
