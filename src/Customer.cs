@@ -52,9 +52,9 @@ public class Customer : MonoBehaviour
     public Coroutine timerCoroutineOfCustomer;      // Timer coroutine of customer
 
     // Sets total time of patience bar 
-    public void setTimeOfCustomer(int setTimer)
+    public void setTimeOfCustomer(int customerTime)
     {
-        totalTime = setTimer;
+        totalTime = customerTime;
     }
 
     // Function sends customer 
