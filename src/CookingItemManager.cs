@@ -38,9 +38,9 @@ public class CookingItemManager : MonoBehaviour
         gameManager.placeMeatInPLate(meat);
     }
 
-    public void itemIsInBin(int number)
+    public void itemIsInBin(int binStatusNumber)
     {
-        gameManager.setSideTargetStatus(number);
+        gameManager.setSideTargetStatus(binStatusNumber);
         Debug.Log("working..................>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>.");
         achievementManager.instance.data.statistics.items_trashed++;
         achievementManager.instance.saveData();

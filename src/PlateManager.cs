@@ -760,9 +760,9 @@ using UnityEngine.UI;
 		/// achievement statistics. In bonus levels each discard greys one trash icon; the third
 		/// ends the level.
 		/// </summary>
-		public void itemIsInBin(int number)
+		public void itemIsInBin(int binStatusNumber)
 		{
-			gameManager.setSideTargetStatus (number);
+			gameManager.setSideTargetStatus (binStatusNumber);
 			Debug.Log("working..................>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>>.");
 
 			achievementManager.instance.data.statistics.items_trashed++;

@@ -432,9 +432,9 @@ public class StoveManager : MonoBehaviour
 	/// <summary>
 	/// The burn number is passed straight to the game manager as the side target status.
 	/// </summary>
-	public void itemIsBurnt(int number)
+	public void itemIsBurnt(int burnStatusNumber)
 	{
-		gameManager.setSideTargetStatus(number);
+		gameManager.setSideTargetStatus(burnStatusNumber);
 	}
 
 	/// <summary>
