@@ -96,9 +96,9 @@ public class SodaGlassCoinsUpgrade : UpgradeItems
     public void changeGlassUpgradeImages(Sprite glass)
     {
         transform.GetComponent<Image>().sprite = glass;
-        for(int a =0; a < upgradeImages.Length; a++)
+        for(int i =0; i < upgradeImages.Length; i++)
         {
-            upgradeImages[a] = glass;
+            upgradeImages[i] = glass;
         }
 
         // Refreshing straight away reapplies the price and finished state over the sprite that was
