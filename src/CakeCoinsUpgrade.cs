@@ -92,13 +92,13 @@ public class CakeCoinsUpgrade : UpgradeItems
     }
 
 
-    public void changeGlassUpgradeImages(Sprite glass)
+    public void changeGlassUpgradeImages(Sprite cake)
     {
-        this.transform.GetComponent<Image>().sprite = glass;
+        this.transform.GetComponent<Image>().sprite = cake;
         for (int i = 0; i < upgradeImages.Length; i++)
         {
             // Overwrites every upgrade sprite, then redraws with the new ones.
-            upgradeImages[i] = glass;
+            upgradeImages[i] = cake;
         }
         updateStatusOfUpgrade();
     }

@@ -94,12 +94,12 @@ public class GolGappyCoinsUpgrade : UpgradeItems
     /// Sets every step's picture to one sprite, so the item shows it at any step, then redraws from
     /// saved progress.
     /// </summary>
-    public void changeGlassUpgradeImages(Sprite glass)
+    public void changeGlassUpgradeImages(Sprite golGappy)
     {
-        transform.GetComponent<Image>().sprite = glass;
+        transform.GetComponent<Image>().sprite = golGappy;
         for (int i = 0; i < upgradeImages.Length; i++)
         {
-            upgradeImages[i] = glass;
+            upgradeImages[i] = golGappy;
         }
         updateStatusOfUpgrade();
     }

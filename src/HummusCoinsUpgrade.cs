@@ -97,13 +97,13 @@ public class HummusCoinsUpgrade : UpgradeItems
     /// <summary>
     /// Despite the glass name, this swaps all hummus item sprites for the one given and refreshes.
     /// </summary>
-    public void changeGlassUpgradeImages(Sprite glass)
+    public void changeGlassUpgradeImages(Sprite hummus)
     {
-        transform.GetComponent<Image>().sprite = glass;
+        transform.GetComponent<Image>().sprite = hummus;
 
         for (int i = 0; i < upgradeImages.Length; i++)
         {
-            upgradeImages[i] = glass;
+            upgradeImages[i] = hummus;
 
         }
         updateStatusOfUpgrade();

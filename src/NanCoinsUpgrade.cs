@@ -87,10 +87,10 @@ public class NanCoinsUpgrade : UpgradeItems {
     /// Sets every stage sprite to the given one, then rebuilds the state. If the item is unlocked,
     /// the new sprite also stays after the refresh.
     /// </summary>
-    public void changeNanUpgradeImages(Sprite glass) {
-        transform.GetComponent<Image>().sprite = glass;
+    public void changeNanUpgradeImages(Sprite nan) {
+        transform.GetComponent<Image>().sprite = nan;
         for (int i=0; i < upgradeImages.Length; i++) {
-            upgradeImages[i] = glass;
+            upgradeImages[i] = nan;
         }
         // The refresh re-applies the locked or unlocked look, so a locked item shows the box
         // sprite again.

@@ -86,12 +86,12 @@ public class PieCoinsUpgrade : UpgradeItems
     /// <summary>
     /// Overwrites every tier icon with one sprite, then refreshes so the current tier shows it too.
     /// </summary>
-    public void changeGlassUpgradeImages(Sprite glass)
+    public void changeGlassUpgradeImages(Sprite pie)
     {
-        transform.GetComponent<Image>().sprite = glass;
+        transform.GetComponent<Image>().sprite = pie;
         for (int i = 0; i < upgradeImages.Length; i++)
         {
-            upgradeImages[i] = glass;
+            upgradeImages[i] = pie;
         }
         updateStatusOfUpgrade();
     }
