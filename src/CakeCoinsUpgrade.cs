@@ -92,7 +92,7 @@ public class CakeCoinsUpgrade : UpgradeItems
     }
 
 
-    public void changeGlassUpgradeImages(Sprite cake)
+    public void changeCakeUpgradeImages(Sprite cake)
     {
         this.transform.GetComponent<Image>().sprite = cake;
         for (int i = 0; i < upgradeImages.Length; i++)

@@ -64,7 +64,7 @@ public class CakeMakerUpgrade : UpgradeItems
         quantityFrom = 2;
         quantityTo = 3;
         upgradedCake = upgradedCakeImages[1];
-        cakeCoinsUpgrade.changeGlassUpgradeImages(upgradedCake);
+        cakeCoinsUpgrade.changeCakeUpgradeImages(upgradedCake);
         changeStatusOfUpgradeItem(false);
      }
      if(PlayerPrefs.GetInt(GameConstants.upgradeCakeMaker + "2",0) == 1)
@@ -72,7 +72,7 @@ public class CakeMakerUpgrade : UpgradeItems
         unlockedNumber = 3;
         priceOfUpgrade = 300;
         upgradedCake = upgradedCakeImages[2];
-        cakeCoinsUpgrade.changeGlassUpgradeImages(upgradedCake);
+        cakeCoinsUpgrade.changeCakeUpgradeImages(upgradedCake);
         // After step 3 the item is complete and the button is disabled.
         changeStatusOfUpgradeItem(true);
      }

@@ -94,7 +94,7 @@ public class GolGappyCoinsUpgrade : UpgradeItems
     /// Sets every step's picture to one sprite, so the item shows it at any step, then redraws from
     /// saved progress.
     /// </summary>
-    public void changeGlassUpgradeImages(Sprite golGappy)
+    public void changeGolGappyUpgradeImages(Sprite golGappy)
     {
         transform.GetComponent<Image>().sprite = golGappy;
         for (int i = 0; i < upgradeImages.Length; i++)

@@ -59,7 +59,7 @@ public class GolGappy_MakerUpgrade : UpgradeItems
             upgradedGolGappy = upgradedGolGappyImages[1];
             // Replaces every picture of the coins item and refreshes it, so that item follows this
             // one's look from step 2 on.
-            golGappyCoinsUpgrade.changeGlassUpgradeImages(upgradedGolGappy);
+            golGappyCoinsUpgrade.changeGolGappyUpgradeImages(upgradedGolGappy);
             changeStatusOfUpgradeItem(false);
         }
         // 3rd time purchase
@@ -68,7 +68,7 @@ public class GolGappy_MakerUpgrade : UpgradeItems
             unlockedNumber = 3;
             priceOfUpgrade = 300;
             upgradedGolGappy = upgradedGolGappyImages[2];
-            golGappyCoinsUpgrade.changeGlassUpgradeImages(upgradedGolGappy);
+            golGappyCoinsUpgrade.changeGolGappyUpgradeImages(upgradedGolGappy);
             changeStatusOfUpgradeItem(true);
         }
     }

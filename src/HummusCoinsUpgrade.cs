@@ -95,9 +95,9 @@ public class HummusCoinsUpgrade : UpgradeItems
         }
     }
     /// <summary>
-    /// Despite the glass name, this swaps all hummus item sprites for the one given and refreshes.
+    /// Swaps all hummus item sprites for the one given and refreshes.
     /// </summary>
-    public void changeGlassUpgradeImages(Sprite hummus)
+    public void changeHummusUpgradeImages(Sprite hummus)
     {
         transform.GetComponent<Image>().sprite = hummus;
 

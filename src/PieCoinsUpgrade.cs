@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Pie price entry; its icon is replaced by PieMakerUpgrade through changeGlassUpgradeImages.
+/// Pie price entry; its icon is replaced by PieMakerUpgrade through changePieUpgradeImages.
 /// </summary>
 public class PieCoinsUpgrade : UpgradeItems
 {
@@ -86,7 +86,7 @@ public class PieCoinsUpgrade : UpgradeItems
     /// <summary>
     /// Overwrites every tier icon with one sprite, then refreshes so the current tier shows it too.
     /// </summary>
-    public void changeGlassUpgradeImages(Sprite pie)
+    public void changePieUpgradeImages(Sprite pie)
     {
         transform.GetComponent<Image>().sprite = pie;
         for (int i = 0; i < upgradeImages.Length; i++)

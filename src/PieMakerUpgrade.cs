@@ -60,7 +60,7 @@ public class PieMakerUpgrade : UpgradeItems
             upgradedCake = upgradedPieImages[1];
             // Needs pieCoinsUpgrade set in the inspector, and that call refreshes the pie price
             // entry as well.
-            pieCoinsUpgrade.changeGlassUpgradeImages(upgradedCake);
+            pieCoinsUpgrade.changePieUpgradeImages(upgradedCake);
             changeStatusOfUpgradeItem(false);
         }
         if (PlayerPrefs.GetInt(GameConstants.upgradePieMaker + "2", 0) == 1)
@@ -68,7 +68,7 @@ public class PieMakerUpgrade : UpgradeItems
             unlockedNumber = 3;
             priceOfUpgrade = 300;
             upgradedCake = upgradedPieImages[2];
-            pieCoinsUpgrade.changeGlassUpgradeImages(upgradedCake);
+            pieCoinsUpgrade.changePieUpgradeImages(upgradedCake);
             changeStatusOfUpgradeItem(true);
         }
     }
