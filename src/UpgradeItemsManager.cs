@@ -229,9 +229,9 @@ public class UpgradeItemsManager : MonoBehaviour
             CustomAnalytics.spent_virtual_currency("coins", upgradeReqCoins);
             var dict = new System.Collections.Generic.Dictionary<string, long>
             {
-                {"TableNo",(long)upgradeItemForRequest.GetComponent<UpgradeItems>().tableNumber},
-                {upgradeItemForRequest.name,(long)(upgradeItemForRequest.GetComponent<UpgradeItems>().unlockedNumber-1)},
-                {"coins",(long)(-upgradeReqCoins)}
+                {"TableNo",upgradeItemForRequest.GetComponent<UpgradeItems>().tableNumber},
+                {upgradeItemForRequest.name,upgradeItemForRequest.GetComponent<UpgradeItems>().unlockedNumber-1},
+                {"coins",-upgradeReqCoins}
             };
             GameOfWhales.Converting(dict, "ItemUpgrades");
             Debug.Log(upgradeItemForRequest.name + " " + (upgradeItemForRequest.GetComponent<UpgradeItems>().unlockedNumber - 1) +" time");
