@@ -227,13 +227,13 @@ public class UpgradeItemsManager : MonoBehaviour
             // The logged level is unlockedNumber - 1, read after upgradeClickedItem has run.
             CustomAnalytics.upgrade_item(upgradeItemForRequest.name, "Upgrade:" + (upgradeItemForRequest.GetComponent<UpgradeItems>().unlockedNumber - 1) + ",TableNo:" + upgradeItemForRequest.GetComponent<UpgradeItems>().tableNumber);
             CustomAnalytics.spent_virtual_currency("coins", upgradeReqCoins);
-            var dict = new System.Collections.Generic.Dictionary<string, long>
+            var resources = new System.Collections.Generic.Dictionary<string, long>
             {
                 {"TableNo",upgradeItemForRequest.GetComponent<UpgradeItems>().tableNumber},
                 {upgradeItemForRequest.name,upgradeItemForRequest.GetComponent<UpgradeItems>().unlockedNumber-1},
                 {"coins",-upgradeReqCoins}
             };
-            GameOfWhales.Converting(dict, "ItemUpgrades");
+            GameOfWhales.Converting(resources, "ItemUpgrades");
             Debug.Log(upgradeItemForRequest.name + " " + (upgradeItemForRequest.GetComponent<UpgradeItems>().unlockedNumber - 1) +" time");
         }
         else if (okStatus == 2)
