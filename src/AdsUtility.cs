@@ -183,14 +183,14 @@ public class AdsUtility
 
     public static void sendFeedbackEmail(string supportEmail)
     {
-        string subject = "Please Type Your Feedback Below";
+        string body = "Please Type Your Feedback Below";
         string platformString = "Issues With: " + Application.productName + " " + "Platform: " + Application.platform;
 
         string escapedSubject = MyEscapeURL(platformString);
 
-        subject = MyEscapeURL(subject);
+        body = MyEscapeURL(body);
 
-        Application.OpenURL("mailto:" + supportEmail + "?subject=" + escapedSubject + "&body=" + subject);
+        Application.OpenURL("mailto:" + supportEmail + "?subject=" + escapedSubject + "&body=" + body);
     }
 
     public static string MyEscapeURL(string url)
