@@ -57,11 +57,11 @@ public class AutoServeCustomerBoost : MonoBehaviour {
 				Time.timeScale = 0;
 			}
 			isUnlocked = true;
-			((Image)(transform.GetComponent<Image>())).color = new Color(1f,1f,1f,1f);
+			transform.GetComponent<Image>().color = new Color(1f,1f,1f,1f);
 			transform.GetChild(1).gameObject.SetActive(true);
 			PlayerPrefs.SetInt(GameConstants.isautoServeCustomersUnlocked,1);
 			} else {
-			((Image)(transform.GetComponent<Image>())).color = new Color(0f,0f,0f,0f);
+			transform.GetComponent<Image>().color = new Color(0f,0f,0f,0f);
 			GetComponent<Button>().enabled = false;
 		}
 	}
@@ -95,8 +95,8 @@ public class AutoServeCustomerBoost : MonoBehaviour {
 							buyInfoText.GetComponent<LocalizedText>().updateText();
 						} else {
 							// Gems still needed, e.g. price 30 with 12 gems shows 18.
-							int value = priceOfPowerUp - ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME;
-							textOfInformation.text = value + "";
+							int gemsNeeded = priceOfPowerUp - ItemsEconomy.instance.SET_GET_TOTAL_GEMS_OF_GAME;
+							textOfInformation.text = gemsNeeded + "";
 							moreCoinsRequiredObject.SetActive(true);
 							buyGemsButton.SetActive(true);
 							buyBoostButton.SetActive(false);
