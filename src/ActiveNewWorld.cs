@@ -9,17 +9,17 @@ public class ActiveNewWorld : MonoBehaviour
     public MainMenuUI mainMenuUI;
     public GameObject[] worlds; 
 
-    public void loadWorld(GameObject gameObject)
+    public void loadWorld(GameObject worldGate)
     {
         // Keys are checked only; nothing is taken from the balance here.
-        if (ItemsEconomy.instance.GET_KEYS >= gameObject.GetComponent<NewWorld>().needKeys)
+        if (ItemsEconomy.instance.GET_KEYS >= worldGate.GetComponent<NewWorld>().needKeys)
         {
             mainMenuUI.loading.SetActive(true);
-            StartCoroutine(loadSelectedWorld(gameObject.GetComponent<NewWorld>().worldNumber));
+            StartCoroutine(loadSelectedWorld(worldGate.GetComponent<NewWorld>().worldNumber));
         }
         else
         {
-            mainMenuUI.ShowWhyWorldCantOpen(gameObject.GetComponent<NewWorld>().needKeys);
+            mainMenuUI.ShowWhyWorldCantOpen(worldGate.GetComponent<NewWorld>().needKeys);
         }
     }
 
