@@ -20,9 +20,9 @@ public class IntegrationDailyRewards : MonoBehaviour
 
 
     // Adds each claim to a running total and saves it at once.
-    int x=  PlayerPrefs.GetInt("MY_REWARD_KEY",0);
-    x+= reward.reward;
-    PlayerPrefs.SetInt("MY_REWARD_KEY",x);
+    int totalReward=  PlayerPrefs.GetInt("MY_REWARD_KEY",0);
+    totalReward+= reward.reward;
+    PlayerPrefs.SetInt("MY_REWARD_KEY",totalReward);
      PlayerPrefs.Save();
   }
 }
