@@ -65,8 +65,7 @@ public class EnergyHandler : MonoBehaviour
         {
             // The saved time is in milliseconds (ticks / 10000), kept as a string because
             // PlayerPrefs has no long setter.
-            string miliSeconds  = PlayerPrefs.GetString(GameConstants.energyTimeInMiliSecondsToStore);
-            storedMiliSeconds = Convert.ToInt64(miliSeconds);
+            storedMiliSeconds = Convert.ToInt64(PlayerPrefs.GetString(GameConstants.energyTimeInMiliSecondsToStore));
 
 
             // Uses local time, so a change of the device clock shifts the restored countdown.
@@ -80,8 +79,8 @@ public class EnergyHandler : MonoBehaviour
                 // Milliseconds since the refill countdown began; they are folded into
                 // minDiffForAddingEnergytime so a recomputed timer subtracts minutes already
                 // waited.
-                long diffMilli = Convert.ToInt64(PlayerPrefs.GetString(GameConstants.energyTimeInMiliSecondsForDifference,"120"));
-                diffMiliSecondsForAddingEnergy = currentMiliSeconds - diffMilli;
+                long countdownStartMiliSeconds = Convert.ToInt64(PlayerPrefs.GetString(GameConstants.energyTimeInMiliSecondsForDifference,"120"));
+                diffMiliSecondsForAddingEnergy = currentMiliSeconds - countdownStartMiliSeconds;
 
                 int diffWholeSecForAdd = ((int)(diffMiliSecondsForAddingEnergy / 1000));
                 minDiffForAddingEnergytime = diffWholeSecForAdd/60;
@@ -111,8 +110,8 @@ public class EnergyHandler : MonoBehaviour
             {
                 // Splits whole seconds into minutes and seconds, e.g. 130 gives 2:10.
                 int minute = differenceTimeUsedForTimerForEnergy / 60;
-                int minInt = minute * 60;
-                int sec = differenceTimeUsedForTimerForEnergy - minInt;
+                int minuteSeconds = minute * 60;
+                int sec = differenceTimeUsedForTimerForEnergy - minuteSeconds;
 
                 secForCountDown = sec;
                 minForCountDown = minute;
@@ -152,8 +151,7 @@ public class EnergyHandler : MonoBehaviour
         {
             currentMiliSeconds = (DateTime.Now.Ticks / 10000L);
 
-            string stringMiliSeconds = currentMiliSeconds.ToString();
-            PlayerPrefs.SetString(GameConstants.energyTimeInMiliSecondsToStore,stringMiliSeconds);
+            PlayerPrefs.SetString(GameConstants.energyTimeInMiliSecondsToStore,currentMiliSeconds.ToString());
 
 
 
@@ -229,16 +227,16 @@ public class EnergyHandler : MonoBehaviour
         // Carries extra seconds into minutes, 60 to a minute.
         if(secForCountDown > 59)
         {
-            int addingItems = ((Mathf.FloorToInt(secForCountDown / 60)));
+            int carriedMinutes = ((Mathf.FloorToInt(secForCountDown / 60)));
 
 
-            int sec = addingItems * 60;
+            int sec = carriedMinutes * 60;
 
 
 
             
             secForCountDown = secForCountDown - sec;
-            minForCountDown += addingItems;
+            minForCountDown += carriedMinutes;
         }
         currentMiliSeconds = (DateTime.Now.Ticks / 10000L);
  
