@@ -115,50 +115,50 @@ public class LocalizationManager : MonoBehaviour {
 
     public void LoadLocalizedText(string fileName)
     {
-        string tempfilename="";
+        string resourceName="";
         Handheld.StartActivityIndicator();
         // The index set here also indexes LocalizedTextRecommend's sprite array, so both orders
-        // must match. A name not listed leaves selectedLanguage unchanged and tempfilename empty.
+        // must match. A name not listed leaves selectedLanguage unchanged and resourceName empty.
         if (fileName== "localizedText_en.json")
         {
             GameConstants.selectedLanguage = 0;
-            tempfilename = "localizedText_en";
+            resourceName = "localizedText_en";
         }
 
         else if (fileName =="localizedText_japanes.json")
         {
             GameConstants.selectedLanguage = 1;
-            tempfilename = "localizedText_japanes";
+            resourceName = "localizedText_japanes";
         }
 
         else if (fileName == "localizedText_korean.json")
         {
-            tempfilename = "localizedText_korean";
+            resourceName = "localizedText_korean";
             GameConstants.selectedLanguage = 2;
         }
 
         else if (fileName == "localizedText_indonesia.json")
         {
-            tempfilename = "localizedText_indonesia";
+            resourceName = "localizedText_indonesia";
             GameConstants.selectedLanguage = 3;
            
         }
 
         else if (fileName == "localizedText_thai.json")
         {
-            tempfilename = "localizedText_thai";
+            resourceName = "localizedText_thai";
             GameConstants.selectedLanguage = 4;
         }
 
         else if (fileName == "localizedText_turkish.json")
         {
-            tempfilename = "localizedText_turkish";
+            resourceName = "localizedText_turkish";
             GameConstants.selectedLanguage = 5;
         }
 
         else  if (fileName == "localizedText_russia.json")
         {
-            tempfilename = "localizedText_russia";
+            resourceName = "localizedText_russia";
             GameConstants.selectedLanguage = 6;
         }
 
@@ -168,16 +168,16 @@ public class LocalizationManager : MonoBehaviour {
         Debug.Log("MA::File Path...................................." + filePath);
         filePath = Application.persistentDataPath + "/" + fileName;
         Debug.Log("MA::File Path persistentDataPath...................................." + filePath);
-        // Resources.Load takes the asset name without its extension, which is why tempfilename
+        // Resources.Load takes the asset name without its extension, which is why resourceName
         // drops ".json".
-        TextAsset _txFile = Resources.Load<TextAsset>(tempfilename);
-        Debug.Log("MA::Read Text Asset at PAth...................................." + (_txFile != null ? _txFile.text : ""));
-        if (_txFile != null)
+        TextAsset textFile = Resources.Load<TextAsset>(resourceName);
+        Debug.Log("MA::Read Text Asset at PAth...................................." + (textFile != null ? textFile.text : ""));
+        if (textFile != null)
         {
             Debug.Log("MA::File Path persistentDataPath Exists...................................." + filePath);
             Debug.Log("MA::File Path Exists...................................." + filePath);
 
-            string dataAsJson = _txFile.text;
+            string dataAsJson = textFile.text;
 				LData = JsonUtility.FromJson<LocalizationData> (dataAsJson);
 				for (int i = 0; i < LData.items.Count; i++) {
 					// Add throws on a duplicate key, so each key may appear only once in the pack.
