@@ -101,7 +101,7 @@ public class SetProfileValues : MonoBehaviour
             int target = achievementManager.instance.data.achievements[i].stage_targets[achievementManager.instance.data.achievements[i].stage].target;
             // leftTargetText and rightTargetText are indexed by row, so each must be at least as
             // long as achievements. An empty right key skips the lookup and adds no text.
-            string achivementName_Text_Value = LocalizationManager.instance.GetLocalizedValue(leftTargetText[i]);
+            string leftText = LocalizationManager.instance.GetLocalizedValue(leftTargetText[i]);
             showBarFillingValue(i, target);
 
             string rightText;
@@ -119,20 +119,20 @@ public class SetProfileValues : MonoBehaviour
             // this achievement.
             if (i == 10)
             {
-                string No = LocalizationManager.instance.GetLocalizedValue("Table No ");
-                rightText = No + PlayerPrefs.GetInt("StoreCompleteCollectCounter", 1) + " " +  rightText;
+                string tableNoText = LocalizationManager.instance.GetLocalizedValue("Table No ");
+                rightText = tableNoText + PlayerPrefs.GetInt("StoreCompleteCollectCounter", 1) + " " +  rightText;
             }
 
             // The number is shown only for targets above 1, so a one-time goal reads as plain text
             // without "1".
             if (target > 1)//chk for targetValue s.
             {
-                achievements[i].transform.GetChild(1).GetComponent<Text>().text = achivementName_Text_Value + " " + target + " " + rightText;
+                achievements[i].transform.GetChild(1).GetComponent<Text>().text = leftText + " " + target + " " + rightText;
 
             }
             else
             {
-                achievements[i].transform.GetChild(1).GetComponent<Text>().text = achivementName_Text_Value + rightText;
+                achievements[i].transform.GetChild(1).GetComponent<Text>().text = leftText + rightText;
             }
         }
 
@@ -141,7 +141,7 @@ public class SetProfileValues : MonoBehaviour
 
     public void updateNotificationText()
     {
-        int notif = 0;
+        int readyCount = 0;
 
         // The count is fixed at 13 rather than achievements.Length, so the data list must hold at
         // least 13 entries or this indexing throws.
@@ -154,17 +154,17 @@ public class SetProfileValues : MonoBehaviour
                 achievementManager.instance.data.achievements[i].collect_achive == 0) ||
                 achievementManager.instance.data.achievements[i].no_collection == 1)
             {
-                notif++;
+                readyCount++;
             }
         }
 
-        notificationText.text = notif.ToString();
-        notificationInDialogueText.text = notif.ToString();
+        notificationText.text = readyCount.ToString();
+        notificationInDialogueText.text = readyCount.ToString();
 
         // With zero ready rewards both badges are hidden and the stats button's Animator is
         // switched off, so it stops its animation; any other count shows the badges and switches
         // it back on.
-        if (notif == 0)
+        if (readyCount == 0)
         {
             notificationText.transform.parent.gameObject.SetActive(false);
             StatsButton.GetComponent<Animator>().enabled = false;
@@ -530,120 +530,120 @@ public class SetProfileValues : MonoBehaviour
     public void showBarFillingValue(int index , int targetValue)
     {
 
-        int statusTarget_of_achivement;
+        int stageTarget;
         float fillAmountValue = 0f;
         switch (index)
         {
             case 0:
-                 statusTarget_of_achivement = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
+                 stageTarget = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
                 achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = achievementManager.instance.
-                    data.achievements[index].bar_filling + " / " + statusTarget_of_achivement.ToString();
+                    data.achievements[index].bar_filling + " / " + stageTarget.ToString();
                 break;
             case 1:
-                 statusTarget_of_achivement = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
+                 stageTarget = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
                 achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = achievementManager.instance.
-                    data.achievements[index].bar_filling + " / " + statusTarget_of_achivement.ToString();
+                    data.achievements[index].bar_filling + " / " + stageTarget.ToString();
                 break;
             case 2:
-                 statusTarget_of_achivement = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
+                 stageTarget = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
                 achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = achievementManager.instance.
-                    data.achievements[index].bar_filling + " / " + statusTarget_of_achivement.ToString();
+                    data.achievements[index].bar_filling + " / " + stageTarget.ToString();
                 break;
             case 3:
-                 statusTarget_of_achivement = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
+                 stageTarget = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
                 achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = achievementManager.instance.
-                    data.statistics.customer_served + " / " + statusTarget_of_achivement.ToString();
+                    data.statistics.customer_served + " / " + stageTarget.ToString();
                 fillAmountValue = (float)1.0f / ((float)targetValue);  // bar filling value
                 fillAmountValue *= (float)achievementManager.instance.data.statistics.customer_served;
                 achievements[index].transform.GetChild(6).transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = fillAmountValue;
                 break;
             case 4:
-                 statusTarget_of_achivement = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
-                achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.dishServingCounterForAchive, 0)+ " / " + statusTarget_of_achivement.ToString();
+                 stageTarget = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
+                achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.dishServingCounterForAchive, 0)+ " / " + stageTarget.ToString();
                 fillAmountValue = (float)1.0f / (float)targetValue;  // bar filling value
                 fillAmountValue *= (float)PlayerPrefs.GetInt(GameConstants.dishServingCounterForAchive, 0);
                 achievements[index].transform.GetChild(6).transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = fillAmountValue;
                 break;
 
             case 5:
-                 statusTarget_of_achivement = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
-                achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.drinkServingCounterForAchive, 0) + " / " + statusTarget_of_achivement.ToString();
+                 stageTarget = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
+                achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.drinkServingCounterForAchive, 0) + " / " + stageTarget.ToString();
                 fillAmountValue = (float)1.0f / (float)targetValue;  // bar filling value
                 fillAmountValue *= (float)PlayerPrefs.GetInt(GameConstants.drinkServingCounterForAchive, 0);
                 achievements[index].transform.GetChild(6).transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = fillAmountValue;
                 break;
             case 6:
-                 statusTarget_of_achivement = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
-                achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.instantCookingBoostCounter, 0) + " / " + statusTarget_of_achivement.ToString();
+                 stageTarget = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
+                achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.instantCookingBoostCounter, 0) + " / " + stageTarget.ToString();
                 fillAmountValue = (float)1.0f / (float)targetValue;  // bar filling value
                 fillAmountValue *= (float)PlayerPrefs.GetInt(GameConstants.instantCookingBoostCounter, 0);
                 achievements[index].transform.GetChild(6).transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = fillAmountValue;
                 break;
             case 7:
-                 statusTarget_of_achivement = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
-                achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.noBurnBoostCounter, 0) + " / " + statusTarget_of_achivement.ToString();
+                 stageTarget = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
+                achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.noBurnBoostCounter, 0) + " / " + stageTarget.ToString();
                 fillAmountValue = (float)1.0f / (float)targetValue;  // bar filling value
                 fillAmountValue *= (float)PlayerPrefs.GetInt(GameConstants.noBurnBoostCounter, 0);
                 achievements[index].transform.GetChild(6).transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = fillAmountValue;
                 break;
             case 8:
-                 statusTarget_of_achivement = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
-                achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.doubleCoinsBoostCounter, 0) + " / " + statusTarget_of_achivement.ToString();
+                 stageTarget = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
+                achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.doubleCoinsBoostCounter, 0) + " / " + stageTarget.ToString();
                 fillAmountValue = (float)1.0f / (float)targetValue;  // bar filling value
                 fillAmountValue *= (float)PlayerPrefs.GetInt(GameConstants.doubleCoinsBoostCounter, 0);
                 achievements[index].transform.GetChild(6).transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = fillAmountValue;
                 break;
             case 9:
-                 statusTarget_of_achivement = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
-                achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.noAngryBoostCounter, 0) + " / " + statusTarget_of_achivement.ToString();
+                 stageTarget = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
+                achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.noAngryBoostCounter, 0) + " / " + stageTarget.ToString();
                 fillAmountValue = (float)1.0f / (float)targetValue;  // bar filling value
                 fillAmountValue *= (float)PlayerPrefs.GetInt(GameConstants.noAngryBoostCounter, 0);
                 achievements[index].transform.GetChild(6).transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = fillAmountValue;
                 break;
             case 10:
-                 statusTarget_of_achivement = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
+                 stageTarget = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
                 // Row 10 reads a different table's upgrade counter at each stage from 0 to 3. For
                 // any other stage neither the label nor the fill is updated, so both keep whatever
                 // they showed before.
                 if (achievementManager.instance.data.achievements[index].stage == 0)
                 {
-                    achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.table1UpgradeCounts, 0) + " / " + statusTarget_of_achivement.ToString();
+                    achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.table1UpgradeCounts, 0) + " / " + stageTarget.ToString();
                     fillAmountValue = (float)1.0f / (float)targetValue;  // bar filling value
                     fillAmountValue *= (float)PlayerPrefs.GetInt(GameConstants.table1UpgradeCounts, 0);
                     achievements[index].transform.GetChild(6).transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = fillAmountValue;
                 }
                 else if (achievementManager.instance.data.achievements[index].stage == 1)
                 {
-                    achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.table2UpgradeCounts, 0) + " / " + statusTarget_of_achivement.ToString();
+                    achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.table2UpgradeCounts, 0) + " / " + stageTarget.ToString();
                     fillAmountValue = (float)1.0f / (float)targetValue;  // bar filling value
                     fillAmountValue *= (float)PlayerPrefs.GetInt(GameConstants.table2UpgradeCounts, 0);
                     achievements[index].transform.GetChild(6).transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = fillAmountValue;
                 }
                 else if (achievementManager.instance.data.achievements[index].stage == 2)
                 {
-                    achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.table3UpgradeCounts, 0) + " / " + statusTarget_of_achivement.ToString();
+                    achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.table3UpgradeCounts, 0) + " / " + stageTarget.ToString();
                     fillAmountValue = (float)1.0f / (float)targetValue;  // bar filling value
                     fillAmountValue *= (float)PlayerPrefs.GetInt(GameConstants.table3UpgradeCounts, 0);
                     achievements[index].transform.GetChild(6).transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = fillAmountValue;
                 }
                 else if (achievementManager.instance.data.achievements[index].stage == 3)
                 {
-                    achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.table4UpgradeCounts, 0) + " / " + statusTarget_of_achivement.ToString();
+                    achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.table4UpgradeCounts, 0) + " / " + stageTarget.ToString();
                     fillAmountValue = (float)1.0f / (float)targetValue;  // bar filling value
                     fillAmountValue *= (float)PlayerPrefs.GetInt(GameConstants.table4UpgradeCounts, 0);
                     achievements[index].transform.GetChild(6).transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = fillAmountValue;
                 }
                 break;
             case 11:
-                 statusTarget_of_achivement = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
-                achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.wantMoreTimeCounter, 0) + " / " + statusTarget_of_achivement.ToString();
+                 stageTarget = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
+                achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.wantMoreTimeCounter, 0) + " / " + stageTarget.ToString();
                 fillAmountValue = (float)1.0f / (float)targetValue;  // bar filling value
                 fillAmountValue *= (float)PlayerPrefs.GetInt(GameConstants.wantMoreTimeCounter, 0);
                 achievements[index].transform.GetChild(6).transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = fillAmountValue;
                 break;
             case 12:
-                 statusTarget_of_achivement = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
-                achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.wantMoreCustomersCounter, 0) + " / " + statusTarget_of_achivement.ToString();
+                 stageTarget = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
+                achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.wantMoreCustomersCounter, 0) + " / " + stageTarget.ToString();
                 fillAmountValue = (float)1.0f / (float)targetValue;  // bar filling value
                 fillAmountValue *= (float)PlayerPrefs.GetInt(GameConstants.wantMoreCustomersCounter, 0);
                 achievements[index].transform.GetChild(6).transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = fillAmountValue;
