@@ -65,7 +65,7 @@ public class SetProfileValues : MonoBehaviour
             // The ready badge (child 7) is only ever turned on here, never off, so a badge that is
             // already showing stays visible until a collect or the finished branch below hides it.
             // The finished branch runs last, so collect_achive == 1 always wins.
-            if (achievementManager.instance.data.achievements[i].status == 2)
+            if (achievementManager.instance.data.achievements[i].status == (int)AchivementStatus.COMPLETED)
             {
                 achievements[i].transform.GetChild(7).gameObject.SetActive(true);
             }
@@ -150,7 +150,7 @@ public class SetProfileValues : MonoBehaviour
             // A row counts as ready when its status is 2 and it is not yet finished, or when
             // no_collection is 1. The second test skips the collect_achive check, so a finished
             // row with a stale no_collection flag would still be counted.
-            if ((achievementManager.instance.data.achievements[i].status == 2 &&
+            if ((achievementManager.instance.data.achievements[i].status == (int)AchivementStatus.COMPLETED &&
                 achievementManager.instance.data.achievements[i].collect_achive == 0) ||
                 achievementManager.instance.data.achievements[i].no_collection == 1)
             {
