@@ -553,14 +553,14 @@ public class SetProfileValues : MonoBehaviour
                  stageTarget = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
                 achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = achievementManager.instance.
                     data.statistics.customer_served + " / " + stageTarget.ToString();
-                fillAmountValue = (float)1.0f / ((float)targetValue);  // bar filling value
+                fillAmountValue = 1.0f / ((float)targetValue);  // bar filling value
                 fillAmountValue *= (float)achievementManager.instance.data.statistics.customer_served;
                 achievements[index].transform.GetChild(6).transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = fillAmountValue;
                 break;
             case 4:
                  stageTarget = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
                 achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.dishServingCounterForAchive, 0)+ " / " + stageTarget.ToString();
-                fillAmountValue = (float)1.0f / (float)targetValue;  // bar filling value
+                fillAmountValue = 1.0f / (float)targetValue;  // bar filling value
                 fillAmountValue *= (float)PlayerPrefs.GetInt(GameConstants.dishServingCounterForAchive, 0);
                 achievements[index].transform.GetChild(6).transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = fillAmountValue;
                 break;
@@ -568,35 +568,35 @@ public class SetProfileValues : MonoBehaviour
             case 5:
                  stageTarget = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
                 achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.drinkServingCounterForAchive, 0) + " / " + stageTarget.ToString();
-                fillAmountValue = (float)1.0f / (float)targetValue;  // bar filling value
+                fillAmountValue = 1.0f / (float)targetValue;  // bar filling value
                 fillAmountValue *= (float)PlayerPrefs.GetInt(GameConstants.drinkServingCounterForAchive, 0);
                 achievements[index].transform.GetChild(6).transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = fillAmountValue;
                 break;
             case 6:
                  stageTarget = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
                 achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.instantCookingBoostCounter, 0) + " / " + stageTarget.ToString();
-                fillAmountValue = (float)1.0f / (float)targetValue;  // bar filling value
+                fillAmountValue = 1.0f / (float)targetValue;  // bar filling value
                 fillAmountValue *= (float)PlayerPrefs.GetInt(GameConstants.instantCookingBoostCounter, 0);
                 achievements[index].transform.GetChild(6).transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = fillAmountValue;
                 break;
             case 7:
                  stageTarget = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
                 achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.noBurnBoostCounter, 0) + " / " + stageTarget.ToString();
-                fillAmountValue = (float)1.0f / (float)targetValue;  // bar filling value
+                fillAmountValue = 1.0f / (float)targetValue;  // bar filling value
                 fillAmountValue *= (float)PlayerPrefs.GetInt(GameConstants.noBurnBoostCounter, 0);
                 achievements[index].transform.GetChild(6).transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = fillAmountValue;
                 break;
             case 8:
                  stageTarget = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
                 achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.doubleCoinsBoostCounter, 0) + " / " + stageTarget.ToString();
-                fillAmountValue = (float)1.0f / (float)targetValue;  // bar filling value
+                fillAmountValue = 1.0f / (float)targetValue;  // bar filling value
                 fillAmountValue *= (float)PlayerPrefs.GetInt(GameConstants.doubleCoinsBoostCounter, 0);
                 achievements[index].transform.GetChild(6).transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = fillAmountValue;
                 break;
             case 9:
                  stageTarget = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
                 achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.noAngryBoostCounter, 0) + " / " + stageTarget.ToString();
-                fillAmountValue = (float)1.0f / (float)targetValue;  // bar filling value
+                fillAmountValue = 1.0f / (float)targetValue;  // bar filling value
                 fillAmountValue *= (float)PlayerPrefs.GetInt(GameConstants.noAngryBoostCounter, 0);
                 achievements[index].transform.GetChild(6).transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = fillAmountValue;
                 break;
@@ -608,28 +608,28 @@ public class SetProfileValues : MonoBehaviour
                 if (achievementManager.instance.data.achievements[index].stage == 0)
                 {
                     achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.table1UpgradeCounts, 0) + " / " + stageTarget.ToString();
-                    fillAmountValue = (float)1.0f / (float)targetValue;  // bar filling value
+                    fillAmountValue = 1.0f / (float)targetValue;  // bar filling value
                     fillAmountValue *= (float)PlayerPrefs.GetInt(GameConstants.table1UpgradeCounts, 0);
                     achievements[index].transform.GetChild(6).transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = fillAmountValue;
                 }
                 else if (achievementManager.instance.data.achievements[index].stage == 1)
                 {
                     achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.table2UpgradeCounts, 0) + " / " + stageTarget.ToString();
-                    fillAmountValue = (float)1.0f / (float)targetValue;  // bar filling value
+                    fillAmountValue = 1.0f / (float)targetValue;  // bar filling value
                     fillAmountValue *= (float)PlayerPrefs.GetInt(GameConstants.table2UpgradeCounts, 0);
                     achievements[index].transform.GetChild(6).transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = fillAmountValue;
                 }
                 else if (achievementManager.instance.data.achievements[index].stage == 2)
                 {
                     achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.table3UpgradeCounts, 0) + " / " + stageTarget.ToString();
-                    fillAmountValue = (float)1.0f / (float)targetValue;  // bar filling value
+                    fillAmountValue = 1.0f / (float)targetValue;  // bar filling value
                     fillAmountValue *= (float)PlayerPrefs.GetInt(GameConstants.table3UpgradeCounts, 0);
                     achievements[index].transform.GetChild(6).transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = fillAmountValue;
                 }
                 else if (achievementManager.instance.data.achievements[index].stage == 3)
                 {
                     achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.table4UpgradeCounts, 0) + " / " + stageTarget.ToString();
-                    fillAmountValue = (float)1.0f / (float)targetValue;  // bar filling value
+                    fillAmountValue = 1.0f / (float)targetValue;  // bar filling value
                     fillAmountValue *= (float)PlayerPrefs.GetInt(GameConstants.table4UpgradeCounts, 0);
                     achievements[index].transform.GetChild(6).transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = fillAmountValue;
                 }
@@ -637,14 +637,14 @@ public class SetProfileValues : MonoBehaviour
             case 11:
                  stageTarget = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
                 achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.wantMoreTimeCounter, 0) + " / " + stageTarget.ToString();
-                fillAmountValue = (float)1.0f / (float)targetValue;  // bar filling value
+                fillAmountValue = 1.0f / (float)targetValue;  // bar filling value
                 fillAmountValue *= (float)PlayerPrefs.GetInt(GameConstants.wantMoreTimeCounter, 0);
                 achievements[index].transform.GetChild(6).transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = fillAmountValue;
                 break;
             case 12:
                  stageTarget = achievementManager.instance.data.achievements[index].stage_targets[achievementManager.instance.data.achievements[index].stage].target;
                 achievements[index].transform.GetChild(6).transform.GetChild(1).gameObject.GetComponent<Text>().text = PlayerPrefs.GetInt(GameConstants.wantMoreCustomersCounter, 0) + " / " + stageTarget.ToString();
-                fillAmountValue = (float)1.0f / (float)targetValue;  // bar filling value
+                fillAmountValue = 1.0f / (float)targetValue;  // bar filling value
                 fillAmountValue *= (float)PlayerPrefs.GetInt(GameConstants.wantMoreCustomersCounter, 0);
                 achievements[index].transform.GetChild(6).transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = fillAmountValue;
                 break;
