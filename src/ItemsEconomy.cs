@@ -616,7 +616,7 @@ public class ItemsEconomy : MonoBehaviour
 			case "shawarma":
 				return productsGame.shawarmaComboId(names);
 			case "mandi":
-				return productsGame.mandiComboId2(names);
+				return productsGame.mandiComboId(names);
 			case "cake":
 				return productsGame.cake_ID();
 			case "glass":

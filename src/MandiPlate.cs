@@ -173,7 +173,7 @@ public class MandiPlate : Plate
 
         // The combo id is rebuilt from the full name list each time, so order of placement is
         // passed through as recorded.
-        idOfProduct = ProductsGame.instance.mandiComboId2(orderNames);
+        idOfProduct = ProductsGame.instance.mandiComboId(orderNames);
 
         // Price accumulates per item; for example rice at 10 then meat at 15 gives 25.
         priceOfItems = priceOfItems + itemForName.GetComponent<TappingItems>().priceOfItem;

@@ -240,7 +240,7 @@ public class ProductsGame : MonoBehaviour
 		return comboId("Shawarma", orderNames);
 	}
 
-	public string mandiComboId2(List<string> orderNames)
+	public string mandiComboId(List<string> orderNames)
 	{
 		return comboId("Mandi", orderNames);
 	}

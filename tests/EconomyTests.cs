@@ -401,6 +401,6 @@ public class EconomyTests
 				case "MandiSauce": plateManager.adAdOn3(adOn<AdOn4_4>(name)); break;
 			}
 		}
-		Assert.Equal(ProductsGame.instance.mandiComboId2(asked), mandiPlate.idOfProduct);
+		Assert.Equal(ProductsGame.instance.mandiComboId(asked), mandiPlate.idOfProduct);
 	}
 }
