@@ -82,12 +82,12 @@ public class SpinWheel : MonoBehaviour {
     {
         if (!spinning)
         {
-            System.Random ran = new System.Random();
-            randomTime = ran.Next(6,10);
+            System.Random random = new System.Random();
+            randomTime = random.Next(6,10);
             Debug.Log(randomTime+" is Random Time");
            // The upper bound is exclusive, so itemNumber runs from 0 to reward.Count - 1 and
            // indexes reward directly.
-           itemNumber = ran.Next(0, reward.Count);
+           itemNumber = random.Next(0, reward.Count);
             // Whole turns plus the slice offset, for example 7 turns and item 3 at 45 degrees
             // gives 2520 + 135 = 2655.
             float angle =(360 *  randomTime) + (itemNumber * anglePerItem);
@@ -122,8 +122,8 @@ public class SpinWheel : MonoBehaviour {
         // slice from wherever it rests.
         maxAngle = maxAngle - startAngle;
 
-        System.Random ran = new System.Random();
-       int animationCurveNumber = ran.Next(0, animationCurves.Count);
+        System.Random random = new System.Random();
+       int animationCurveNumber = random.Next(0, animationCurves.Count);
         
             
         
