@@ -61,23 +61,23 @@ public class Consent : MonoBehaviour
         return PlayerPrefs.GetInt("ConsentValue", 0);
     }
 
-    void InitEveryThingAfterConsent ( int ConsentValue )
+    void InitEveryThingAfterConsent ( int consentValue )
     {
         AndroidPermissionsUsage.Instance.InitiatePermissionsUsage();
         // Declining still starts ads, only with non-personalised requests.
-        if ( ConsentValue == 1 )
+        if ( consentValue == 1 )
         {
             AdmobMediationManager.Instance.initilaizeAds ( false );
             log ( "Status is False" );
 
-        } else if ( ConsentValue == 2 )
+        } else if ( consentValue == 2 )
         {
             AdmobMediationManager.Instance.initilaizeAds ( true );
             log ( "Status is True" );
         }
         initializeThirdParties ();
 
-        log ( "Init with Value: " + ConsentValue );
+        log ( "Init with Value: " + consentValue );
     }
 
     void initializeThirdParties()
