@@ -60,11 +60,11 @@ public class OfferManager : MonoBehaviour
         }
         else
         {
-            LoadAchievementsData();
+            LoadOfferData();
         }    
     }
 
-    public void LoadAchievementsData()
+    public void LoadOfferData()
     {  
         string filename = "Offer" + ".json";
         string filePath = Path.Combine(Application.persistentDataPath, filename);
@@ -85,9 +85,9 @@ public class OfferManager : MonoBehaviour
 
     public void saveData()
     {
-        string AchivJsondata = JsonUtility.ToJson(item_data);
+        string offerJson = JsonUtility.ToJson(item_data);
         // Writes to the same path that later runs read, replacing the first-run copy.
-        File.WriteAllText(Path.Combine(Application.persistentDataPath, "Offer.json"), AchivJsondata);
+        File.WriteAllText(Path.Combine(Application.persistentDataPath, "Offer.json"), offerJson);
     }    
 
     // Update is called once per frame
