@@ -20,7 +20,7 @@ public class Bun : TappingItems {
 	public override void OnPointerClick(PointerEventData eventData) {
 		// The tapped bun stays in place; each tap hands a copy to the bun manager.
 		if(isClickable) {
-			bunObjects = (GameObject)Instantiate(gameObject,transform.position,Quaternion.identity);
+			bunObjects = Instantiate(gameObject,transform.position,Quaternion.identity);
 			bunObjects.GetComponent<Image>().sprite = bunImages;
 			// The copy is moved under the parent before its scale is reset, so it ends at unit
 			// scale there.

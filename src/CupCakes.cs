@@ -36,7 +36,7 @@ public class CupCakes : TappingItems {
 		if(waitingCustomerNumber != 10 && ItemsEconomy.instance.SET_GET_TOTAL_CUPCAKE_OF_GAME > 0) {
 			ItemsEconomy.instance.SUBTRACT_TOTAL_CUPCAKE_OF_GAME(1);
 			cupcakeText.text = ItemsEconomy.instance.SET_GET_TOTAL_CUPCAKE_OF_GAME.ToString();
-			GameObject cup = (GameObject)Instantiate(transform.gameObject,transform.position,Quaternion.identity);
+			GameObject cup = Instantiate(transform.gameObject,transform.position,Quaternion.identity);
 			cup.transform.SetParent(parent);
 			cup.GetComponent<Image>().SetNativeSize();
 			cup.transform.localScale = Vector3.one;

@@ -63,7 +63,7 @@ public class Vegitables : TappingItems
         Tutorial.instance.offTutorial();
        // The clone copies this whole GameObject, including this component, so the clone is a
        // Vegitables too and has its own unlockParticles to hide.
-       cloneObject = (GameObject)Instantiate(gameObject, this.transform.position, Quaternion.identity);
+       cloneObject = Instantiate(gameObject, this.transform.position, Quaternion.identity);
         cloneObject.GetComponent<Image>().sprite = vegiPlateImage;
         cloneObject.GetComponent<Vegitables>().unlockParticles.SetActive(false);
         cloneObject.transform.SetParent(this.transform);
