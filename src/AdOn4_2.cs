@@ -99,7 +99,7 @@ public class AdOn4_2 : Vegitables
 			SoundManager._instance.choppingSound(1f);
 			// Total chop time is spread over the frames, e.g. 5 seconds over 10 sprites gives 0.5
 			// seconds per frame.
-			time = 5f / (float)this.cutAnimation.Length;
+			time = 5f / this.cutAnimation.Length;
 		}
 		while (counter < this.cutAnimation.Length) {
 			base.transform.GetComponent<Image>().sprite = this.cutAnimation[counter];

@@ -43,7 +43,7 @@ public class Chatti_Lassi : MonoBehaviour
 			});
 			// Glasses spawn only after both the fill tween and the shrink tween finish, about
 			// timerOfChatti plus 0.1 seconds.
-			this.timer.transform.GetChild(0).GetComponent<Image>().DOFillAmount(1f, (float)this.timerOfChatti).OnComplete(delegate {
+			this.timer.transform.GetChild(0).GetComponent<Image>().DOFillAmount(1f, this.timerOfChatti).OnComplete(delegate {
 				this.timer.transform.DOScale(new Vector3(0.7f, 0.7f, 0.7f), 0.1f).OnComplete(delegate {
 					this.timer.SetActive(false);
 					if (this.fillCoutine != null) {
