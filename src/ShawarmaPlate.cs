@@ -100,15 +100,15 @@ SoundManager._instance.itemTapSound(1);
 
         // Squash-and-stretch bounce: each step starts only when the one before it ends, about 0.34
         // s in total.
-        DG.Tweening.Tweener tween0= parentOfItems.transform.DOScale(new Vector3(1.3f, 0.8f, 1f), 0.1f).OnComplete(() =>
+        parentOfItems.transform.DOScale(new Vector3(1.3f, 0.8f, 1f), 0.1f).OnComplete(() =>
         {
-            DG.Tweening.Tweener tween= parentOfItems.transform.DOScale(new Vector3(1, 1, 1), 0.1f).OnComplete(() =>
+            parentOfItems.transform.DOScale(new Vector3(1, 1, 1), 0.1f).OnComplete(() =>
              {
-               DG.Tweening.Tweener tween2=  parentOfItems.transform.DOScale(new Vector3(1f, 1.2f, 1f), 0.05f).OnComplete(() =>
+               parentOfItems.transform.DOScale(new Vector3(1f, 1.2f, 1f), 0.05f).OnComplete(() =>
                  {
-                    DG.Tweening.Tweener tween3= parentOfItems.transform.DOScale(new Vector3(1, 1, 1), 0.05f).OnComplete(() =>
+                    parentOfItems.transform.DOScale(new Vector3(1, 1, 1), 0.05f).OnComplete(() =>
                     {
-                       DG.Tweening.Tweener tween4= parentOfItems.transform.DOScale(new Vector3(1, 1.1f, 1), 0.02f).OnComplete(() =>
+                       parentOfItems.transform.DOScale(new Vector3(1, 1.1f, 1), 0.02f).OnComplete(() =>
                         {
                               parentOfItems.transform.DOScale(Vector3.one, 0.02f);
                         });
