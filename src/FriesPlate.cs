@@ -6,7 +6,7 @@ using UnityEngine.EventSystems;
 /// </summary>
 public class FriesPlate : Plate
 {
-    private GameObject onionInPlate;
+    private GameObject friesInPlate;
     public Sprite unlockImage;
     public override void upgradeItems()
     {
@@ -28,7 +28,7 @@ public class FriesPlate : Plate
             }
             // isMainItemPlaced is cleared only when the manager accepts the portion, so a refused
             // tap leaves the portion on the plate.
-            if (plateManager.clickedOnFries(onionInPlate))
+            if (plateManager.clickedOnFries(friesInPlate))
             {
                 isMainItemPlaced = false;
             }
@@ -42,12 +42,12 @@ public class FriesPlate : Plate
     {
         Debug.Log("Yes Here");
         SoundManager._instance.itemTapSound(1.0f);
-        onionInPlate = item;
+        friesInPlate = item;
         orderNames.Add(nameOfItem);
         isMainItemPlaced = true;
-        onionInPlate.transform.position = positionOfItems.position;
-        onionInPlate.GetComponent<Image>().raycastTarget = false;
-        onionInPlate.transform.SetParent(parentOfItems);
-        onionInPlate.transform.localScale = Vector3.one;
+        friesInPlate.transform.position = positionOfItems.position;
+        friesInPlate.GetComponent<Image>().raycastTarget = false;
+        friesInPlate.transform.SetParent(parentOfItems);
+        friesInPlate.transform.localScale = Vector3.one;
     } 
 }
