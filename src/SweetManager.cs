@@ -15,9 +15,9 @@ public class SweetManager : MonoBehaviour
 	/// <summary>
 	/// Forwards the tapped sweet object to the game manager, which handles serving.
 	/// </summary>
-	public void clickOnSweet(GameObject sauce)
+	public void clickOnSweet(GameObject sweet)
 	{
-		gameManager.clickeOnSweet(sauce);
+		gameManager.clickeOnSweet(sweet);
 	}
 
 	public void upgradItems()
