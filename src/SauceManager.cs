@@ -41,10 +41,10 @@ using UnityEngine;
 		/// </summary>
 		public void adAdOn3InPlateAuto()
 		{
-			for (int a = 0; a < sauces.Length; a++) {
+			for (int i = 0; i < sauces.Length; i++) {
 				
-				if (sauces [a].GetComponent<AdOn3> () != null) {
-					sauces [a].autoServe ();
+				if (sauces [i].GetComponent<AdOn3> () != null) {
+					sauces [i].autoServe ();
 				}
 			}
 		}
@@ -53,28 +53,28 @@ using UnityEngine;
 		/// </summary>
 		public void adAdOn2InPlateAuto()
 		{
-			for (int a = 0; a < sauces.Length; a++) {
+			for (int i = 0; i < sauces.Length; i++) {
 				
-				if (sauces [a].GetComponent<AdOn4> () != null) {
-					sauces [a].autoServe ();
+				if (sauces [i].GetComponent<AdOn4> () != null) {
+					sauces [i].autoServe ();
 				}
 			}
 		}
 
 		public void disableTouch()
 		{
-			for (int a = 0; a < sauces.Length; a++) {
+			for (int i = 0; i < sauces.Length; i++) {
 				
-				sauces [a].disableTouch ();
+				sauces [i].disableTouch ();
 				
 			}
 		}
 
 		public void enableTouch()
 		{
-			for (int a = 0; a < sauces.Length; a++) {
+			for (int i = 0; i < sauces.Length; i++) {
 				
-				sauces [a].enableTouch ();
+				sauces [i].enableTouch ();
 				
 			}
 		}
