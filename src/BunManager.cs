@@ -28,9 +28,9 @@ public class BunManager : MonoBehaviour
         }
     }
 
-    public void clickOnBun(GameObject buns)
+    public void clickOnBun(GameObject bun)
     {
-        gameManager.clickOnBun(buns);
+        gameManager.clickOnBun(bun);
     }
 
     // Update is called once per frame
