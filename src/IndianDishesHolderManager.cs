@@ -266,26 +266,26 @@ public class IndianDishesHolderManager : MonoBehaviour
         Destroy(juiceGlass);
     }
 
-    public void sendCoffeePositions(GameObject Coffee)
+    public void sendCoffeePositions(GameObject coffee)
     {
         for (int i = 0; i < holder_Coffee.Length; i++)
         {
             if (holder_Coffee[i].isFree)
             {
-                holder_Coffee[i].placeGlassiOnPosition(Coffee);
+                holder_Coffee[i].placeGlassiOnPosition(coffee);
                 return;
             }
         }
 
-        Destroy(Coffee);
+        Destroy(coffee);
     }
 
     /// <summary>
     /// Forwards the click to the game manager, which decides how the item is served.
     /// </summary>
-    public void clickedOnItemForServing(GameObject gameObject)
+    public void clickedOnItemForServing(GameObject item)
     {
-        gameManager.clickedOnItemForServing(gameObject);
+        gameManager.clickedOnItemForServing(item);
     }
 
     public void sendLassiGlassOnPositions(GameObject lassi)
